@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+public static class CoroutineUtil {
+    /// <summary>
+    /// Uses real time, so the wait still ends while Time.timeScale is zero.
+    /// </summary>
+    public static IEnumerator WaitForRealSeconds(float time)
+    {
+        float start = Time.realtimeSinceStartup;
+        while (Time.realtimeSinceStartup < start + time)
+        {
+            yield return null;
+        }
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+
+namespace Google2u
+{
+	[Serializable]
+	public class DamageTypeRow : IGoogle2uRow
+	{
+		public string _Name;
+		public string _Description;
+		
+		public DamageTypeRow(
+				string __GOOGLEFU_ID,
+				string __Name,
+				string __Description)
+		{
+			this._Name = __Name.Trim();
+			this._Description = __Description.Trim();
+					
+		}
+		
+		public int Length
+		{
+			get { return 2; }
+		}
+		
+		public string this[int i]
+		{
+			get
+			{
+				return GetStringDataByIndex(i);
+			}
+		}
+		
+		public string GetStringDataByIndex(int index)
+		{
+			string result = string.Empty;
+			
+			switch (index)
+			{
+			case 0:
+				result = this._Name.ToString(); break;
+			case 1:
+				result = this._Description.ToString(); break;
+			}
+			
+			return result;
+		}
+		
+		public string GetStringData(string colID)
+		{
+			string result = string.Empty;
+			
+			switch(colID)
+			{
+			case "Name":
+				result = this._Name.ToString(); break;
+			case "Description":
+				result = this._Description.ToString(); break;
+			}
+			
+			return result;
+		}
+		
+		public override string ToString()
+		{
+			string result = string.Empty;
+			
+			result += "{" + "Name" + " : " + this._Name.ToString() + "} ";
+			result += "{" + "Description" + " : " + this._Description.ToString() + "} ";
+			
+			return result;
+		}
+	}
+	
+	// Use this class to access all rows in the sheet.
+	public sealed class DamageType : IGoogle2uDB
+	{
+		public string[] rowNames = { "NONE", "DAMAGE", "BUFFER" };
+		public List<DamageTypeRow> Rows = new List<DamageTypeRow>();
+		
+		private DamageType()
+		{
+			Rows.Add(new DamageTypeRow("NONE", "None", "None"));
+			Rows.Add(new DamageTypeRow("DAMAGE", "Damage", "Deal damage."));
+			Rows.Add(new DamageTypeRow("BUFFER", "Buffer", "Deal buffer"));
+		}
+		public enum rowIds
+		{
+			NONE=0,			DAMAGE=1,			BUFFER=2,		}
+		
+		public static DamageType Instance
+		{
+			get
+			{
+				return NestedDamageType.instance; 
+			}
+		}
+		
+		private class NestedDamageType 
+		{ 
+			static NestedDamageType() { } 
+			internal static readonly DamageType instance = new DamageType(); 
+		}
+		
+		public IGoogle2uRow GetGenRow(string in_RowString)
+		{
+			IGoogle2uRow result = null;
+			
+			try
+			{
+				result = this.Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
+			}
+			catch(ArgumentException)
+			{
+				UnityEngine.Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
+			}
+			
+			return result;
+		}
+		
+		public IGoogle2uRow GetGenRow(rowIds in_RowID)
+		{
+			IGoogle2uRow result = null;
+			
+			try
+			{
+				result = this.Rows[(int)in_RowID];
+			}
+			catch(KeyNotFoundException e)
+			{
+				UnityEngine.Debug.LogError(in_RowID + " not found: " + e.Message);
+			}
+			
+			return result;
+		}
+		
+		public DamageTypeRow GetRow(rowIds in_RowID)
+		{
+			DamageTypeRow result = null;
+			
+			try
+			{
+				result = this.Rows[(int)in_RowID];
+			}
+			catch(KeyNotFoundException e)
+			{
+				UnityEngine.Debug.LogError(in_RowID + " not found: " + e.Message);
+			}
+			
+			return result;
+		}
+		
+		public DamageTypeRow GetRow(string in_RowString)
+		{
+			DamageTypeRow result = null;
+			
+			try
+			{
+				result = this.Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
+			}
+			catch(ArgumentException)
+			{
+				UnityEngine.Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
+			}
+			
+			return result;
+		}
+	}
+}

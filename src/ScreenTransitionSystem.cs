@@ -1,0 +1,108 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Lazily owns one ScreenTransitionManager instance made from a Resources prefab; the instance is
+/// created on first use of ScreenTransition, not in the constructor.
+/// </summary>
+public class ScreenTransitionSystem
+{
+    private ScreenTransitionManager m_screenTranstion;
+
+    private static ScreenTransitionSystem m_instance;
+
+    private string SCREEN_TRANSITION_MANAGER = "ScreenTransitionManager";
+
+    private string SCREEN_TRANSITION_PREFAB = "Prefabs/ScreenTransition/ScreenTransitionManager";
+
+	private bool m_isClosed;
+
+    public ScreenTransitionSystem()
+    {
+        Init();
+    }
+
+
+    private static string SCREEN_TRANSITION_CAMERA_TAG = "UICamera";
+
+    private static float SCREEN_TRANSITION_CAMERA_DEPTH = 1f;
+
+    protected ScreenTransitionManager ScreenTransition
+    {
+        get
+        {
+            if (m_screenTranstion == null)
+            {
+                // Creation happens here so the prefab is only loaded when a fade is first
+                // requested; the cast assumes the prefab exists at this path.
+                m_screenTranstion = ((GameObject)GameObject.Instantiate(Resources.Load(SCREEN_TRANSITION_PREFAB))).GetComponent<ScreenTransitionManager>();
+                m_screenTranstion.name = SCREEN_TRANSITION_MANAGER;
+                Vector3 screenTransitionPos = m_screenTranstion.transform.position;
+                // Places the overlay one unit in front of the UI camera on z, so it renders over
+                // the UI instead of behind it.
+                screenTransitionPos.z = GetScreenTransitionDepthFromUICamera();
+                m_screenTranstion.transform.position = screenTransitionPos;
+                // Starts hidden; Open or Close is expected to show it.
+                m_screenTranstion.SetActive(false);
+            }
+
+            return m_screenTranstion;
+        }
+    }
+
+    public static ScreenTransitionSystem Instance
+    {
+        get
+        {
+            if(m_instance == null)
+            {
+                m_instance = new ScreenTransitionSystem();
+            }
+
+            return m_instance;
+        }
+    }
+
+    public bool IsClosed
+    {
+        get
+        {
+            // Reads the field directly rather than through ScreenTransition, so this needs Open,
+            // Close or SetScreenTransitionDelegate to have run first to create the manager.
+            return m_screenTranstion.IsClosed();
+        }
+    }
+
+    protected void Init()
+    {
+
+    }
+
+    public void Open(float waitSeconds,System.Action onCompleteOpenedListener)
+    {
+        // Listeners are added with +=, so each call adds another subscriber; the same listener
+        // passed twice is invoked twice.
+        ScreenTransition.OnCompleteOpenedDelegate += onCompleteOpenedListener;
+        ScreenTransition.Open(waitSeconds);
+    }
+
+    public void Close(float waitSeconds, System.Action onCompleteClosedListener)
+    {
+        ScreenTransition.OnCompleteClosedDelegate += onCompleteClosedListener;
+        ScreenTransition.Close(waitSeconds);
+    }
+
+    public void SetScreenTransitionDelegate(System.Action onOpen, System.Action onClosed)
+    {
+        ScreenTransition.OnOpenSingleDelegate += onOpen;
+        ScreenTransition.OnClosedSingleDelegate += onClosed;
+    }
+
+    public float GetScreenTransitionDepthFromUICamera()
+    {
+        // Needs an object tagged UICamera in the scene; the null check only covers a missing
+        // Camera component, not a missing tagged object.
+        Camera uiCamera = GameObject.FindGameObjectWithTag(SCREEN_TRANSITION_CAMERA_TAG).GetComponent<Camera>();
+        return (uiCamera != null) ? uiCamera.transform.position.z + SCREEN_TRANSITION_CAMERA_DEPTH : 0;
+    }
+}
