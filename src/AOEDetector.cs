@@ -10,6 +10,7 @@ using DG.Tweening;
 public class AOEDetector : MonoBehaviour {
 
 	public enum DetectionType { Oval, Circle, Rectangle }
+	public enum ArgumentIndex { DetectedObjects = 0, TotalDamage = 1, IsCritical = 2, IsEffectTriggered = 3, Length = 4 }
 
 	private PolygonCollider2D ovalCollider2d;
 	private CircleCollider2D circleCollider2d;

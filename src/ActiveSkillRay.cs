@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class ActiveSkillRay : ActiveSkillBase
 {
-	public bool Cast(float damage, Transform laserFirePoint, Transform casterBodyBase, FaceDirection fireDirection, bool isCritical, bool isOnlyOneShot)
+	public bool Cast(float damage, Transform laserFirePoint, Transform casterBodyBase, FaceDirection fireDirection, bool isCritical, bool isOnlyOneShot = true)
     {
         if (!this.ValidateSkillCast())
         {

@@ -207,7 +207,7 @@ public class Actor : MonoBehaviourEx
 		SkillController.onCastSkillFailed = OnCastSkillFailed;
 		if (ModelController.HasAttachPoint)
 		{
-			Transform[] points = ModelController.GetAttachPoints();
+			List<Transform> points = ModelController.GetAttachPoints();
 			foreach (Transform point in points)
 			{
 				SkillController.SetFirePoint(point.name, point);
@@ -1216,7 +1216,7 @@ public class Actor : MonoBehaviourEx
 	protected virtual void HandleEffectControl(bool isTriggered, SkillEffect.rowIds effectType,
 		float effectValue, float duration, GameObject onHitEffectGO)
 	{
-		if (effectType == SkillEffect.rowIds.Unknown)
+		if (effectType == SkillEffect.rowIds.NONE)
 			return;
 
 		if (isTriggered)
@@ -1294,7 +1294,7 @@ public class Actor : MonoBehaviourEx
 
 	public void AddEffect(SkillEffect.rowIds newEffect, float effectValue)
 	{
-		if (newEffect == SkillEffect.rowIds.Unknown)
+		if (newEffect == SkillEffect.rowIds.NONE)
 			return;
 
 		if (!effectedList.Contains(newEffect))
@@ -1306,7 +1306,7 @@ public class Actor : MonoBehaviourEx
 
 	public void RemoveEffect(SkillEffect.rowIds currentEffect, float effectValue)
 	{
-		if (currentEffect == SkillEffect.rowIds.Unknown)
+		if (currentEffect == SkillEffect.rowIds.NONE)
 			return;
 
 		if (effectedList.Contains(currentEffect))

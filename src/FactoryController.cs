@@ -4,8 +4,6 @@ using System.Linq;
 using UnityEngine;
 using Google2u;
 
-using TowerDefenseGame;
-using GameData;
 using DG.Tweening;
 
 /// <summary>

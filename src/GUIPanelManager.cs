@@ -63,7 +63,7 @@ public class GUIPanelManager : MonoSingleton<GUIPanelManager>
 	/// <summary>
 	/// Sets the spawn villain wave button appearance in duration.
 	/// </summary>
-	public void SetSpawnVillainWaveButtonAppearanceInDuration( bool isShow, float duration )
+	public void SetSpawnVillainWaveButtonAppearanceInDuration( bool isShow, float duration = -1f )
 	{
 		// A negative duration only hides the button and starts no countdown.
 		if (duration < 0) 

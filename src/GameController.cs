@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;
-using TowerDefenseGame;
 using VoxelBusters.NativePlugins;
 using UnityEngine.Analytics;
-using Sandbox;
 
 /// <summary>
 /// Scene-flow singleton: boots itself when missing, routes setup and teardown per scene, and owns
@@ -66,7 +64,7 @@ public class GameController : MonoBehaviourEx
     #endregion
 
     public int NumberOfGamePlayed { get; set; }
-    public SuperheroLibrary.rowIds[] NewUnlockedSuperheros { get; set; }
+    public Google2u.SuperheroLibrary.rowIds[] NewUnlockedSuperheros { get; set; }
 
     #region Load Balancing
     /// <summary>
@@ -103,7 +101,7 @@ public class GameController : MonoBehaviourEx
         switch (previousScene)
         {
             default:
-                ScreenTransitionSystem.Instance.Open(0.0f);
+                ScreenTransitionSystem.Instance.Open(0.0f, null);
                 break;
             case GameScene.MAIN_MENU:
                 // When the interstitial shows, no Open is called here, so the ad flow must open

@@ -929,7 +929,7 @@ public class LevelController : MonoSingleton<LevelController>
                 IngameAlertHudManager.Instance.ShowAlert(message, InGameAlertType.MESSAGE);
 
                 onUpgradeCtrl = OnUpgradeController.CreateOnUpgradeEffect(targetActor.transform, "OnUpgradeEffect-Hero");
-                onUpgradeCtrl.Play();
+                onUpgradeCtrl.Play(null);
 
 
                 var eventName = "levelUpHero";

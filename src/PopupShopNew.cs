@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using VoxelBusters.NativePlugins;
 using DG.Tweening;
-using GooglePlayIAB;
 using Google2u;
 using UnityEngine;
 using UnityEngine.Analytics;
 
 
-using Soomla.Store;
 
 /// <summary>
 /// Shop popup with hero, booster and coin tabs; only one tab's scroll area is active at a time.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using Google2u;
-using Composites;
 
 public class Superhero : Actor {
     private bool isUseSkill;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Google2u;
-using Composites;
 
 public class Villain : Actor {
     public delegate void OnArrivedDestination(Actor actorId);

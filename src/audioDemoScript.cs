@@ -1,5 +1,4 @@
 using UnityEngine;
-using Phoenix.Unity.Controls;
 
 /// <summary>
 /// Sound test screen: shows buttons only after AudioManager reports its data loaded, for playing

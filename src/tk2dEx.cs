@@ -14,4 +14,14 @@ public static class tk2dEx {
     {
         tk2dTextMeshNumberTween.TweenIt(textMesh.gameObject).BeginTweenInt(from, to, duration, delay, callback);
     }
+
+    public static void Settk2dTextMesh(this tk2dTextMesh textMesh, string v)
+    {
+        Utils.Settk2dTextMesh(textMesh, v);
+    }
+
+    public static Vector3 Gettk2dSpriteSize(this GameObject go)
+    {
+        return Utils.Gettk2dSpriteSize(go);
+    }
 }

@@ -1,0 +1,10 @@
+public enum AIState
+{
+	DoNothing,
+	Scout,
+	SpotTarget,
+	ChaseTarget,
+	DoActionOnTarget,
+	BackToOriginalPlace,
+	MoveToDestination
+}

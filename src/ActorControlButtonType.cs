@@ -1,0 +1,6 @@
+public enum ActorControlButtonType
+{
+	UPGRADE,
+	SKILL,
+	SELL
+}

@@ -1,0 +1,10 @@
+public enum ActorState
+{
+	Idle,
+	Move,
+	NormalAttack,
+	SpecialAttack,
+	Buff,
+	Die,
+	Revive
+}

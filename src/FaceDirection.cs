@@ -1,0 +1,12 @@
+public enum FaceDirection
+{
+	None,
+	Up,
+	Down,
+	Left,
+	Right,
+	UpRight,
+	UpLeft,
+	DownRight,
+	DownLeft
+}

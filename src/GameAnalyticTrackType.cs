@@ -1,0 +1,26 @@
+public enum GameAnalyticTrackType
+{
+	GameLevelPlayed,
+	GameLevelCompleted,
+	GameLevelFailed,
+	GameLevelOneStarCompleted,
+	GameLevelTwoStarCompleted,
+	GameLevelThreeStarCompleted,
+	EnemyDefeated,
+	EnemyDiscovered,
+	SuperheroRecruited,
+	SuperheroCoinRecruited,
+	SuperheroGemRecruited,
+	MeleeSuperheroSummoned,
+	RangerSuperheroSummoned,
+	MeleeSuperheroLevelSummoned,
+	RangerSuperheroLevelSummoned,
+	NoMeleeSuperheroLevelSummoned,
+	NoRangeSuperheroLevelSummoned,
+	BoosterItemPurchased,
+	InAppPurchaseNumberOfSpent,
+	CoinsCollected,
+	GemsCollected,
+	HeroPointCollected,
+	HeroPointLevelCollected
+}

@@ -1,0 +1,6 @@
+public enum GameItemBooster
+{
+	BOMB,
+	POWER_SERUM,
+	GEM
+}

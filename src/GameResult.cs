@@ -1,0 +1,5 @@
+public enum GameResult
+{
+	WIN,
+	LOSE
+}

@@ -1,0 +1,9 @@
+public enum GameScene
+{
+	LOAD_SCENE,
+	SPLASH,
+	MAIN_MENU,
+	GAME_BATTLE,
+	RELOAD,
+	UNKNOW
+}

@@ -1,0 +1,6 @@
+public enum HeroBuildType
+{
+	NONE,
+	LAND,
+	PLATFORM
+}

@@ -1,0 +1,6 @@
+public enum InGameAlertType
+{
+	ERROR,
+	MESSAGE,
+	WARNING
+}

@@ -1,0 +1,7 @@
+public enum MapLevelDifficulty
+{
+	EASY = 0,
+	NORMAL,
+	HARD,
+	VERY_EASY
+}

@@ -1,0 +1,6 @@
+public enum TeamType
+{
+	None,
+	Superhero,
+	Villain
+}

@@ -1,0 +1,12 @@
+public enum TweenDirection
+{
+	Center,
+	Up,
+	Down,
+	Left,
+	Right,
+	UpLeft,
+	UpRight,
+	DownLeft,
+	DownRight
+}
