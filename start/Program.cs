@@ -47,6 +47,11 @@ public static class Program
 					}
 					break;
 				case "answer":
+					if (!DialogManager.Instance.IsOpen)
+					{
+						Console.WriteLine("no dialog is open");
+						break;
+					}
 					DialogManager.Instance.Answer(arg == "yes");
 					EngineLoop.Step();
 					break;

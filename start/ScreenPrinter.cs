@@ -6,12 +6,26 @@ using UnityEngine;
 
 public static class ScreenPrinter
 {
+	// Inside the view of some enabled camera.
+	static bool OnScreen(Vector3 position)
+	{
+		foreach (Camera camera in UnityEngine.Object.FindObjectsOfType<Camera>())
+		{
+			Vector3 p = camera.WorldToScreenPoint(position);
+			if (camera.enabled && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
 	public static void Print()
 	{
 		Console.WriteLine("scene: " + Application.loadedLevelName);
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
 		{
-			if (!go.activeInHierarchy)
+			if (!go.activeInHierarchy || !OnScreen(go.transform.position))
 			{
 				continue;
 			}
@@ -27,7 +41,8 @@ public static class ScreenPrinter
 				line.Append(" sprite " + sprite.CurrentSprite.name);
 			}
 			tk2dUIItem item = go.GetComponent<tk2dUIItem>();
-			if (item != null && item.enabled)
+			Collider hitArea = go.GetComponent<Collider>();
+			if (item != null && item.enabled && hitArea != null && hitArea.enabled)
 			{
 				line.Append(" [button]");
 			}

@@ -25,8 +25,9 @@ namespace UnityEngine
 		private static bool s_inFrame;
 		private static bool s_loading;
 
-		// One frame (Time.frameCount counts it from its start): input, UI, pending Starts, fixed steps (FixedUpdate, physics, WaitForFixedUpdate),
-		// Update, coroutines, tweens, LateUpdate, WaitForEndOfFrame, destroys, a requested scene load.
+		// One frame (Time.frameCount counts it from its start): input, UI, pending Starts, the fixed steps
+		// due in scaled time (FixedUpdate, physics, WaitForFixedUpdate), Update, coroutines, tweens,
+		// LateUpdate, WaitForEndOfFrame, destroys, then a scene load asked for during the frame.
 		public static void Step()
 		{
 			s_inFrame = true;
@@ -112,13 +113,16 @@ namespace UnityEngine
 			{
 				return;
 			}
-			try
+			foreach (Action each in hook.GetInvocationList())
 			{
-				hook();
-			}
-			catch (Exception e)
-			{
-				Messages.Report(e);
+				try
+				{
+					each();
+				}
+				catch (Exception e)
+				{
+					Messages.Report(e);
+				}
 			}
 		}
 
@@ -171,12 +175,9 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+				if (!r.m_Type0.IsAbstract && go.GetComponent(r.m_Type0) == null)
 				{
-					if (required != null && !required.IsAbstract && go.GetComponent(required) == null)
-					{
-						AttachNew(go, required);
-					}
+					AttachNew(go, r.m_Type0);
 				}
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
@@ -451,7 +452,14 @@ namespace UnityEngine
 			}
 			Compact();
 			Application.SetLevel(name);
-			DataLoader.LoadScene(file);
+			try
+			{
+				DataLoader.LoadScene(file);
+			}
+			catch (System.Text.Json.JsonException e)
+			{
+				Debug.LogError(file + ": " + e.Message);
+			}
 			if (notify)
 			{
 				foreach (Component c in s_components.ToArray())

@@ -38,8 +38,15 @@ namespace UnityEngine
 			if (File.Exists(file + ".json"))
 			{
 				// Cached before its fields are resolved, so references back to it work.
-				DataLoader.LoadPrefab(file + ".json", name, root => s_loaded[path] = root);
-				return s_loaded[path];
+				try
+				{
+					DataLoader.LoadPrefab(file + ".json", name, root => s_loaded[path] = root);
+				}
+				catch (System.Text.Json.JsonException e)
+				{
+					Debug.LogError(file + ".json: " + e.Message);
+				}
+				return s_loaded.TryGetValue(path, out found) ? found : null;
 			}
 			if (File.Exists(file + ".txt"))
 			{

@@ -1,0 +1,21 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	[Collection("World")]
+	public class BootTests
+	{
+		[Fact]
+		public void BootReachesTheMainMenuWithTheBankFromTheSaves()
+		{
+			World.Reset();
+			World.Boot(4f);
+
+			Assert.Equal("MainMenu", Application.loadedLevelName);
+			Assert.NotNull(Object.FindObjectOfType<MainMenuController>());
+			Assert.Equal(500, GameSaveSystem.Instance.BankInfo.GOLD);
+			Assert.Equal("500", BankUIManager.Instance.m_coinSpriteAdv.m_text.text);
+		}
+	}
+}

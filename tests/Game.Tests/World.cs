@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The engine is one world: every test that runs it is in this collection.
+	[CollectionDefinition("World", DisableParallelization = true)]
+	public class WorldCollection
+	{
+	}
+
+	public static class World
+	{
+		// An empty world on a fresh prefs file, and the game's static state as a new process has it:
+		// no singleton instances, no scene before the first.
+		public static string Reset()
+		{
+			foreach (Type type in typeof(GameController).Assembly.GetTypes())
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (field.FieldType == type && !field.IsInitOnly && !field.IsLiteral && !type.ContainsGenericParameters)
+					{
+						field.SetValue(null, null);
+					}
+				}
+			}
+			foreach (string scene in new[] { "m_currentScene", "m_previousScene" })
+			{
+				typeof(GameController).GetField(scene, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, default(GameScene));
+			}
+			string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
+			EngineLoop.DataPath = AppContext.BaseDirectory;
+			PlayerPrefs.FilePath = prefs;
+			EngineLoop.ResetWorld();
+			return prefs;
+		}
+
+		// As the start program does: a boot from the first scene, then frames.
+		public static void Boot(float seconds)
+		{
+			EngineLoop.LoadFirstScene("SplashScreen");
+			EngineLoop.RunSeconds(seconds);
+		}
+	}
+}
