@@ -21,8 +21,8 @@ public class LevelCardDifficulty : MonoBehaviour {
 	
     public void SetMapLevelStarAcheivement(MapLevelStarAchievement starLevel)
 	{
-        // NONE lights one star, STAR_2 two, STAR_3 all three; any other value lights none.
-        if (starLevel == MapLevelStarAchievement.NONE){
+        // STAR_1 lights one star, STAR_2 two, STAR_3 all three; NONE lights none.
+        if (starLevel == MapLevelStarAchievement.STAR_1){
             m_star1.SetSprite(m_starOnSpriteName);
             m_star2.SetSprite(m_starOffSpriteName);
             m_star3.SetSprite(m_starOffSpriteName);

@@ -72,9 +72,25 @@ public static class Program
 	}
 
 	// Touches the screen where the active object is: its collider's centre seen through its camera.
+	// NAME#N names the N-th active object of that name (in creation order), for clones of one prefab.
 	static void Tap(string name)
 	{
 		GameObject target = GameObject.Find(name);
+		int hash = name.LastIndexOf('#');
+		int nth;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth))
+		{
+			target = null;
+			string plain = name.Substring(0, hash);
+			foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+			{
+				if (go.name == plain && go.activeInHierarchy && --nth == 0)
+				{
+					target = go;
+					break;
+				}
+			}
+		}
 		if (target == null)
 		{
 			Console.WriteLine("no active object named " + name);
@@ -92,7 +108,7 @@ public static class Program
 			centre = target.transform.TransformPoint(box2D.offset);
 		}
 		Camera camera = Camera.main;
-		if (target.GetComponent<tk2dUIItem>() != null)
+		if (target.GetComponent<tk2dUIItem>() != null || camera == null)
 		{
 			tk2dUICamera uiCamera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>();
 			if (uiCamera != null)

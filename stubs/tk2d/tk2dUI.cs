@@ -234,6 +234,7 @@ public class tk2dUIScrollableArea : MonoBehaviour
 
 	public GameObject contentContainer;
 	public Axes scrollAxes = Axes.XAxis;
+	public tk2dUIScrollbar scrollBar;
 	[SerializeField] private float contentLength;
 	[SerializeField] private float visibleAreaLength = 1f;
 	[SerializeField] private float percent;
@@ -305,6 +306,32 @@ public class tk2dUIScrollableArea : MonoBehaviour
 		return max > min ? max - min : 0f;
 	}
 
+	void OnEnable()
+	{
+		if (scrollBar != null)
+		{
+			scrollBar.OnStep += ScrollByStep;
+		}
+	}
+
+	void OnDisable()
+	{
+		if (scrollBar != null)
+		{
+			scrollBar.OnStep -= ScrollByStep;
+		}
+	}
+
+	// A scroll bar button: moves the content by buttonUpDownScrollDistance (content units) back (-1) or on (+1).
+	private void ScrollByStep(int direction)
+	{
+		float range = contentLength - visibleAreaLength;
+		if (range > 0f)
+		{
+			Value = percent + direction * scrollBar.buttonUpDownScrollDistance / range;
+		}
+	}
+
 	private void MoveContent()
 	{
 		if (contentContainer == null)
@@ -322,5 +349,58 @@ public class tk2dUIScrollableArea : MonoBehaviour
 			p.y = offset;
 		}
 		contentContainer.transform.localPosition = p;
+	}
+}
+
+/// <summary>
+/// The scroll bar of a scrollable area (its scrollBar): a click on upButton scrolls the area back, on downButton
+/// forward, by buttonUpDownScrollDistance in the area's content units.
+/// </summary>
+public class tk2dUIScrollbar : MonoBehaviour
+{
+	public tk2dUIItem upButton;
+	public tk2dUIItem downButton;
+	public float buttonUpDownScrollDistance = 1f;
+
+	internal event Action<int> OnStep;
+
+	void OnEnable()
+	{
+		if (upButton != null)
+		{
+			upButton.OnClick += ScrollUpFixed;
+		}
+		if (downButton != null)
+		{
+			downButton.OnClick += ScrollDownFixed;
+		}
+	}
+
+	void OnDisable()
+	{
+		if (upButton != null)
+		{
+			upButton.OnClick -= ScrollUpFixed;
+		}
+		if (downButton != null)
+		{
+			downButton.OnClick -= ScrollDownFixed;
+		}
+	}
+
+	private void ScrollUpFixed()
+	{
+		if (OnStep != null)
+		{
+			OnStep(-1);
+		}
+	}
+
+	private void ScrollDownFixed()
+	{
+		if (OnStep != null)
+		{
+			OnStep(1);
+		}
 	}
 }
