@@ -672,6 +672,7 @@ public class LevelController : MonoSingleton<LevelController>
 
         IngameEnemyDiscoverManager.Instance.UpdateEnemiesWasDiscovered();
         IngameEnemyDiscoverManager.Instance.ResetDiscoveredEnemyList();
+        IngameEnemyDiscoverManager.Instance.SetVisible(false);
 
         int numberOfMeleeSuperheroSummoned = GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.MeleeSuperheroLevelSummoned);
         int numberOfRangeSuperheroSummoned = GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.RangerSuperheroLevelSummoned);
@@ -696,7 +697,7 @@ public class LevelController : MonoSingleton<LevelController>
             MapLevelStarAchievement starAchievement = MapLevelStarAchievement.NONE;
             if (shieldLeftInRate >= GameController.Instance.settings.shieldRateOf3Star) {
                 starAchievement = MapLevelStarAchievement.STAR_3;
-                GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.GameLevelOneStarCompleted, 1);
+                GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.GameLevelThreeStarCompleted, 1);
 
             } else if (shieldLeftInRate >= GameController.Instance.settings.shieldRateOf2Star) {
                 starAchievement = MapLevelStarAchievement.STAR_2;
@@ -704,7 +705,7 @@ public class LevelController : MonoSingleton<LevelController>
 
             } else if (shieldLeftInRate >= GameController.Instance.settings.shieldRateOf1Star) {
                 starAchievement = MapLevelStarAchievement.STAR_1;
-                GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.GameLevelThreeStarCompleted, 1);
+                GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.GameLevelOneStarCompleted, 1);
             }
 
             List<GameReward> gameRewards = DataManager.GetGameRewardsByLevel(GameController.SelectedGameMapLevel, GameController.SelectedMapDifficulty);
@@ -714,11 +715,11 @@ public class LevelController : MonoSingleton<LevelController>
 
             MapLevelStarAchievement curSavedLevelStar = GameUtils.GetLevelStarByLevelNumber(GameController.SelectedGameMapLevel, GameController.SelectedMapDifficulty);
 
-            // The saved star is written when nothing was saved before, or when a saved two-star
-            // result is raised to three; any other existing record is kept as it is.
+            // The saved star is written when nothing was saved before, or when the new result has
+            // more stars than the saved one; a worse or equal result keeps the saved record.
             if (curSavedLevelStar == MapLevelStarAchievement.NONE && (starAchievement == MapLevelStarAchievement.STAR_2 || starAchievement == MapLevelStarAchievement.STAR_3)) {
                 saveOverwrite = true;
-            }else if (curSavedLevelStar == MapLevelStarAchievement.STAR_2 && starAchievement == MapLevelStarAchievement.STAR_3) {
+            }else if (starAchievement > curSavedLevelStar) {
                 saveOverwrite = true;
             }else if (curSavedLevelStar == MapLevelStarAchievement.NONE) {
                 saveOverwrite = true;

@@ -25,7 +25,8 @@ public static class ScreenPrinter
 		Console.WriteLine("scene: " + Application.loadedLevelName);
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
 		{
-			if (!go.activeInHierarchy || !OnScreen(go.transform.position))
+			Renderer drawn = go.GetComponent<Renderer>();
+			if (!go.activeInHierarchy || !OnScreen(go.transform.position) || (drawn != null && !drawn.enabled && go.GetComponent<tk2dUIItem>() == null))
 			{
 				continue;
 			}

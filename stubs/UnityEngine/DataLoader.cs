@@ -98,7 +98,16 @@ namespace UnityEngine
 			{
 				foreach (JsonElement c in v.EnumerateArray())
 				{
-					string typeName = c.GetProperty("type").GetString();
+					// The first "type" names the component; a later "type" sets its field of that name (Tile.type).
+					string typeName = null;
+					foreach (JsonProperty p in c.EnumerateObject())
+					{
+						if (p.Name == "type")
+						{
+							typeName = p.Value.GetString();
+							break;
+						}
+					}
 					Type type = FindType(typeName);
 					if (type == null)
 					{
@@ -128,12 +137,14 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<Component, JsonElement> pair in ctx.Fields)
 			{
+				bool typed = false;
 				foreach (JsonProperty p in pair.Value.EnumerateObject())
 				{
-					if (p.Name != "type")
+					if (p.Name != "type" || typed)
 					{
 						Set(pair.Key, p.Name, p.Value, ctx);
 					}
+					typed |= p.Name == "type";
 				}
 			}
 			foreach (KeyValuePair<Component, JsonElement> pair in ctx.Fields)

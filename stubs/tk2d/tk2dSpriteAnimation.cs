@@ -171,6 +171,12 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		{
 			return;
 		}
+		// A clip already playing is not restarted from the start; only its rate is set again.
+		if (clipStartTime == 0f && IsPlaying(clip))
+		{
+			clipFps = overrideFps > 0f ? overrideFps : -1f;
+			return;
+		}
 		playCount++;
 		currentClip = clip;
 		clipFps = overrideFps > 0f ? overrideFps : -1f;

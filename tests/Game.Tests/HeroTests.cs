@@ -1,0 +1,317 @@
+using System;
+using System.Linq;
+using Google2u;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Battle II: building heroes, fights, upgrade and sell, special skills, winning.
+	[Collection("World")]
+	public class HeroTests
+	{
+		// A level loaded as the level popup does, once the screen transition has opened.
+		static void StartLevel(GameMapLevel level, MapLevelDifficulty difficulty, Action beforeLoad = null)
+		{
+			World.Reset();
+			World.Boot(4f);
+			if (beforeLoad != null)
+			{
+				beforeLoad();
+			}
+			GameController.SetGameBattleProperty(level, difficulty);
+			GameController.LoadScene(GameScene.GAME_BATTLE);
+			EngineLoop.RunSeconds(1f);
+			for (int i = 0; i < 40 && GameObject.Find("InputBlock").GetComponent<Collider>().enabled; i++)
+			{
+				EngineLoop.RunSeconds(0.25f);
+			}
+		}
+
+		// As the start program taps: the object's collider centre through its camera, down then up.
+		static void Tap(GameObject target)
+		{
+			Vector3 centre = target.transform.position;
+			Collider box = target.GetComponent<Collider>();
+			BoxCollider2D box2D = target.GetComponent<BoxCollider2D>();
+			if (box != null)
+			{
+				centre = box.bounds.center;
+			}
+			else if (box2D != null)
+			{
+				centre = target.transform.TransformPoint(box2D.offset);
+			}
+			Camera camera = Camera.main;
+			if (target.GetComponent<tk2dUIItem>() != null)
+			{
+				camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
+			}
+			Input.Tap(camera.WorldToScreenPoint(centre));
+			EngineLoop.Step();
+			EngineLoop.Step();
+		}
+
+		static Superhero Build(string tile, SuperheroLibrary.rowIds hero)
+		{
+			Tap(GameObject.Find(tile));
+			EngineLoop.RunSeconds(0.5f);
+			Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
+			return UnityEngine.Object.FindObjectsOfType<Superhero>().Last();
+		}
+
+		// The hero's body; its panel's buttons slide out for a moment after.
+		static void TapHero(string name)
+		{
+			Tap(GameObject.Find(name + "/Flags/Body"));
+			EngineLoop.RunSeconds(0.5f);
+		}
+
+		static int HeroPoints
+		{
+			get { return IngameResourceHudManager.Instance.GetBlueGemNumber(); }
+		}
+
+		[Fact]
+		public void BuildingAHeroSpendsItsCostAndItKillsAVillainThatWalksIntoItsRange()
+		{
+			StartLevel(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
+			int start = HeroPoints;
+
+			Superhero titan = Build("Lane1", SuperheroLibrary.rowIds.IRON_TITAN);
+			EngineLoop.RunSeconds(1f);
+
+			Assert.Equal(start - DataManager.GetSuperheroDataByID(SuperheroLibrary.rowIds.IRON_TITAN)._Cost, HeroPoints);
+			Assert.False(GameObject.Find("Lane1").GetComponent<Tile>().IsEnable);
+			int afterBuild = HeroPoints;
+			// The first villain (a Black Fang) walks the path over the lane tile; the hero holds it up and
+			// kills it, and its loot of hero points flies to the HUD.
+			for (int i = 0; i < 120 && HeroPoints <= afterBuild; i++)
+			{
+				EngineLoop.RunSeconds(1f);
+			}
+			Assert.True(titan.IsAlive());
+			Assert.True(HeroPoints > afterBuild);
+			Assert.Equal(1, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.EnemyDefeated));
+		}
+
+		// Kills every live villain through a hit, as the game's own damage does.
+		static void KillVillains()
+		{
+			ActiveSkill bomb = FactoryController.GetActiveSkill(ActiveSkillLibrary.Instance.GetRow(ActiveSkillLibrary.rowIds.BOOSTER_BOMB));
+			foreach (Villain villain in UnityEngine.Object.FindObjectsOfType<Villain>())
+			{
+				villain.HitBy(null, bomb, 100000f, false, false);
+			}
+		}
+
+		[Fact]
+		public void AWonLevelSavesABetterStarResultAddsItsRewardsAndShowsTheUnlockedHeroesInTheMenu()
+		{
+			StartLevel(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
+			GameSaveSystem.Instance.LevelInfo.SetLevelStarByLevelNumber(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY, MapLevelStarAchievement.STAR_1);
+			int gold = GameSaveSystem.Instance.BankInfo.GOLD;
+			int gems = GameSaveSystem.Instance.BankInfo.GEM;
+			int boosters = Boosters();
+
+			for (int i = 0; i < 120 && PopupSystemHasResult() == null; i++)
+			{
+				KillVillains();
+				EngineLoop.RunSeconds(1f);
+			}
+			PopupGameResult result = PopupSystemHasResult();
+			Assert.NotNull(result);
+			EngineLoop.RunSeconds(4f);
+
+			// Every shield left: three stars, saved over the one-star record, counted as a three-star win.
+			Assert.Equal("starbig01", result.m_star3.spriteName);
+			Assert.Equal(MapLevelStarAchievement.STAR_3, GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY));
+			Assert.Equal(1, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.GameLevelThreeStarCompleted));
+			Assert.Equal(0, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.GameLevelOneStarCompleted));
+			// REWARD_2_EASY: 450-600 coins, 1-3 gems and one booster.
+			Assert.InRange(GameSaveSystem.Instance.BankInfo.GOLD - gold, 450, 600);
+			Assert.InRange(GameSaveSystem.Instance.BankInfo.GEM - gems, 1, 3);
+			Assert.Equal(boosters + 1, Boosters());
+
+			Tap(result.m_continueButton.gameObject);
+			EngineLoop.RunSeconds(8f);
+			Assert.Equal("MainMenu", Application.loadedLevelName);
+			PopupHeroUnlock unlock = UnityEngine.Object.FindObjectOfType<PopupHeroUnlock>();
+			Assert.NotNull(unlock);
+			Assert.Equal(GameUtils.GetHeroSpriteNameByType(SuperheroLibrary.rowIds.FROZEN_ICE), unlock.m_heroSprite.spriteName);
+			Tap(unlock._recruitNowButton.gameObject);
+			EngineLoop.RunSeconds(2f);
+			PopupShopNew shop = UnityEngine.Object.FindObjectOfType<PopupShopNew>();
+			Assert.NotNull(shop);
+			Assert.True(shop.m_scrollHeroes.activeSelf);
+		}
+
+		[Fact]
+		public void TheHeroPanelUpgradesForTheLevelingCostAndSellsForTheRefundFreeingTheTile()
+		{
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
+			// A hero is upgraded in battle up to the level bought for it in the upgrade screen.
+			GameSaveSystem.Instance.HeroesInfo.SetHeroLevel(SuperheroLibrary.rowIds.HOT_FIRE, 2);
+			Superhero hero = Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
+			EngineLoop.RunSeconds(1f);
+			int points = HeroPoints;
+			StatLibraryRow level1 = DataManager.GetCurrentSuperheroStat(hero.uid, 1);
+			StatLibraryRow level2 = DataManager.GetCurrentSuperheroStat(hero.uid, 2);
+			ActorControlPanelManager panel = ActorControlPanelManager.Instance;
+
+			TapHero("HotFire");
+			Assert.True(panel.IsShow);
+			Assert.Equal(level1._LevelingCost.ToString(), panel.textUpgrade.text);
+			Assert.Equal(level1._SellingCost.ToString(), panel.textSell.text);
+			Tap(panel.btnUpgrade);
+			EngineLoop.RunSeconds(1f);
+			Assert.Equal(points - level1._LevelingCost, HeroPoints);
+			Assert.Equal(2, hero.level);
+			Assert.Equal(level2._Health, hero.stats.MaxHP);
+			Assert.Equal("MAX", hero.GetComponentInChildren<LevelText>().textMesh.text);
+
+			TapHero("HotFire");
+			Tap(panel.btnUpgrade);
+			Assert.Equal(2, hero.level);
+			Assert.Equal(points - level1._LevelingCost, HeroPoints);
+			TapHero("HotFire");
+			Assert.Equal(level2._SellingCost.ToString(), panel.textSell.text);
+			Tap(panel.btnSell);
+			EngineLoop.RunSeconds(1f);
+			Assert.Equal(points - level1._LevelingCost + level2._SellingCost, HeroPoints);
+			Assert.False(hero.gameObject.activeInHierarchy);
+			Assert.True(GameObject.Find("Platform2").GetComponent<Tile>().IsEnable);
+		}
+
+		[Fact]
+		public void TappingAHeroWhoseSpecialSkillIsReadyFiresItBehindTheComicBanner()
+		{
+			// Frozen Ice, recruited, on a platform where villains do not reach it: its special skill is a
+			// ring cast at once, with no target.
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL,
+				() => GameSaveSystem.Instance.HeroesInfo.SetHeroIsLock(SuperheroLibrary.rowIds.FROZEN_ICE, false));
+			Superhero frozen = Build("Platform2", SuperheroLibrary.rowIds.FROZEN_ICE);
+			for (int i = 0; i < 60 && !frozen.SkillController.IsSpecialSkillReadyToUse(); i++)
+			{
+				EngineLoop.RunSeconds(1f);
+			}
+			Assert.True(frozen.SkillController.IsSpecialSkillReadyToUse());
+
+			Tap(frozen.ColliderController.bodyFlag.gameObject);
+			// The banner shows the hero and names the skill while the battle waits, then play resumes
+			// and the skill goes on cooldown.
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal("FrozenIce", ComicStyleEffectManager.Instance.spritePortrait.spriteName);
+			Assert.Equal(frozen.SkillController.SpecialSkill.Skill.Name, ComicStyleEffectManager.Instance.textSkillName.text);
+			Assert.False(ActorControlPanelManager.Instance.IsShow);
+			EngineLoop.RunSeconds(3f);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(frozen.SkillController.SpecialSkill.Skill.IsReady);
+			Assert.False(frozen.SkillController.IsUsingSpecialSkill());
+		}
+
+		// Actors placed away from the paths, their AI off, so only the hits below touch them.
+		static T Place<T>(T actor) where T : Actor
+		{
+			actor.activeAIControl = false;
+			return actor;
+		}
+
+		static Superhero PlaceHero(SuperheroLibrary.rowIds id, float x)
+		{
+			return Place(FactoryController.Instance.SpawnSuperhero(id, 1, 1, new Vector2(x, 0f), LevelController.Instance.superheroContainer));
+		}
+
+		static Villain PlaceVillain(VillainLibrary.rowIds id, float x)
+		{
+			return Place(FactoryController.Instance.SpawnVillain(id, 1, new Vector2(x, 0f), LevelController.Instance.villainContainer));
+		}
+
+		static ActiveSkill Skill(ActiveSkillLibrary.rowIds row)
+		{
+			return FactoryController.GetActiveSkill(ActiveSkillLibrary.Instance.GetRow(row));
+		}
+
+		// An instant skill caster from the pool, cast by the given actor at a spot.
+		static void CastAt(Actor caster, ActiveSkillLibrary.rowIds row, Actor at, float damage)
+		{
+			ActiveSkillInstant instant = ObjectPoolManager.Instance.GetObjectByName<GameObject>("Skill-Instant").GetComponent<ActiveSkillInstant>();
+			instant.SetActiveSkill(Skill(row), caster.id);
+			instant.Skill.IsReady = true;
+			Assert.True(instant.Cast(damage, at.GetBodyBase(), at.GetBodyBase(), false, false));
+			EngineLoop.RunSeconds(0.1f);
+		}
+
+		[Fact]
+		public void AreaHitsAreFilteredByTeamAndCategoryAndCappedByMaxTargets()
+		{
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
+			Superhero caster = PlaceHero(SuperheroLibrary.rowIds.CRAZY_DINO, 40f);
+			Superhero ally = PlaceHero(SuperheroLibrary.rowIds.HOT_FIRE, 38.8f);
+			Villain near = PlaceVillain(VillainLibrary.rowIds.ALIEN, 41f);
+			Villain farther = PlaceVillain(VillainLibrary.rowIds.ALIEN, 41.3f);
+			Villain outside = PlaceVillain(VillainLibrary.rowIds.ALIEN, 45f);
+			int full = near.stats.MaxHP;
+			EngineLoop.RunSeconds(0.2f);
+
+			// Claw attack: an oval 4 wide hitting every opponent in it, no ally, nothing outside it.
+			CastAt(caster, ActiveSkillLibrary.rowIds.CRAZY_DINO_NORMAL_ATTACK_1, caster, 30f);
+			Assert.Equal(new[] { full - 30, full - 30, full }, new[] { near.stats.CurrentHP, farther.stats.CurrentHP, outside.stats.CurrentHP });
+			Assert.Equal(ally.stats.MaxHP, ally.stats.CurrentHP);
+			Assert.Equal(caster.stats.MaxHP, caster.stats.CurrentHP);
+
+			// A one-target attack hits only the body nearest its centre.
+			CastAt(caster, ActiveSkillLibrary.rowIds.BOSS_GENERAL_NORMAL_ATTACK_1, near, 30f);
+			Assert.Equal(new[] { full - 60, full - 30 }, new[] { near.stats.CurrentHP, farther.stats.CurrentHP });
+
+			// An alliance buff reaches the ally only: invulnerable, so a later hit takes nothing.
+			CastAt(caster, ActiveSkillLibrary.rowIds.IRON_TITAN_SKILL_ATTACK_1, ally, 0f);
+			Assert.True(ally.HasSameEffect(SkillEffect.rowIds.INVULNERABLE));
+			ally.HitBy(near, Skill(ActiveSkillLibrary.rowIds.ALIEN_NORMAL_ATTACK_1), 50f, false, false);
+			Assert.Equal(ally.stats.MaxHP, ally.stats.CurrentHP);
+		}
+
+		[Fact]
+		public void StatusEffectsLastTheirDurationAndSpareTheImmune()
+		{
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
+			Villain alien = PlaceVillain(VillainLibrary.rowIds.ALIEN, 40f);
+			Villain beast = PlaceVillain(VillainLibrary.rowIds.BEAST, 44f);
+			ActiveSkill stun = Skill(ActiveSkillLibrary.rowIds.IRON_TITAN_NORMAL_ATTACK_1);
+			ActiveSkill poison = Skill(ActiveSkillLibrary.rowIds.POISON_LADY_NORMAL_ATTACK_1);
+
+			// Stun for 2 seconds; the beast is immune to it.
+			alien.HitBy(null, stun, 0f, false, true);
+			beast.HitBy(null, stun, 0f, false, true);
+			Assert.True(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+			Assert.False(beast.HasSameEffect(SkillEffect.rowIds.STUN));
+			EngineLoop.RunSeconds(2.5f);
+			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+
+			// Poison takes a tenth of the full health at each full second while its 3 seconds last (the
+			// end at 3 s comes before that second's tick), then stops.
+			int full = alien.stats.MaxHP;
+			alien.HitBy(null, poison, 0f, false, true);
+			EngineLoop.RunSeconds(1.05f);
+			Assert.Equal(full - full / 10, alien.stats.CurrentHP);
+			EngineLoop.RunSeconds(3f);
+			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.POISON));
+			Assert.Equal(full - 2 * (full / 10), alien.stats.CurrentHP);
+			// A hit without its effect roll takes damage only.
+			alien.HitBy(null, stun, 25f, false, false);
+			Assert.Equal(full - 2 * (full / 10) - 25, alien.stats.CurrentHP);
+			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+		}
+
+		static int Boosters()
+		{
+			GameSaveBoosterInventory inventory = GameSaveSystem.Instance.BoosterInventoryInfo;
+			return inventory.BOMB.Number + inventory.POWER_SERUM.Number + inventory.GEM.Number;
+		}
+
+		static PopupGameResult PopupSystemHasResult()
+		{
+			return UnityEngine.Object.FindObjectOfType<PopupGameResult>();
+		}
+	}
+}
