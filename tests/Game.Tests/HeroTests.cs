@@ -26,6 +26,8 @@ namespace Game.Tests
 			{
 				EngineLoop.RunSeconds(0.25f);
 			}
+			// The level seeds the generator from the clock; a fixed seed makes the fights repeat.
+			UnityEngine.Random.seed = 1;
 		}
 
 		// As the start program taps: the object's collider centre through its camera, down then up.
