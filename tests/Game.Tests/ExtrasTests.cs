@@ -35,23 +35,14 @@ namespace Game.Tests
 		// The scene loads behind the screen transition, which closes first and opens after.
 		static void Reach(string scene)
 		{
-			Assert.True(RunUntil(ScreenClosed, 2f));
-			Assert.True(RunUntil(() => Application.loadedLevelName == scene && !ScreenClosed(), 10f));
+			Assert.True(World.RunUntil(ScreenClosed, 2f));
+			Assert.True(World.RunUntil(() => Application.loadedLevelName == scene && !ScreenClosed(), 10f));
 		}
 
 		static bool ScreenClosed()
 		{
 			GameObject block = GameObject.Find("InputBlock");
 			return block != null && block.GetComponent<Collider>().enabled;
-		}
-
-		static bool RunUntil(Func<bool> done, float seconds)
-		{
-			for (int frame = 0; frame < seconds * 60 && !done(); frame++)
-			{
-				EngineLoop.Step();
-			}
-			return done();
 		}
 
 		// As the start program taps: the object's collider centre through its camera, down then up.
@@ -64,12 +55,7 @@ namespace Game.Tests
 
 		static void Tap(GameObject target, float wait = 0.5f)
 		{
-			Collider box = target.GetComponent<Collider>();
-			Vector3 centre = box != null ? box.bounds.center : target.transform.position;
-			Camera camera = target.GetComponent<tk2dUIItem>() != null ? UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>() : Camera.main;
-			Input.Tap(camera.WorldToScreenPoint(centre));
-			EngineLoop.Step();
-			EngineLoop.Step();
+			World.Tap(target);
 			EngineLoop.RunSeconds(wait);
 		}
 
@@ -110,7 +96,7 @@ namespace Game.Tests
 		// With no hero built, the villains break every shield; the failed popup's main-menu button leaves.
 		static void LoseAndLeave()
 		{
-			Assert.True(RunUntil(() => Open<PopupGameResultFailed>() != null, 120f));
+			Assert.True(World.RunUntil(() => Open<PopupGameResultFailed>() != null, 120f));
 			EngineLoop.RunSeconds(1f);
 			Tap("MainMenuButton", 0f);
 			Reach("MainMenu");
@@ -129,7 +115,7 @@ namespace Game.Tests
 				inventory.AddBoosterType(GameItemBooster.GEM, 1);
 			});
 			Assert.Equal("1", GameObject.Find("Bomb/Text").GetComponent<tk2dTextMesh>().text);
-			Assert.True(RunUntil(() => GameObject.Find("SpeedButton") != null, 10f));
+			Assert.True(World.RunUntil(() => GameObject.Find("SpeedButton") != null, 10f));
 
 			// The serum is taken and closes the open build panel; the gem pack gives 100 hero points.
 			Tap("Platform2");
@@ -148,16 +134,16 @@ namespace Game.Tests
 			Assert.True(Shown("No Super Hero Points left!"));
 
 			// The bomb toggles on; the next tap on the field drops it there and hits the villain.
-			Assert.True(RunUntil(() => GameObject.Find("WaveButton") != null, 15f));
+			Assert.True(World.RunUntil(() => GameObject.Find("WaveButton") != null, 15f));
 			Tap("WaveButton");
-			Assert.True(RunUntil(() => UnityEngine.Object.FindObjectsOfType<Villain>().Any(v => v.transform.position.x > -5f), 10f));
+			Assert.True(World.RunUntil(() => UnityEngine.Object.FindObjectsOfType<Villain>().Any(v => v.transform.position.x > -5f), 10f));
 			Tap("Bomb");
 			Assert.True(IngameBoosterHudManager.Instance.IsActivated);
 			Villain villain = UnityEngine.Object.FindObjectsOfType<Villain>().First(v => v.transform.position.x > -5f);
 			Tap(villain.gameObject);
 			Assert.Equal(0, inventory.BOMB.Number);
 			Assert.Equal("0", GameObject.Find("Bomb/Text").GetComponent<tk2dTextMesh>().text);
-			Assert.True(RunUntil(() => villain.stats.CurrentHP < villain.stats.MaxHP, 3f));
+			Assert.True(World.RunUntil(() => villain.stats.CurrentHP < villain.stats.MaxHP, 3f));
 
 			// None left: the bomb does not toggle and the alert names it.
 			Tap("Bomb");
@@ -169,7 +155,7 @@ namespace Game.Tests
 		public void PausePopupKeepsSoundReplaysQuitsAndResumesSpeedToggleAndBackKey()
 		{
 			StartLevel();
-			Assert.True(RunUntil(() => GameObject.Find("SpeedButton") != null, 10f));
+			Assert.True(World.RunUntil(() => GameObject.Find("SpeedButton") != null, 10f));
 			Tap("SpeedButton");
 			Assert.Equal(2f, Time.timeScale);
 
@@ -198,14 +184,14 @@ namespace Game.Tests
 			LevelController played = LevelController.Instance;
 			BackKey();
 			Tap("ReplayButton");
-			Assert.True(RunUntil(() => played == null && GameObject.Find("SpeedButton") != null, 10f));
+			Assert.True(World.RunUntil(() => played == null && GameObject.Find("SpeedButton") != null, 10f));
 			Assert.Equal("Level-2", Application.loadedLevelName);
 			Assert.Equal("0/2", IngameResourceHudManager.Instance.m_troopSpriteAdv.m_text.text);
 			Assert.Equal(1f, Time.timeScale);
 
 			Tap("PauseButton");
 			Tap("QuitButton");
-			Assert.True(RunUntil(() => Application.loadedLevelName == "MainMenu", 5f));
+			Assert.True(World.RunUntil(() => Application.loadedLevelName == "MainMenu", 5f));
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(AudioManager.Instance.IsEnabled());
 		}
@@ -218,7 +204,7 @@ namespace Game.Tests
 			VillainLibrary.rowIds[] met = DataManager.GetVillainsByWave(firstWave).Distinct().ToArray();
 			GameObject discover = IngameEnemyDiscoverManager.Instance.discoverItemButton;
 			Assert.False(discover.activeSelf);
-			Assert.True(RunUntil(() => discover.activeSelf, 15f));
+			Assert.True(World.RunUntil(() => discover.activeSelf, 15f));
 			EngineLoop.RunSeconds(0.5f);
 			Assert.Equal(IngameEnemyDiscoverManager.Instance.toLocation.position, discover.transform.position);
 
@@ -250,15 +236,15 @@ namespace Game.Tests
 		{
 			StartLevel();
 			GameObject discover = IngameEnemyDiscoverManager.Instance.discoverItemButton;
-			Assert.True(RunUntil(() => discover.activeSelf, 15f));
-			Assert.True(RunUntil(() => Open<PopupGameResultFailed>() != null, 120f));
+			Assert.True(World.RunUntil(() => discover.activeSelf, 15f));
+			Assert.True(World.RunUntil(() => Open<PopupGameResultFailed>() != null, 120f));
 			Assert.False(discover.activeSelf);
 			Assert.False(GameSaveSystem.Instance.VillainsInfo.GetIsNewVillainById(VillainLibrary.rowIds.BLACK_FANG));
 
 			EngineLoop.RunSeconds(1f);
 			LevelController lost = LevelController.Instance;
 			Tap("ReplayButton");
-			Assert.True(RunUntil(() => lost == null && GameObject.Find("SpeedButton") != null, 10f));
+			Assert.True(World.RunUntil(() => lost == null && GameObject.Find("SpeedButton") != null, 10f));
 			Assert.False(discover.activeSelf);
 			Assert.False(GameController.Instance.IsPaused);
 		}
@@ -281,7 +267,7 @@ namespace Game.Tests
 			{
 				GameController.SetGameBattleProperty(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
 				GameController.LoadScene(GameScene.GAME_BATTLE);
-				Assert.True(RunUntil(() => Application.loadedLevelName == "Level-2", 5f));
+				Assert.True(World.RunUntil(() => Application.loadedLevelName == "Level-2", 5f));
 				Assert.True(GameController.Instance.IsPaused);
 				Assert.Equal(0f, Time.timeScale);
 				EngineLoop.Step();
@@ -290,7 +276,7 @@ namespace Game.Tests
 			Assert.Contains("Ad: interstitial interstitial-main-menu closed", printed);
 			Assert.False(GameController.Instance.IsPaused);
 			Assert.True(ScreenClosed());
-			Assert.True(RunUntil(() => !ScreenClosed() && GameObject.Find("SpeedButton") != null, 10f));
+			Assert.True(World.RunUntil(() => !ScreenClosed() && GameObject.Find("SpeedButton") != null, 10f));
 
 			printed = Printed(() =>
 			{

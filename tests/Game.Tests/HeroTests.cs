@@ -30,42 +30,18 @@ namespace Game.Tests
 			UnityEngine.Random.seed = 1;
 		}
 
-		// As the start program taps: the object's collider centre through its camera, down then up.
-		static void Tap(GameObject target)
-		{
-			Vector3 centre = target.transform.position;
-			Collider box = target.GetComponent<Collider>();
-			BoxCollider2D box2D = target.GetComponent<BoxCollider2D>();
-			if (box != null)
-			{
-				centre = box.bounds.center;
-			}
-			else if (box2D != null)
-			{
-				centre = target.transform.TransformPoint(box2D.offset);
-			}
-			Camera camera = Camera.main;
-			if (target.GetComponent<tk2dUIItem>() != null)
-			{
-				camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
-			}
-			Input.Tap(camera.WorldToScreenPoint(centre));
-			EngineLoop.Step();
-			EngineLoop.Step();
-		}
-
 		static Superhero Build(string tile, SuperheroLibrary.rowIds hero)
 		{
-			Tap(GameObject.Find(tile));
+			World.Tap(GameObject.Find(tile));
 			EngineLoop.RunSeconds(0.5f);
-			Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
+			World.Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
 			return UnityEngine.Object.FindObjectsOfType<Superhero>().Last();
 		}
 
 		// The hero's body; its panel's buttons slide out for a moment after.
 		static void TapHero(string name)
 		{
-			Tap(GameObject.Find(name + "/Flags/Body"));
+			World.Tap(GameObject.Find(name + "/Flags/Body"));
 			EngineLoop.RunSeconds(0.5f);
 		}
 
@@ -135,13 +111,13 @@ namespace Game.Tests
 			Assert.InRange(GameSaveSystem.Instance.BankInfo.GEM - gems, 1, 3);
 			Assert.Equal(boosters + 1, Boosters());
 
-			Tap(result.m_continueButton.gameObject);
+			World.Tap(result.m_continueButton.gameObject);
 			EngineLoop.RunSeconds(8f);
 			Assert.Equal("MainMenu", Application.loadedLevelName);
 			PopupHeroUnlock unlock = UnityEngine.Object.FindObjectOfType<PopupHeroUnlock>();
 			Assert.NotNull(unlock);
 			Assert.Equal(GameUtils.GetHeroSpriteNameByType(SuperheroLibrary.rowIds.FROZEN_ICE), unlock.m_heroSprite.spriteName);
-			Tap(unlock._recruitNowButton.gameObject);
+			World.Tap(unlock._recruitNowButton.gameObject);
 			EngineLoop.RunSeconds(2f);
 			PopupShopNew shop = UnityEngine.Object.FindObjectOfType<PopupShopNew>();
 			Assert.NotNull(shop);
@@ -165,7 +141,7 @@ namespace Game.Tests
 			Assert.True(panel.IsShow);
 			Assert.Equal(level1._LevelingCost.ToString(), panel.textUpgrade.text);
 			Assert.Equal(level1._SellingCost.ToString(), panel.textSell.text);
-			Tap(panel.btnUpgrade);
+			World.Tap(panel.btnUpgrade);
 			EngineLoop.RunSeconds(1f);
 			Assert.Equal(points - level1._LevelingCost, HeroPoints);
 			Assert.Equal(2, hero.level);
@@ -173,12 +149,12 @@ namespace Game.Tests
 			Assert.Equal("MAX", hero.GetComponentInChildren<LevelText>().textMesh.text);
 
 			TapHero("HotFire");
-			Tap(panel.btnUpgrade);
+			World.Tap(panel.btnUpgrade);
 			Assert.Equal(2, hero.level);
 			Assert.Equal(points - level1._LevelingCost, HeroPoints);
 			TapHero("HotFire");
 			Assert.Equal(level2._SellingCost.ToString(), panel.textSell.text);
-			Tap(panel.btnSell);
+			World.Tap(panel.btnSell);
 			EngineLoop.RunSeconds(1f);
 			Assert.Equal(points - level1._LevelingCost + level2._SellingCost, HeroPoints);
 			Assert.False(hero.gameObject.activeInHierarchy);
@@ -199,7 +175,7 @@ namespace Game.Tests
 			}
 			Assert.True(frozen.SkillController.IsSpecialSkillReadyToUse());
 
-			Tap(frozen.ColliderController.bodyFlag.gameObject);
+			World.Tap(frozen.ColliderController.bodyFlag.gameObject);
 			// The banner shows the hero and names the skill while the battle waits, then play resumes
 			// and the skill goes on cooldown.
 			Assert.Equal(0f, Time.timeScale);

@@ -44,10 +44,7 @@ namespace Game.Tests
 		{
 			GameObject target = Find(name, nth);
 			Assert.True(target != null, "no active " + name);
-			Camera camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
-			Input.Tap(camera.WorldToScreenPoint(target.GetComponent<Collider>().bounds.center));
-			EngineLoop.Step();
-			EngineLoop.Step();
+			World.Tap(target);
 			EngineLoop.RunSeconds(wait);
 		}
 

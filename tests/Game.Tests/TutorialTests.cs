@@ -14,36 +14,14 @@ namespace Game.Tests
 		// (and the frame that clears the touch, so the next tap starts at once).
 		static void Tap(GameObject target)
 		{
-			Vector3 centre = target.transform.position;
-			Collider box = target.GetComponent<Collider>();
-			if (box != null)
-			{
-				centre = box.bounds.center;
-			}
-			Camera camera = Camera.main;
-			if (target.GetComponent<tk2dUIItem>() != null || camera == null)
-			{
-				camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
-			}
-			Input.Tap(camera.WorldToScreenPoint(centre));
+			World.Tap(target);
 			EngineLoop.Step();
-			EngineLoop.Step();
-			EngineLoop.Step();
-		}
-
-		static bool RunUntil(Func<bool> done, float seconds)
-		{
-			for (int frame = 0; frame < seconds * 60 && !done(); frame++)
-			{
-				EngineLoop.Step();
-			}
-			return done();
 		}
 
 		// Once the screen transition has opened on the level.
 		static LevelControllerTutorial WaitForTutorial()
 		{
-			Assert.True(RunUntil(() => Application.loadedLevelName == "Level-Tutorial" && !GameObject.Find("InputBlock").GetComponent<Collider>().enabled, 10f));
+			Assert.True(World.RunUntil(() => Application.loadedLevelName == "Level-Tutorial" && !GameObject.Find("InputBlock").GetComponent<Collider>().enabled, 10f));
 			return Assert.IsType<LevelControllerTutorial>(LevelController.Instance);
 		}
 
@@ -100,7 +78,7 @@ namespace Game.Tests
 			Tap(hotFire.ColliderController.bodyFlag.gameObject);
 			Assert.Null(PopText(tutorial));
 			Assert.Equal(0f, Time.timeScale); // behind the comic banner of the skill
-			Assert.True(RunUntil(() => PopText(tutorial) == StringTable.GetString(84), 15f));
+			Assert.True(World.RunUntil(() => PopText(tutorial) == StringTable.GetString(84), 15f));
 
 			// Step 4: the hero's panel with only its upgrade button; closing it points back at the hero.
 			Tap(hotFire.ColliderController.bodyFlag.gameObject);
@@ -124,7 +102,7 @@ namespace Game.Tests
 			Assert.Equal(1f, Time.timeScale);
 
 			// Step 5: the level plays on to its end.
-			Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType<PopupGameResult>() != null, 120f));
+			Assert.True(World.RunUntil(() => UnityEngine.Object.FindObjectOfType<PopupGameResult>() != null, 120f));
 			Assert.NotEqual(MapLevelStarAchievement.NONE, GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_1, MapLevelDifficulty.EASY));
 		}
 

@@ -39,6 +39,40 @@ namespace Game.Tests
 			return prefs;
 		}
 
+		// As the start program taps: the object's collider centre seen through its camera, down then up.
+		public static void Tap(GameObject target)
+		{
+			Vector3 centre = target.transform.position;
+			Collider box = target.GetComponent<Collider>();
+			BoxCollider2D box2D = target.GetComponent<BoxCollider2D>();
+			if (box != null)
+			{
+				centre = box.bounds.center;
+			}
+			else if (box2D != null)
+			{
+				centre = target.transform.TransformPoint(box2D.offset);
+			}
+			Camera camera = Camera.main;
+			if (target.GetComponent<tk2dUIItem>() != null || camera == null)
+			{
+				camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
+			}
+			Input.Tap(camera.WorldToScreenPoint(centre));
+			EngineLoop.Step();
+			EngineLoop.Step();
+		}
+
+		// Frames until the condition holds, at most the given seconds of game time.
+		public static bool RunUntil(Func<bool> done, float seconds)
+		{
+			for (int frame = 0; frame < seconds * 60 && !done(); frame++)
+			{
+				EngineLoop.Step();
+			}
+			return done();
+		}
+
 		// As the start program does: a boot from the first scene, then frames.
 		public static void Boot(float seconds)
 		{
