@@ -147,11 +147,15 @@ namespace Game.Tests
 			Tap("BuyButton", 1);
 			Assert.Equal(300, GameSaveSystem.Instance.BankInfo.GOLD);
 			Assert.False(IapOverlayManager.Instance.m_Text.gameObject.activeInHierarchy);
+			// Only a test's own call makes the store answer paid: the pack's coins are then granted.
+			Billing.AnswerPurchasedForTests = true;
+			Tap("BuyButton", 2);
+			Assert.Equal(15300, GameSaveSystem.Instance.BankInfo.GOLD);
 
 			Reboot(prefs);
 			Assert.Contains(SuperheroLibrary.rowIds.FROZEN_ICE, GameUtils.GetUnlockedHeros());
 			Assert.Equal(1, GameSaveSystem.Instance.BoosterInventoryInfo.BOMB.Number);
-			Assert.Equal(300, GameSaveSystem.Instance.BankInfo.GOLD);
+			Assert.Equal(15300, GameSaveSystem.Instance.BankInfo.GOLD);
 		}
 
 		[Fact]
