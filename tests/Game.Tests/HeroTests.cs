@@ -30,14 +30,6 @@ namespace Game.Tests
 			UnityEngine.Random.seed = 1;
 		}
 
-		static Superhero Build(string tile, SuperheroLibrary.rowIds hero)
-		{
-			World.Tap(GameObject.Find(tile));
-			EngineLoop.RunSeconds(0.5f);
-			World.Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
-			return UnityEngine.Object.FindObjectsOfType<Superhero>().Last();
-		}
-
 		// The hero's body; its panel's buttons slide out for a moment after.
 		static void TapHero(string name)
 		{
@@ -56,7 +48,7 @@ namespace Game.Tests
 			StartLevel(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
 			int start = HeroPoints;
 
-			Superhero titan = Build("Lane1", SuperheroLibrary.rowIds.IRON_TITAN);
+			Superhero titan = World.Build("Lane1", SuperheroLibrary.rowIds.IRON_TITAN);
 			EngineLoop.RunSeconds(1f);
 
 			Assert.Equal(start - DataManager.GetSuperheroDataByID(SuperheroLibrary.rowIds.IRON_TITAN)._Cost, HeroPoints);
@@ -130,7 +122,7 @@ namespace Game.Tests
 			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
 			// A hero is upgraded in battle up to the level bought for it in the upgrade screen.
 			GameSaveSystem.Instance.HeroesInfo.SetHeroLevel(SuperheroLibrary.rowIds.HOT_FIRE, 2);
-			Superhero hero = Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
+			Superhero hero = World.Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
 			EngineLoop.RunSeconds(1f);
 			int points = HeroPoints;
 			StatLibraryRow level1 = DataManager.GetCurrentSuperheroStat(hero.uid, 1);
@@ -168,7 +160,7 @@ namespace Game.Tests
 			// ring cast at once, with no target.
 			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL,
 				() => GameSaveSystem.Instance.HeroesInfo.SetHeroIsLock(SuperheroLibrary.rowIds.FROZEN_ICE, false));
-			Superhero frozen = Build("Platform2", SuperheroLibrary.rowIds.FROZEN_ICE);
+			Superhero frozen = World.Build("Platform2", SuperheroLibrary.rowIds.FROZEN_ICE);
 			for (int i = 0; i < 60 && !frozen.SkillController.IsSpecialSkillReadyToUse(); i++)
 			{
 				EngineLoop.RunSeconds(1f);

@@ -25,14 +25,6 @@ namespace Game.Tests
 			return Assert.IsType<LevelControllerTutorial>(LevelController.Instance);
 		}
 
-		static Superhero Build(string tile, SuperheroLibrary.rowIds hero)
-		{
-			Tap(GameObject.Find(tile));
-			EngineLoop.RunSeconds(0.5f);
-			Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
-			return UnityEngine.Object.FindObjectsOfType<Superhero>().Last();
-		}
-
 		static string PopText(LevelControllerTutorial tutorial)
 		{
 			return tutorial.m_tutorialPop.gameObject.activeSelf && tutorial.m_tutorialPopText.gameObject.activeInHierarchy ? tutorial.m_tutorialPopText.text : null;
@@ -62,14 +54,14 @@ namespace Game.Tests
 			Tap(GameObject.Find("Lane1"));
 			Assert.False(BuildPanelManager.Instance.IsShow);
 
-			Superhero hotFire = Build("Platform5", SuperheroLibrary.rowIds.HOT_FIRE);
+			Superhero hotFire = World.Build("Platform5", SuperheroLibrary.rowIds.HOT_FIRE);
 			Assert.Null(PopText(tutorial));
 			Assert.Equal(1f, Time.timeScale);
 			EngineLoop.RunSeconds(10.5f);
 			Assert.Equal(StringTable.GetString(75), PopText(tutorial));
 			Assert.Equal(new[] { "Lane3" }, OpenTiles(tutorial));
 
-			Build("Lane3", SuperheroLibrary.rowIds.IRON_TITAN);
+			World.Build("Lane3", SuperheroLibrary.rowIds.IRON_TITAN);
 			Assert.Null(PopText(tutorial));
 			EngineLoop.RunSeconds(21.5f);
 			Assert.Equal(StringTable.GetString(76), PopText(tutorial));

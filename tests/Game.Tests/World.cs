@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -61,6 +62,15 @@ namespace Game.Tests
 			Input.Tap(camera.WorldToScreenPoint(centre));
 			EngineLoop.Step();
 			EngineLoop.Step();
+		}
+
+		// Taps a tile, then its build button for the hero: the hero built.
+		public static Superhero Build(string tile, Google2u.SuperheroLibrary.rowIds hero)
+		{
+			Tap(GameObject.Find(tile));
+			EngineLoop.RunSeconds(0.5f);
+			Tap(UnityEngine.Object.FindObjectsOfType<HeroBuildButton>().First(b => b.ActorId == hero).gameObject);
+			return UnityEngine.Object.FindObjectsOfType<Superhero>().Last();
 		}
 
 		// Frames until the condition holds, at most the given seconds of game time.
