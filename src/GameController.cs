@@ -452,7 +452,6 @@ public class GameController : MonoBehaviourEx
 	{
         if (NewUnlockedSuperheros != null && NewUnlockedSuperheros.Length > 0)
         {
-            // Opens one popup for every newly unlocked hero; the array is not cleared here.
             for (int i = 0; i < NewUnlockedSuperheros.Length; i++)
             {
                 PopupHeroUnlock dialog = (PopupHeroUnlock)Popup.PopupSystem.Instance.OpenPop(Popup.PopupType.HERO_UNLOCK);
@@ -461,6 +460,7 @@ public class GameController : MonoBehaviourEx
                 Debug.Log(string.Format("You unlocked new Superhero [{0}]", NewUnlockedSuperheros[i]));
             }
 
+            NewUnlockedSuperheros = null;
             return true;
         }
 
@@ -669,9 +669,7 @@ public class GameController : MonoBehaviourEx
                 case GameScene.GAME_BATTLE:
                     if (IsPaused)
                     {
-                        // Assumes the top popup is the pause popup; the cast throws if it is
-                        // another popup type.
-                        PopupPause popup = (PopupPause)Popup.PopupSystem.Instance.GetLastPopUp();
+                        PopupPause popup = Popup.PopupSystem.Instance.GetLastPopUp() as PopupPause;
                         if (popup != null)
                             popup.CloseThePop();
                     }

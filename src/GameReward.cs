@@ -11,26 +11,18 @@ public class GameReward
 	{
 		this.Id = id;
 		this.quantityRange = quantityRange;
+		this.Quantity = UnityEngine.Random.Range((int)quantityRange.x, (int)quantityRange.y + 1);
 	}
 
 	public string Id { get; private set; }
 	/// <summary>
-	/// Each read rolls a new value. The int Range excludes its upper bound, hence max + 1. For
-	/// example, a range of (2,5) gives a value from 2 to 5.
+	/// Rolled once, when the reward is made. The int Range excludes its upper bound, hence max + 1.
+	/// For example, a range of (2,5) gives a value from 2 to 5.
 	/// </summary>
-	public int Quantity
-	{
-		get
-		{
-			int min = (int)quantityRange.x;
-			int max = (int)quantityRange.y;
-			return UnityEngine.Random.Range(min, max + 1);
-		}
-	}
+	public int Quantity { get; private set; }
 
 	public override string ToString()
 	{
-		// ToString rolls its own quantity, which can differ from one read earlier.
 		return string.Format("[Reward:{0} ({1})]", Id, Quantity);
 	}
 }

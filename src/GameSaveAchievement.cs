@@ -73,12 +73,14 @@ public class GameAchievement
     }
 
     /// <summary>
-    /// Local progress is updated before reporting, so the game service sees the new count.
+    /// Local progress is updated before reporting, so the game service sees the new count, and
+    /// met achievements are removed only after they are reported.
     /// </summary>
     public void Step(int step = 1)
     {
         HandleInternalAchievement(step);
         HandleGoogleAchievement(step);
+        RecheckAchievements();
     }
 
     /// <summary>
@@ -113,8 +115,6 @@ public class GameAchievement
             Debug.LogWarning("Achievement " + trackType.ToString() + ": " + step);
             stepCount = step;
         }
-
-        RecheckAchievements();
     }
 
     /// <summary>

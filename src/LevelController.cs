@@ -971,7 +971,7 @@ public class LevelController : MonoSingleton<LevelController>
         if (superhero.UseSkill()) {
             GameController.Instance.Pause(true);
             SuperheroLibraryRow heroRow = DataManager.GetSuperheroDataByID(targetActor.uid);
-            MonoSingleton<ComicStyleEffectManager>.Instance.Play(heroRow._PrefabName, superhero.SkillController.CurrentSkill.Skill.Name, 1.5f);
+            MonoSingleton<ComicStyleEffectManager>.Instance.Play(heroRow._PrefabName, superhero.SkillController.SpecialSkill.Skill.Name, 1.5f);
             superhero.SkillController.StopSkillReadiedEffect();
 
 

@@ -1,6 +1,6 @@
 public enum MapLevelStarAchievement
 {
-	NONE,
+	NONE = -1,
 	STAR_1,
 	STAR_2,
 	STAR_3

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Google2u;
 using Popup;
@@ -74,23 +73,6 @@ namespace Game.Tests
 		static bool Shown(string text)
 		{
 			return UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>().Any(t => t.gameObject.activeInHierarchy && t.text == text);
-		}
-
-		// What the stand-ins print (ads, store address) while the action runs.
-		static string Printed(Action action)
-		{
-			TextWriter console = Console.Out;
-			StringWriter printed = new StringWriter();
-			Console.SetOut(printed);
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			return printed.ToString();
 		}
 
 		// With no hero built, the villains break every shield; the failed popup's main-menu button leaves.
@@ -210,6 +192,9 @@ namespace Game.Tests
 
 			Tap(discover);
 			Assert.True(GameController.Instance.IsPaused);
+			// The back key closes only the pause popup; over the introduction it does nothing.
+			Assert.DoesNotContain("Exception", World.Printed(BackKey));
+			Assert.NotNull(Open<PopupVillainIntroduction>());
 			string[] introduced = new string[met.Length];
 			for (int i = 0; i < met.Length; i++)
 			{
@@ -254,7 +239,7 @@ namespace Game.Tests
 		{
 			World.Reset();
 			World.Boot(4f);
-			Assert.DoesNotContain("Ad:", Printed(() =>
+			Assert.DoesNotContain("Ad:", World.Printed(() =>
 			{
 				FightLevel2();
 				Tap("PauseButton");
@@ -263,7 +248,7 @@ namespace Game.Tests
 			}));
 
 			GameSaveSystem.Instance.LevelInfo.SetLevelStarByLevelNumber(GameMapLevel.LEVEL_3, MapLevelDifficulty.EASY, MapLevelStarAchievement.STAR_1);
-			string printed = Printed(() =>
+			string printed = World.Printed(() =>
 			{
 				GameController.SetGameBattleProperty(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
 				GameController.LoadScene(GameScene.GAME_BATTLE);
@@ -278,7 +263,7 @@ namespace Game.Tests
 			Assert.True(ScreenClosed());
 			Assert.True(World.RunUntil(() => !ScreenClosed() && GameObject.Find("SpeedButton") != null, 10f));
 
-			printed = Printed(() =>
+			printed = World.Printed(() =>
 			{
 				Tap("PauseButton");
 				Tap("QuitButton", 0f);
@@ -318,7 +303,7 @@ namespace Game.Tests
 			GameController.LoadScene(GameScene.MAIN_MENU);
 			Reach("MainMenu");
 			Assert.NotNull(Open<PopupAlertDialog>());
-			Assert.Contains("OpenURL: market://details?id=com.prirarex.superdefenders", Printed(() => Tap("AlertButtonA")));
+			Assert.Contains("OpenURL: market://details?id=com.prirarex.superdefenders", World.Printed(() => Tap("AlertButtonA")));
 			Assert.True(settings.IS_RATED_US);
 			Assert.Contains("\"IS_RATED_US\":true", PlayerPrefs.GetString(settings.GetPrefsSavedKey()));
 		}

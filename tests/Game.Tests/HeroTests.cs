@@ -84,11 +84,14 @@ namespace Game.Tests
 			int gems = GameSaveSystem.Instance.BankInfo.GEM;
 			int boosters = Boosters();
 
-			for (int i = 0; i < 120 && PopupSystemHasResult() == null; i++)
+			string printed = World.Printed(() =>
 			{
-				KillVillains();
-				EngineLoop.RunSeconds(1f);
-			}
+				for (int i = 0; i < 120 && PopupSystemHasResult() == null; i++)
+				{
+					KillVillains();
+					EngineLoop.RunSeconds(1f);
+				}
+			});
 			PopupGameResult result = PopupSystemHasResult();
 			Assert.NotNull(result);
 			EngineLoop.RunSeconds(4f);
@@ -100,6 +103,8 @@ namespace Game.Tests
 			Assert.Equal(0, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.GameLevelOneStarCompleted));
 			// REWARD_2_EASY: 450-600 coins, 1-3 gems and one booster.
 			Assert.InRange(GameSaveSystem.Instance.BankInfo.GOLD - gold, 450, 600);
+			Assert.Equal((GameSaveSystem.Instance.BankInfo.GOLD - gold).ToString(), result.m_reward1Text.text);
+			Assert.Contains("stars=3, coins=" + (GameSaveSystem.Instance.BankInfo.GOLD - gold) + ",", printed);
 			Assert.InRange(GameSaveSystem.Instance.BankInfo.GEM - gems, 1, 3);
 			Assert.Equal(boosters + 1, Boosters());
 
@@ -109,6 +114,8 @@ namespace Game.Tests
 			PopupHeroUnlock unlock = UnityEngine.Object.FindObjectOfType<PopupHeroUnlock>();
 			Assert.NotNull(unlock);
 			Assert.Equal(GameUtils.GetHeroSpriteNameByType(SuperheroLibrary.rowIds.FROZEN_ICE), unlock.m_heroSprite.spriteName);
+			// Opened once: a later entry to the menu has no unlock to show.
+			Assert.False(GameController.Instance.ShowNewUnlockedSuperherosIfAny());
 			World.Tap(unlock._recruitNowButton.gameObject);
 			EngineLoop.RunSeconds(2f);
 			PopupShopNew shop = UnityEngine.Object.FindObjectOfType<PopupShopNew>();
@@ -154,30 +161,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TappingAHeroWhoseSpecialSkillIsReadyFiresItBehindTheComicBanner()
+		public void TappingAHeroWhoseSpecialSkillIsReadyFiresAllItsShotsBehindTheComicBanner()
 		{
-			// Frozen Ice, recruited, on a platform where villains do not reach it: its special skill is a
-			// ring cast at once, with no target.
-			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL,
-				() => GameSaveSystem.Instance.HeroesInfo.SetHeroIsLock(SuperheroLibrary.rowIds.FROZEN_ICE, false));
-			Superhero frozen = World.Build("Platform2", SuperheroLibrary.rowIds.FROZEN_ICE);
-			for (int i = 0; i < 60 && !frozen.SkillController.IsSpecialSkillReadyToUse(); i++)
-			{
-				EngineLoop.RunSeconds(1f);
-			}
-			Assert.True(frozen.SkillController.IsSpecialSkillReadyToUse());
+			// Hot Fire, where the villains come in range: its special skill, Rain of Fire, is not cast at
+			// once but readied for the next attack, which loops its skill clip for five shots.
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
+			Superhero hot = World.Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
+			Assert.True(World.RunUntil(() => hot.SkillController.IsSpecialSkillReadyToUse(), 60f));
 
-			World.Tap(frozen.ColliderController.bodyFlag.gameObject);
-			// The banner shows the hero and names the skill while the battle waits, then play resumes
-			// and the skill goes on cooldown.
+			World.Tap(hot.ColliderController.bodyFlag.gameObject);
+			// The banner shows the hero and names the special skill while the battle waits.
 			Assert.Equal(0f, Time.timeScale);
-			Assert.Equal("FrozenIce", ComicStyleEffectManager.Instance.spritePortrait.spriteName);
-			Assert.Equal(frozen.SkillController.SpecialSkill.Skill.Name, ComicStyleEffectManager.Instance.textSkillName.text);
+			Assert.Equal("HotFire", ComicStyleEffectManager.Instance.spritePortrait.spriteName);
+			Assert.Equal("Rain of Fire", ComicStyleEffectManager.Instance.textSkillName.text);
 			Assert.False(ActorControlPanelManager.Instance.IsShow);
-			EngineLoop.RunSeconds(3f);
+			int shots = 0;
+			World.RunUntil(() =>
+			{
+				shots = Math.Max(shots, hot.SkillController.SpecialSkill.GetCastCount());
+				return !hot.SkillController.SpecialSkill.Skill.IsReady;
+			}, 10f);
 			Assert.Equal(1f, Time.timeScale);
-			Assert.False(frozen.SkillController.SpecialSkill.Skill.IsReady);
-			Assert.False(frozen.SkillController.IsUsingSpecialSkill());
+			Assert.Equal(hot.SkillController.SpecialSkill.Skill.NumberOfShots, shots);
+			Assert.False(hot.SkillController.IsUsingSpecialSkill());
 		}
 
 		// Actors placed away from the paths, their AI off, so only the hits below touch them.

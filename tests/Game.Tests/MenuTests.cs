@@ -176,20 +176,13 @@ namespace Game.Tests
 		{
 			BootWith(() => { });
 			GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.BoosterItemPurchased, 1);
+			// The step that finishes an achievement is reported before the achievement leaves the list.
+			GameSaveSystem.Instance.Achievement.TrackAchievement(GameAnalyticTrackType.GameLevelCompleted, 1);
 			NPBinding.GameServices.LocalUser.SignOut((ok, error) => { });
-			System.IO.TextWriter console = Console.Out;
-			System.IO.StringWriter printed = new System.IO.StringWriter();
-			Console.SetOut(printed);
-			try
-			{
-				Tap("AchievementsButton");
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
+			string printed = World.Printed(() => Tap("AchievementsButton"));
 			Assert.True(NPBinding.GameServices.LocalUser.IsAuthenticated);
-			Assert.Contains("BOOSTER_SHOPPER: 10% (1/10)", printed.ToString());
+			Assert.Contains("BOOSTER_SHOPPER: 10% (1/10)", printed);
+			Assert.Contains("BEGINNER_COMMANDER: 100% (1/1) unlocked", printed);
 		}
 
 		[Fact]

@@ -83,6 +83,26 @@ namespace Game.Tests
 			return done();
 		}
 
+		// What the game and the stand-ins print, errors included, while the action runs.
+		public static string Printed(Action action)
+		{
+			TextWriter output = Console.Out;
+			TextWriter errors = Console.Error;
+			StringWriter printed = new StringWriter();
+			Console.SetOut(printed);
+			Console.SetError(printed);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Console.SetOut(output);
+				Console.SetError(errors);
+			}
+			return printed.ToString();
+		}
+
 		// As the start program does: a boot from the first scene, then frames.
 		public static void Boot(float seconds)
 		{
