@@ -1325,6 +1325,7 @@ public class LevelController : MonoSingleton<LevelController>
             case GameItemBooster.POWER_SERUM:
                 ActorControlPanelManager.Instance.IsShow = false;
                 HideHeroPanelAndTiles();
+                InstantReadyAllSuperheroSkill();
                 break;
         }
     }

@@ -71,7 +71,8 @@ public static class Program
 		return 0;
 	}
 
-	// Touches the screen where the active object is: its collider's centre seen through its camera.
+	// Touches the screen where the active object is: its collider's centre seen through its camera,
+	// when that point is on the screen.
 	// NAME#N names the N-th active object of that name (in creation order), for clones of one prefab.
 	static void Tap(string name)
 	{
@@ -116,7 +117,13 @@ public static class Program
 				camera = uiCamera.GetComponent<Camera>();
 			}
 		}
-		Input.Tap(camera.WorldToScreenPoint(centre));
+		Vector3 point = camera.WorldToScreenPoint(centre);
+		if (point.x < 0 || point.x >= Screen.width || point.y < 0 || point.y >= Screen.height)
+		{
+			Console.WriteLine(name + " is not on screen");
+			return;
+		}
+		Input.Tap(point);
 		EngineLoop.Step();
 		EngineLoop.Step();
 	}

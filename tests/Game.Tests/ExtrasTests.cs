@@ -99,10 +99,14 @@ namespace Game.Tests
 			Assert.Equal("1", GameObject.Find("Bomb/Text").GetComponent<tk2dTextMesh>().text);
 			Assert.True(World.RunUntil(() => GameObject.Find("SpeedButton") != null, 10f));
 
-			// The serum is taken and closes the open build panel; the gem pack gives 100 hero points.
-			Tap("Platform2");
+			// The serum is taken, closes the open build panel and readies the built hero's special skill;
+			// the gem pack gives 100 hero points.
+			Superhero hot = World.Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
+			Assert.False(hot.SkillController.IsSpecialSkillReadyToUse());
+			Tap("Lane1");
 			Assert.True(BuildPanelManager.Instance.IsShow);
 			Tap("PowerSerum");
+			Assert.True(hot.SkillController.IsSpecialSkillReadyToUse());
 			Assert.Equal(0, inventory.POWER_SERUM.Number);
 			Assert.Equal("0", GameObject.Find("PowerSerum/Text").GetComponent<tk2dTextMesh>().text);
 			Assert.False(BuildPanelManager.Instance.IsShow);
@@ -210,6 +214,7 @@ namespace Game.Tests
 
 			GameController.LoadScene(GameScene.MAIN_MENU);
 			Reach("MainMenu");
+			Tap("BackButton", 2f);
 			Tap("VillainsButton");
 			Assert.Equal(met.OrderBy(v => v), UnityEngine.Object.FindObjectsOfType<PopupVillainInfoItem>().Where(i => !i.GetIsLocked).Select(i => i.GetHeroType).OrderBy(v => v));
 		}

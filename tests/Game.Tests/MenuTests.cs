@@ -91,7 +91,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HeroUpgradeBuysStatAndSkillLevelsAndRefusesWhenCoinsRunShort()
+		public void HeroUpgradeBuysStatAndSkillLevelsRefusesWhenCoinsRunShortAndTheRosterScrollsToTheLastHero()
 		{
 			string prefs = BootWith(() =>
 			{
@@ -121,6 +121,10 @@ namespace Game.Tests
 			Assert.Equal(0, GameSaveSystem.Instance.BankInfo.GOLD);
 			Assert.Equal(59, GameSaveSystem.Instance.BankInfo.GEM);
 			Tap("AlertButtonC");
+			// The last portrait is off the screen until the roster's arrow scrolls it in.
+			Tap("RosterRight");
+			Tap("HeroItem(Clone)", 12);
+			Assert.Equal("Rocket Machine", Text("StatPanel/Header1"));
 
 			Reboot(prefs);
 			Assert.Equal(2, GameUtils.GetHeroCurrentLevelByType(SuperheroLibrary.rowIds.IRON_TITAN));
@@ -186,7 +190,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WorldMapShowsStarsAndLocksAndALockedLevelDoesNotOpen()
+		public void WorldMapShowsStarsAndLocksALockedLevelDoesNotOpenAndBackShowsTheTitleMenu()
 		{
 			BootWith(() =>
 			{
@@ -209,6 +213,12 @@ namespace Game.Tests
 			Tap("MapRight");
 			Tap("LevelButton", 3);
 			Assert.Empty(UnityEngine.Object.FindObjectsOfType<PopupBase>());
+
+			// The picker's back button brings back the title menu and its buttons.
+			Tap("BackButton", 1, 2f);
+			Assert.True(Find("PressToStart") != null);
+			Tap("SettingsButton");
+			Assert.IsType<PopupSettings>(TopPopup());
 		}
 
 		[Fact]
@@ -233,6 +243,11 @@ namespace Game.Tests
 				GameSaveSystem.Instance.BoosterInventoryInfo.AddBoosterType(GameItemBooster.POWER_SERUM, 2);
 			});
 			Tap("InputReceiver", 1, 2f);
+			// The map opens at the last level reached; level 1 is pages back.
+			for (int i = 0; i < 20 && Find("LevelButton").transform.position.x < -6.4f; i++)
+			{
+				Tap("MapLeft", 1, 0.2f);
+			}
 			Tap("LevelButton", 1);
 			PopupLevelSelection popup = Assert.IsType<PopupLevelSelection>(TopPopup());
 			Assert.True(Find("NormalCard").GetComponent<Collider>().enabled);

@@ -40,7 +40,8 @@ namespace Game.Tests
 			return prefs;
 		}
 
-		// As the start program taps: the object's collider centre seen through its camera, down then up.
+		// As the start program taps: the object's collider centre seen through its camera, down then up,
+		// when that point is on the screen.
 		public static void Tap(GameObject target)
 		{
 			Vector3 centre = target.transform.position;
@@ -59,7 +60,9 @@ namespace Game.Tests
 			{
 				camera = UnityEngine.Object.FindObjectOfType<tk2dUICamera>().GetComponent<Camera>();
 			}
-			Input.Tap(camera.WorldToScreenPoint(centre));
+			Vector3 point = camera.WorldToScreenPoint(centre);
+			Assert.True(point.x >= 0 && point.x < Screen.width && point.y >= 0 && point.y < Screen.height, target.name + " is not on screen");
+			Input.Tap(point);
 			EngineLoop.Step();
 			EngineLoop.Step();
 		}
