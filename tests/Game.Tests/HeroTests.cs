@@ -102,9 +102,10 @@ namespace Game.Tests
 			Assert.Equal(1, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.GameLevelThreeStarCompleted));
 			Assert.Equal(0, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.GameLevelOneStarCompleted));
 			// REWARD_2_EASY: 450-600 coins, 1-3 gems and one booster.
-			Assert.InRange(GameSaveSystem.Instance.BankInfo.GOLD - gold, 450, 600);
-			Assert.Equal((GameSaveSystem.Instance.BankInfo.GOLD - gold).ToString(), result.m_reward1Text.text);
-			Assert.Contains("stars=3, coins=" + (GameSaveSystem.Instance.BankInfo.GOLD - gold) + ",", printed);
+			int coins = GameSaveSystem.Instance.BankInfo.GOLD - gold;
+			Assert.InRange(coins, 450, 600);
+			Assert.Equal(coins.ToString(), result.m_reward1Text.text);
+			Assert.Contains("stars=3, coins=" + coins + ",", printed);
 			Assert.InRange(GameSaveSystem.Instance.BankInfo.GEM - gems, 1, 3);
 			Assert.Equal(boosters + 1, Boosters());
 
@@ -176,11 +177,12 @@ namespace Game.Tests
 			Assert.Equal("Rain of Fire", ComicStyleEffectManager.Instance.textSkillName.text);
 			Assert.False(ActorControlPanelManager.Instance.IsShow);
 			int shots = 0;
-			World.RunUntil(() =>
+			// Play resumes, the shots are fired and the skill goes on cooldown.
+			Assert.True(World.RunUntil(() =>
 			{
 				shots = Math.Max(shots, hot.SkillController.SpecialSkill.GetCastCount());
 				return !hot.SkillController.SpecialSkill.Skill.IsReady;
-			}, 10f);
+			}, 10f));
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal(hot.SkillController.SpecialSkill.Skill.NumberOfShots, shots);
 			Assert.False(hot.SkillController.IsUsingSpecialSkill());
