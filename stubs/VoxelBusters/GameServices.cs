@@ -1,7 +1,7 @@
-// Stand-in for the native-plugin suite (VoxelBusters): game services. A local player whose sign-in succeeds; reported achievement progress is kept and "shown" by printing it.
+// Stand-in for the native-plugin suite (VoxelBusters): game services. A local player whose sign-in succeeds; reported achievement progress is kept in the player preferences across runs and "shown" by printing it.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
+using UnityEngine;
 using VoxelBusters.Utility;
 
 namespace VoxelBusters.NativePlugins
@@ -44,7 +44,7 @@ namespace VoxelBusters.NativePlugins
 	public class GameServices
 	{
 		readonly LocalUser localUser = new LocalUser();
-		readonly Dictionary<string, Achievement> reported = new Dictionary<string, Achievement>();
+		const string ProgressKeyPrefix = "GameServices.AchievementProgress.";
 
 		public LocalUser LocalUser
 		{
@@ -61,7 +61,7 @@ namespace VoxelBusters.NativePlugins
 			return NPSettings.GameServicesSettings.AchievementMetadataCollection.FindObjectWithGlobalID(globalID).NoOfSteps;
 		}
 
-		/// <summary>Keeps the highest progress reported for each id, capped at 100 percent, as a game service does.</summary>
+		/// <summary>Keeps the highest progress reported for each id, capped at 100 percent, as a game service does; saved at once.</summary>
 		public void ReportProgressWithGlobalID(string globalID, double percent, Action<bool, string> onCompletion)
 		{
 			if (!localUser.IsAuthenticated)
@@ -69,15 +69,10 @@ namespace VoxelBusters.NativePlugins
 				onCompletion(false, "The local user is not signed in.");
 				return;
 			}
-			Achievement achievement;
-			if (!reported.TryGetValue(globalID, out achievement))
-			{
-				achievement = new Achievement();
-				achievement.GlobalIdentifier = globalID;
-				reported.Add(globalID, achievement);
-			}
-			achievement.PercentageCompleted = Math.Max(achievement.PercentageCompleted, Math.Min(100.0, percent));
-			Console.WriteLine("GameServices: achievement " + globalID + " progress " + FormatPercent(achievement.PercentageCompleted));
+			float progress = Math.Max(PlayerPrefs.GetFloat(ProgressKeyPrefix + globalID), (float)Math.Min(100.0, percent));
+			PlayerPrefs.SetFloat(ProgressKeyPrefix + globalID, progress);
+			PlayerPrefs.Save();
+			Console.WriteLine("GameServices: achievement " + globalID + " progress " + FormatPercent(progress));
 			onCompletion(true, null);
 		}
 
@@ -86,8 +81,7 @@ namespace VoxelBusters.NativePlugins
 			Console.WriteLine("Achievements:");
 			foreach (AchievementMetadata metadata in NPSettings.GameServicesSettings.AchievementMetadataCollection)
 			{
-				Achievement achievement;
-				double percent = reported.TryGetValue(metadata.GlobalID, out achievement) ? achievement.PercentageCompleted : 0.0;
+				double percent = PlayerPrefs.GetFloat(ProgressKeyPrefix + metadata.GlobalID);
 				int steps = (int)Math.Round(percent / 100.0 * metadata.NoOfSteps);
 				Console.WriteLine("  " + metadata.GlobalID + ": " + FormatPercent(percent) + " (" + steps + "/" + metadata.NoOfSteps + ")" + (percent >= 100.0 ? " unlocked" : ""));
 			}

@@ -17,5 +17,24 @@ namespace Game.Tests
 			Assert.Equal(500, GameSaveSystem.Instance.BankInfo.GOLD);
 			Assert.Equal("500", BankUIManager.Instance.m_coinSpriteAdv.m_text.text);
 		}
+
+		[Fact]
+		public void BackKeyOnTheMainMenuAsksAndQuitsOnlyOnYes()
+		{
+			World.Reset();
+			World.Boot(4f);
+
+			Input.PressKey(KeyCode.Escape);
+			EngineLoop.Step();
+			Assert.True(DialogManager.Instance.IsOpen);
+			DialogManager.Instance.Answer(false);
+			EngineLoop.Step();
+			Assert.False(EngineLoop.QuitRequested);
+
+			Input.PressKey(KeyCode.Escape);
+			EngineLoop.Step();
+			DialogManager.Instance.Answer(true);
+			Assert.True(EngineLoop.QuitRequested);
+		}
 	}
 }
