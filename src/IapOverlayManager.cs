@@ -45,8 +45,9 @@ public class IapOverlayManager : MonoBehaviour {
         this.gameObject.SetActive(v);
         if (v)
         {
-            // Each call with true starts another coroutine, and deactivating the GameObject stops
-            // them all.
+            // A call with true while shown restarts the one animation, and deactivating the
+            // GameObject stops it.
+            StopAllCoroutines();
             StartCoroutine(animationText());
         }
     }

@@ -58,7 +58,7 @@ public class IngameUIEnemyWave : MonoBehaviour
 	{
 		if (mTotalTime > 0.0f)
 		{
-			// With 10 s total after 4 s this gives 0.6; it goes negative once the time is over.
+			// With 10 s total after 4 s this gives 0.6; it stays at 0 once the time is over.
 			return 1f - mTimeCounter / mTotalTime;
 		}
 		return 0.0f;
@@ -68,8 +68,8 @@ public class IngameUIEnemyWave : MonoBehaviour
 	{
 		if (mTotalTime > 0.0f)
 		{
-			// Keeps counting past the total, so the percent passed on can drop below 0.
-			mTimeCounter += Time.deltaTime;
+			// Stops counting at the total, so the percent passed on never drops below 0.
+			mTimeCounter = Mathf.Min(mTimeCounter + Time.deltaTime, mTotalTime);
 
 			float percent = 1f - mTimeCounter / mTotalTime;
 

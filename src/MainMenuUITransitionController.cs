@@ -166,8 +166,8 @@ public class MainMenuUITransitionController : MonoBehaviour
 				hashKey = "super-defenders-full-stars";
 			
 				// The user identifier is cached in PlayerPrefs under "email" and read back on
-				// later visits.
-				if(PlayerPrefs.HasKey("email") && PlayerPrefs.GetString("email").Length > 0)
+				// later visits while the same user is signed in.
+				if(PlayerPrefs.HasKey("email") && PlayerPrefs.GetString("email").Length > 0 && PlayerPrefs.GetString("email") == ((VoxelBusters.NativePlugins.User)NPBinding.GameServices.LocalUser).Identifier)
 				{
 					email = PlayerPrefs.GetString("email");
 				}
@@ -222,7 +222,8 @@ public class MainMenuUITransitionController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Mirror of PlayFadeIn; the last entry grows to 3x and fades out with a bounce ease.
+	/// Mirror of PlayFadeIn; the last entry grows to 3x and fades out with a bounce ease. The delay
+	/// scales with the multiplier, so a zero multiplier stays instant.
 	/// </summary>
 	private void PlayFadeOut(tk2dBaseSprite sprite_, Transform fromTr_, Transform toTr_, float mul_, float delay_, bool isLastEntry_)
 	{
@@ -232,14 +233,14 @@ public class MainMenuUITransitionController : MonoBehaviour
 		sprite_.DOKill();
 		if(!isLastEntry_)
 		{
-			sprite_.transform.DOLocalMove(toTr_.transform.localPosition, 0.3f * mul_);
+			sprite_.transform.DOLocalMove(toTr_.transform.localPosition, 0.3f * mul_).SetDelay(delay_ * mul_);
 		}
 		else
 		{
 			sprite_.scale = Vector3.one;
 			sprite_.color = Color.white;
-			DOTween.To(()=> sprite_.scale, x=> sprite_.scale = x, Vector3.one * 3.0f, 0.3f * mul_).SetEase(Ease.OutBounce);
-			DOTween.To(()=> sprite_.color, x=> sprite_.color = x, new Color(0.0f,0.0f,0.0f,0.0f), 0.3f * mul_).SetEase(Ease.OutBounce);
+			DOTween.To(()=> sprite_.scale, x=> sprite_.scale = x, Vector3.one * 3.0f, 0.3f * mul_).SetDelay(delay_ * mul_).SetEase(Ease.OutBounce);
+			DOTween.To(()=> sprite_.color, x=> sprite_.color = x, new Color(0.0f,0.0f,0.0f,0.0f), 0.3f * mul_).SetDelay(delay_ * mul_).SetEase(Ease.OutBounce);
 		}
 	}
 

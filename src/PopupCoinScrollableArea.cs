@@ -69,7 +69,8 @@ public class PopupCoinScrollableArea : PopupHeroesScrollableArea
 			}
 		}
 
-        // Each call subscribes the scroll handler again.
+        // The scroll handler is subscribed once however often this runs.
+        this.m_scrollableArea.OnScroll -= OnScrollAreaScrolling;
         this.m_scrollableArea.OnScroll += OnScrollAreaScrolling;
 
         this.PlayArrowAnim();

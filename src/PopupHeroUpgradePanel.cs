@@ -174,7 +174,7 @@ public class PopupHeroUpgradePanel : MonoBehaviour
 		//stats
 		StatLibraryRow statRow = DataManager.GetCurrentSuperheroStat (type, appliedLevel);
 		ActiveSkillLibraryRow skillRow = DataManager.GetCurrentSuperheroNormalAttack (type, appliedLevel);
-		if(skillRow != null)
+		if(skillRow != null && statRow != null)
 		{
 			// Damage shown is base damage times each end of the rate range. For example, 20 times
 			// (0.8, 1.2) shows as "16-24".

@@ -92,13 +92,14 @@ public class PopupLevelSelectionEnemiesScrollableArea : MonoBehaviour {
 	}
 
 	public void Reset() {
-		// Destroys the cards but leaves their entries in the list; the null check skips ones Unity
-		// already reports as destroyed.
+		// Destroys the cards and empties the list; the null check skips ones Unity already reports
+		// as destroyed.
 		for (int i = mEnemiesCardList.Count-1; i >= 0; i--) {
 			if (mEnemiesCardList[i] != null) {
 				GameObject.Destroy(mEnemiesCardList[i].gameObject);
 			}
 		}
+		mEnemiesCardList.Clear();
 		ResetScrollToZero();
 		m_rightArrow.gameObject.SetActive(false);
 	}

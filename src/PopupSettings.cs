@@ -21,7 +21,6 @@ public class PopupSettings : PopupMain
 		m_androidLoginButton.OnClick += OnAndroidLoginClickListener;
 		// Disable button by default
 		m_androidLoginButton.gameObject.SetActive (false);
-		m_androidLoginButton.gameObject.SetActive (true);
 	}
 
 	/// <summary>

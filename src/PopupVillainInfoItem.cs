@@ -45,6 +45,7 @@ public class PopupVillainInfoItem : MonoBehaviour {
 			SetState(stat_library_row._Health.ToString(), stat_library_row._AttackRange.ToString(), stat_library_row._MovementSpeed.ToString());
 			
 			SetTitle(library_row._Name);
+			m_heroSprite.color = Color.white;
 		}
 	}
 	
@@ -63,8 +64,7 @@ public class PopupVillainInfoItem : MonoBehaviour {
 		SetState(questionMarkStr, questionMarkStr, questionMarkStr);
 		
 		SetTitle("???");
-		// The silhouette is tinted black; only SetIsLock turns it white again, so SetProperty with
-		// false leaves it black.
+		// The silhouette is tinted black; SetProperty or SetIsLock with false turns it white again.
 		m_heroSprite.color = Color.black;
 	}
 	
@@ -82,9 +82,8 @@ public class PopupVillainInfoItem : MonoBehaviour {
 		if(m_isLock) {
 			SetLockedStatus();
 		} else {
-			// Unlocking here restores colour only; the title, description and stats keep the
-			// question marks.
-			m_heroSprite.color = Color.white;
+			// Unlocking fills in the title, description and stats and turns the sprite white.
+			SetProperty(m_type, false);
 		}
 	}
 	

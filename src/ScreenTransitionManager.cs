@@ -71,9 +71,8 @@ public class ScreenTransitionManager : MonoBehaviour {
 	}
 	
 	private void OnCompleteOpened() {
-		// m_isClosed is set to true on both open and close completion, so it becomes true after
-		// the first transition finishes and nothing shown sets it back.
-		m_isClosed = true;
+		// Opening clears m_isClosed and closing sets it, so it tells whether the screen is covered.
+		m_isClosed = false;
 		if(OnCompleteOpenedDelegate != null) {
 			OnCompleteOpenedDelegate();
 			OnCompleteOpenedDelegate = null;

@@ -10,7 +10,8 @@ public class tk2dTextMeshNumberTween : MonoBehaviour {
     public float tweenFloat { get; set; }
 
     /// <summary>
-    /// Reuses the existing component, so repeated calls on one object share one counter.
+    /// Reuses the existing component, so repeated calls on one object share one counter; a new
+    /// tween replaces the one still running.
     /// </summary>
     public static tk2dTextMeshNumberTween TweenIt(GameObject obj)
     {
@@ -32,11 +33,14 @@ public class tk2dTextMeshNumberTween : MonoBehaviour {
 
     public void BeginTweenInt(int from, int to, float duration, float delay, System.Action callback)
     {
+        // A tween still running from an earlier call is stopped, so only this one writes the
+        // counter and only it calls this callback.
+        DOTween.Kill(this);
         tweenInt = from;
         onCompleteCallback = callback;
         // SetUpdate(true) counts on unscaled time, so the number advances while the game is
         // paused; the text is rewritten on each update.
-        DOTween.To(() => this.tweenInt, x => this.tweenInt = x, to, duration).SetDelay(delay).SetUpdate(true)
+        DOTween.To(() => this.tweenInt, x => this.tweenInt = x, to, duration).SetDelay(delay).SetUpdate(true).SetTarget(this)
             .OnUpdate(OnIntUpdate).OnComplete(OnIntCompleted);
     }
 

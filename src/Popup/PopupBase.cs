@@ -156,7 +156,10 @@ namespace Popup
             // by its last close animation.
             m_popMain.transform.localPosition = Vector3.zero;
             m_popMain.transform.localScale = Vector3.one;
-            m_popBlackBg.color = m_blackBgColor;
+            if (m_popBlackBg != null)
+            {
+                m_popBlackBg.color = m_blackBgColor;
+            }
             m_isAnimating = true;
             this.gameObject.SetActive(true);
             OnShowActivePop();

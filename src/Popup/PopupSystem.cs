@@ -15,7 +15,7 @@ namespace Popup
 
 		/// <summary>
 		/// The UI camera is looked up by this tag on every depth query; a scene without a tagged
-		/// object makes the lookup return null.
+		/// object gives popups depth 0.
 		/// </summary>
 		private const string POP_CAMERA_TAG = "UICamera";
 		/// <summary>
@@ -143,9 +143,10 @@ namespace Popup
 		/// </summary>
 		public void TerminateAllPop()
 		{
-			for(int i = 0; i < m_popList.Count; ++i)
+			for(int i = m_popList.Count - 1; i >= 0; --i)
 			{
-				// The list is not cleared here; removal depends on each popup's close path.
+				// The list is not cleared here; each popup's close path removes it, so the walk runs
+				// from the end to reach every one.
 				m_popList[i].CloseThePopImmediately();
 			}
 		}
@@ -300,12 +301,12 @@ namespace Popup
 		public float GetPopupDepthFromUICamera()
 		{
 			GameObject uicamera =  GameObject.FindGameObjectWithTag(POP_CAMERA_TAG);
-			Camera camera = uicamera.GetComponent<Camera>();
+			Camera camera = (uicamera != null) ? uicamera.GetComponent<Camera>() : null;
 			if(camera != null)
 			{
 				return camera.transform.position.z + POPUP_CAMERA_DEPTH;
 			}
-			// Without a Camera component popups fall back to depth 0.
+			// Without a tagged object or its Camera component popups fall back to depth 0.
 			return 0;
 		}
 

@@ -36,5 +36,17 @@ namespace Game.Tests
 			DialogManager.Instance.Answer(true);
 			Assert.True(EngineLoop.QuitRequested);
 		}
+
+		[Fact]
+		public void ScreenTransitionReportsClosedOnlyWhileItCoversTheScreen()
+		{
+			World.Reset();
+			World.Boot(4f);
+
+			GameController.LoadScene(GameScene.MAIN_MENU);
+			Assert.True(World.RunUntil(() => ScreenTransitionSystem.Instance.IsClosed, 2f));
+			Assert.True(World.RunUntil(() => !GameObject.Find("InputBlock").GetComponent<Collider>().enabled, 5f));
+			Assert.False(ScreenTransitionSystem.Instance.IsClosed);
+		}
 	}
 }

@@ -173,6 +173,15 @@ namespace Game.Tests
 			Assert.Equal(VillainLibrary.rowIds.BEAST, beast.GetHeroType);
 			Assert.Equal(DataManager.GetVillainDataByID(VillainLibrary.rowIds.BEAST)._Name, beast.m_title.text);
 			Assert.All(items.Where(i => i != beast), i => Assert.Equal("???", i.m_title.text));
+
+			// A villain first met after the catalogue was shown is drawn in full when it opens again.
+			Tap("VillainClose");
+			GameSaveSystem.Instance.VillainsInfo.SetIsNewVillain(VillainLibrary.rowIds.FANG, false);
+			Tap("VillainsButton");
+			PopupVillainInfoItem fang = items.Single(i => i.GetHeroType == VillainLibrary.rowIds.FANG);
+			Assert.Equal(DataManager.GetVillainDataByID(VillainLibrary.rowIds.FANG)._Name, fang.m_title.text);
+			Assert.Equal(Color.white, fang.m_heroSprite.color);
+			Assert.Equal(Color.black, items.Single(i => i.GetHeroType == VillainLibrary.rowIds.ALIEN).m_heroSprite.color);
 		}
 
 		[Fact]
