@@ -100,9 +100,9 @@ public class ScreenTransitionSystem
 
     public float GetScreenTransitionDepthFromUICamera()
     {
-        // Needs an object tagged UICamera in the scene; the null check only covers a missing
-        // Camera component, not a missing tagged object.
-        Camera uiCamera = GameObject.FindGameObjectWithTag(SCREEN_TRANSITION_CAMERA_TAG).GetComponent<Camera>();
+        // Without an object tagged UICamera, or without its Camera component, the depth is 0.
+        GameObject uiCameraObject = GameObject.FindGameObjectWithTag(SCREEN_TRANSITION_CAMERA_TAG);
+        Camera uiCamera = (uiCameraObject != null) ? uiCameraObject.GetComponent<Camera>() : null;
         return (uiCamera != null) ? uiCamera.transform.position.z + SCREEN_TRANSITION_CAMERA_DEPTH : 0;
     }
 }
