@@ -33,7 +33,11 @@ public class AdMobController : MonoBehaviourEx
 
         public string GetAdUnitId {
             get {
+#if UNITY_IOS
+                return adUnitId_IOS;
+#else
                 return adUnitId_Android;
+#endif
             }
         }
     }
@@ -71,7 +75,11 @@ public class AdMobController : MonoBehaviourEx
 
         public string GetAdUnitId {
             get {
+#if UNITY_IOS
+                return adUnitId_IOS;
+#else
                 return adUnitId_Android;
+#endif
             }
         }
     }
@@ -113,7 +121,7 @@ public class AdMobController : MonoBehaviourEx
     /// the instance.
     /// </summary>
     private void Awake() {
-        if (instance != null) {
+        if (instance != null && instance != this) {
             Destroy(this.gameObject);
         } else {
             instance = this;

@@ -121,8 +121,10 @@ public class AudioManager : MonoBehaviour
 		//	SFX再生中
 		if( m_sfxOnOff )
 		{
-			// StopWarning does nothing once SFX is off, so it runs before the flag is cleared.
+			// StopWarning and TemporaryStopAllLoopSound do nothing once SFX is off, so they run
+			// before the flag is cleared; playing loops stay listed and resume when SFX is back on.
 			StopWarning();
+			TemporaryStopAllLoopSound();
 			//	SFX無効
 			m_sfxOnOff = false;
 		}
@@ -130,6 +132,7 @@ public class AudioManager : MonoBehaviour
 		else
 		{
 			m_sfxOnOff = true;
+			ResumeAllLoopSound();
 		}
 		SaveSetting();
 	}
@@ -195,8 +198,8 @@ public class AudioManager : MonoBehaviour
 			return;
 		}
 
-		//	SE有効時かつ、再生中のループSEなら
-		if( m_sfxOnOff && m_loopList.Contains( _loopAudioId ) )
+		//	再生中のループSEなら
+		if( m_loopList.Contains( _loopAudioId ) )
 		{
 			//	再生停止して、再生リストから削除
 			m_loopSoundClipList[_loopAudioId].Stop();
@@ -207,12 +210,6 @@ public class AudioManager : MonoBehaviour
 	//	ループSE一括停止
 	public void StopAllLoopSound()
 	{
-		//	SE無効時は何もしない
-		if( !m_sfxOnOff)
-		{
-			return;
-		}
-
 		//	登録されているデータがなくなるまで再生停止＋削除
 		while( m_loopList.Count >0 )
 		{
@@ -269,6 +266,9 @@ public class AudioManager : MonoBehaviour
 		}
 		//	BGM再生
 		m_bgm.Play();
+		// A fade-out still running from an animated StopBGM would outlast the fade-in and end at
+		// volume and pitch 0, so it is killed first.
+		m_bgm.DOKill();
 		if( _animate )
 		{
 			m_bgm.volume = 0.0f;
@@ -278,6 +278,7 @@ public class AudioManager : MonoBehaviour
 		else
 		{
 			m_bgm.volume = 1.0f;
+			m_bgm.pitch = 1.0f;
 		}
 	}
 
@@ -337,7 +338,10 @@ public class AudioManager : MonoBehaviour
 
 		//	指定されたBGMを即再生に設定
 		m_bgm.clip = m_bgmClipList[_newMusic];
+		// The animated StopBGM leaves pitch at 0 and may still be fading.
+		m_bgm.DOKill();
 		m_bgm.volume = 1.0f;
+		m_bgm.pitch = 1.0f;
 		m_bgm.Play();
 	}
 
@@ -390,7 +394,7 @@ public class AudioManager : MonoBehaviour
 
 		fadeMusicOut();
 
-		// This fixed wait does not follow BGM_FADEIN_TIME. The fade-out (0.6 s by default) has to
+		// This fixed wait does not follow BGM_FADEOUT_TIME. The fade-out (0.6 s by default) has to
 		// finish within it.
 		yield return new WaitForSeconds( 0.81f );
 		m_bgm.clip = m_bgmClipList[_newMusic];
@@ -408,8 +412,8 @@ public class AudioManager : MonoBehaviour
 	private void fadeMusicOut()
 	{
 		//	指定時間かけてボリュームを 0 にする
-		m_bgm.DOFade( 0.0f, BGM_FADEIN_TIME ).SetUpdate( true );
-		m_bgm.DOPitch( 1.0f, BGM_FADEIN_TIME ).SetUpdate( true );
+		m_bgm.DOFade( 0.0f, BGM_FADEOUT_TIME ).SetUpdate( true );
+		m_bgm.DOPitch( 1.0f, BGM_FADEOUT_TIME ).SetUpdate( true );
 	}
 
 	//	残り時間警告アラーム再生

@@ -11,6 +11,7 @@ public class CameraPan : CameraController
 	private tk2dCamera 	m_camera;	
 	private Vector3 m_previousMousePoint;///<マウスのポインタ
 	private Vector3 movePos = Vector3.zero;
+	private int m_previousTouchCount;
 	void Start ()
 	{
 		// Bounds are captured once here. Later changes to the collider are not seen.
@@ -27,7 +28,7 @@ public class CameraPan : CameraController
 			return;
 		}
 
-		if( Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Moved )
+		if( Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Moved && m_previousTouchCount == 1 )
 		{
 			Vector3 _mousePos = new Vector3( Input.GetTouch(0).position.x, Input.GetTouch(0).position.y );
 			movePos = Vector3.zero;
@@ -51,12 +52,13 @@ public class CameraPan : CameraController
 			m_previousMousePoint = _mousePos;
 		}
 		else if(Input.touchCount == 1) {
-			if(Input.GetTouch (0).phase == TouchPhase.Began) {
-				// Recorded on Began, so the first Moved delta is measured from where the touch
-				// started.
+			if(Input.GetTouch (0).phase == TouchPhase.Began || m_previousTouchCount != 1) {
+				// Recorded on Began, or when one finger is left after a pinch, so the first Moved
+				// delta is measured from where the single-finger drag started.
 				m_previousMousePoint = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
 			}
 		}
+		m_previousTouchCount = Input.touchCount;
 	}
 	/// <summary>
 	/// Called after a zoom changes the screen extents. It re-clamps the camera and keeps movePos in

@@ -116,6 +116,7 @@ public class GameController : MonoBehaviourEx
                 }
                 break;
             case GameScene.GAME_BATTLE:
+            case GameScene.RELOAD:
                 bool isShowAd = false;
                 // Loading ads after a battle start only once LEVEL_3 on EASY has any star rating.
                 MapLevelStarAchievement starAchievement = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_3, MapLevelDifficulty.EASY);
@@ -667,6 +668,8 @@ public class GameController : MonoBehaviourEx
                     DialogManager.Instance.ShowSelectDialog(StringTable.GetString(60), StringTable.GetString(61), OnQuitDialogRespond);
                     break;
                 case GameScene.GAME_BATTLE:
+                // A replayed battle keeps RELOAD as its current scene.
+                case GameScene.RELOAD:
                     if (IsPaused)
                     {
                         PopupPause popup = Popup.PopupSystem.Instance.GetLastPopUp() as PopupPause;

@@ -126,10 +126,10 @@ public class GameAchievement
         //googlehandle
         if (NPBinding.GameServices.IsAvailable() && NPBinding.GameServices.LocalUser.IsAuthenticated)
         {
-            AchievementData achievement;
             for (int i = 0; i < achievementList.Count; ++i)
             {
-                achievement = achievementList[i];
+                // Declared in the loop so each report's callback logs its own achievement.
+                AchievementData achievement = achievementList[i];
 
                 // Percentage is the count over the service's step total, for example 3 of 10 steps
                 // gives 30.0.

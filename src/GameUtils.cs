@@ -461,7 +461,7 @@ public class GameUtils {
 
     /// <summary>
     /// Gathers villains from the unlock table, one row per map and difficulty; the row index is map
-    /// * difficulty count + difficulty.
+    /// * the table's difficulty count per map + difficulty.
     /// </summary>
     public static List<VillainLibrary.rowIds> GetVillainUnlockListByLevel(GameMapLevel map, MapLevelDifficulty difficulty)
     {
@@ -469,17 +469,16 @@ public class GameUtils {
 
         List<string> villainNameList = null;
 
-        int DifficultyCounts = System.Enum.GetValues(typeof(MapLevelDifficulty)).Length;
+        int DifficultyCounts = VillainUnlockLibrary.Instance.Rows.Count / System.Enum.GetValues(typeof(GameMapLevel)).Length;
 
-        // Only maps below the given one are walked, each with every difficulty, and duplicates are
-        // skipped.
+        // Maps below the given one are walked with every difficulty, the given map up to the given
+        // difficulty, and duplicates are skipped.
         for (int i = 0; i < (int)map; i++)
         {
-            // i never exceeds map minus 1, so this test is never true and the given map's own rows
-            // are never read.
-            if (i - 1 == (int)map)
+            // i is the map's 0-based index, so the given map is the last pass.
+            if (i + 1 == (int)map)
             {
-                for (int j = 0; j < (int)difficulty; j++)
+                for (int j = 0; j <= (int)difficulty; j++)
                 {
                     villainNameList = VillainUnlockLibrary.Instance.GetRow(
                         (VillainUnlockLibrary.rowIds)(i * (DifficultyCounts) + j))._Villain_ID;

@@ -88,9 +88,17 @@ public class InputController : MonoSingleton<InputController>
                 }
                 break;
 
-            // Up handlers are not stored here, so AddEvent and RemoveEvent with Up have no effect
-            // and onUpEvent stays empty.
             case InputEventType.Up:
+                {
+                    if (isAddEvent)
+                    {
+                        onUpEvent += newEvent;
+                    }
+                    else
+                    {
+                        onUpEvent -= newEvent;
+                    }
+                }
                 break;
         }
     }

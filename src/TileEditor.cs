@@ -96,11 +96,11 @@ public class TileEditor : MonoSingleton<TileEditor> {
         }
 
 
-        // Column growth only fills rows that existed before, as rows just added already hold all
-        // columns.
+        // Column growth only fills rows that existed before and remain, as rows just added already
+        // hold all columns and rows just removed are gone.
         if (rowColumnSize.y > currentRowColumn.y && rowColumnSize != Vector2.one)
         {
-            for (int row = 0; row < currentRowColumn.x; row ++)
+            for (int row = 0; row < Mathf.Min(currentRowColumn.x, rowColumnSize.x); row ++)
             {
                 for (int column = (int)currentRowColumn.y; column < rowColumnSize.y; column ++)
                 {
@@ -143,13 +143,13 @@ public class TileEditor : MonoSingleton<TileEditor> {
     }
 
     /// <summary>
-    /// Derives the grid extent from the highest row and column found, e.g. tiles up to [3,4] give
-    /// (3,4); an empty grid gives (0,0).
+    /// Derives the grid extent from the highest row and column found under the target, e.g. tiles
+    /// up to [3,4] give (3,4); an empty grid gives (0,0).
     /// </summary>
     Vector2 GetCurrentRowColumn()
     {
         Vector2 result = Vector2.zero;
-        foreach(var tile in GetComponentsInChildren<Tile>())
+        foreach(var tile in target.transform.GetComponentsInChildren<Tile>())
         {
             if(result.x < tile.row)
             {
@@ -174,11 +174,10 @@ public class TileEditor : MonoSingleton<TileEditor> {
 
         foreach (var tile in target.transform.GetComponentsInChildren<BoxCollider2D>())
         {
-            // Stops at the first collider already at the new size, assuming all later ones match
-            // too.
+            // Skips a collider already at the new size; the later ones are still checked.
             if (tile.size == newTileSize)
             {
-                break;
+                continue;
             }
 
             tile.size = newTileSize;

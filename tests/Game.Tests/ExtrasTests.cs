@@ -175,7 +175,9 @@ namespace Game.Tests
 			Assert.Equal("0/2", IngameResourceHudManager.Instance.m_troopSpriteAdv.m_text.text);
 			Assert.Equal(1f, Time.timeScale);
 
-			Tap("PauseButton");
+			// The back key still pauses the replayed level.
+			BackKey();
+			Assert.NotNull(Open<PopupPause>());
 			Tap("QuitButton");
 			Assert.True(World.RunUntil(() => Application.loadedLevelName == "MainMenu", 5f));
 			Assert.Equal(1f, Time.timeScale);
@@ -268,6 +270,15 @@ namespace Game.Tests
 			Assert.True(ScreenClosed());
 			Assert.True(World.RunUntil(() => !ScreenClosed() && GameObject.Find("SpeedButton") != null, 10f));
 
+			// The video ad follows a battle left by replay, and the replayed one as well.
+			LevelController played = LevelController.Instance;
+			printed = World.Printed(() =>
+			{
+				Tap("PauseButton");
+				Tap("ReplayButton", 0f);
+				Assert.True(World.RunUntil(() => played == null && !ScreenClosed() && GameObject.Find("SpeedButton") != null, 10f));
+			});
+			Assert.Contains("Ad: video ad in zone zone-loading finished", printed);
 			printed = World.Printed(() =>
 			{
 				Tap("PauseButton");

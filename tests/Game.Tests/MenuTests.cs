@@ -68,9 +68,13 @@ namespace Game.Tests
 		{
 			string prefs = BootWith(() => { });
 			Tap("SettingsButton");
-			Tap("MusicButton");
+			Tap("MusicButton", 1, 0.2f);
 			Assert.Equal(0, PlayerPrefs.GetInt("MusicSet"));
 			Assert.Equal(0, PlayerPrefs.GetInt("SoundSet"));
+			// Back on before the music's fade-out has ended: it fades in to full volume and pitch.
+			Tap("MusicButton", 1, 2f);
+			Assert.Equal(new[] { 1f, 1f }, new[] { AudioManager.Instance.m_bgm.volume, AudioManager.Instance.m_bgm.pitch });
+			Tap("MusicButton");
 
 			Reboot(prefs);
 			Tap("SettingsButton");
