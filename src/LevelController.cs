@@ -882,7 +882,11 @@ public class LevelController : MonoSingleton<LevelController>
             _superheroSummonedList.Add(superhero);
         }
 
-        // This runs even when spawning failed, when superhero is null.
+        // A failed spawn builds nothing, so it shows no name and reports no build.
+        if (superhero == null) {
+            return;
+        }
+
         PopupHUD syncedHud = PopupHUD.CreatePopupHUD();
         syncedHud.PopText(
             WorldPositionToUIPosition(superhero.transform),

@@ -257,7 +257,7 @@ public class LevelControllerTutorial : LevelController {
 				break;
 			}
 			default:
-				SetOnlyAllowSellSkillUpgrade( false , false , false );
+				SetOnlyAllowSellSkillUpgrade( false , true , false );
 				break;
 			}
 		}

@@ -82,9 +82,8 @@ public class PathController : MonoSingleton<PathController>
         // Each call gives fresh points, since every track returns a random spot inside its box.
         List<Vector2> pathPositionList = new List<Vector2>();
 
-        // A null list returns an empty array; an empty list throws, because Random.Range(0, 0)
-        // returns 0.
-        if (pathList == null)
+        // A null or empty list returns an empty array.
+        if (pathList == null || pathList.Count == 0)
         {
             return pathPositionList.ToArray();
         }
@@ -192,9 +191,9 @@ public class PathController : MonoSingleton<PathController>
                 // the next.
                 yield return StartCoroutine(MoveToDestination(newPathIndicator, currentPath.tracksList[trackIndex].transform.GetXY()));
             }
-
-            OnPathIndicatorReachedDestination(newPathIndicator);
         }
+
+        OnPathIndicatorReachedDestination(newPathIndicator);
     }
 
     private IEnumerator MoveToDestination(GameObject target, Vector2 destinationPoint)
@@ -229,14 +228,14 @@ public class PathController : MonoSingleton<PathController>
     #region Monobehaviours
     void OnDrawGizmos()
 	{
-		// Eight colours; a ninth path with isDebug on would index past the array.
+		// Eight colours; a ninth path takes the first colour again.
 		Color[] colors = new Color[]{ Color.black, Color.blue, Color.cyan, Color.gray, Color.green, Color.magenta, Color.red, Color.yellow };
 
 		for( int i = 0; i < pathList.Count; i++)
 		{
             if (pathList[i].isDebug)
             {
-                Gizmos.color = colors[i];
+                Gizmos.color = colors[i % colors.Length];
                 for (int j = 0; j < pathList[i].tracksList.Count; j++)
                 {
                     if (j < pathList[i].tracksList.Count - 1)

@@ -182,7 +182,7 @@ public class RayController : MonoBehaviour
             laserBeamTweener.SetLoops(2, LoopType.Yoyo);
             laserBeamTweener.SetEase(Ease.OutBounce);
             // At full extension both tweeners are paused by OnActiveDetection, so the beam holds
-            // until StopShooting resumes the shrink.
+            // until StopShooting resumes the shrink; a StopShooting before then drops this pause.
             laserBeamTweener.OnStepComplete(() =>
                 {
                     OnActiveDetection(laserBeamTweener, colliderPosition, laserDirection, damage, isCritical, isEffectTriggered, onDetectPrefabName, onDetectionCallback);
@@ -196,12 +196,14 @@ public class RayController : MonoBehaviour
     }
 
     /// <summary>
-    /// Resumes the paused shrink half. OnTweenCompleted then pools the object.
+    /// Resumes the paused shrink half, or lets a beam still growing turn back at full extension
+    /// without pausing or detecting. OnTweenCompleted then pools the object.
     /// </summary>
     public void StopShooting()
     {
         if (lasetHeadTweener != null && laserBeamTweener != null)
         {
+            laserBeamTweener.OnStepComplete(null);
             lasetHeadTweener.Play();
             laserBeamTweener.Play();
         }

@@ -52,7 +52,7 @@ public class SpriteOnHitController : OnHitController
 
         tmpColor.a = growAlpha.y;
         DG.Tweening.DOTween.To(() => sprite.scale, x => sprite.scale = x, maxScale, duration).SetUpdate(ignoreTimeScale);
-        DG.Tweening.Tween t = DG.Tweening.DOTween.To(() => sprite.color, x => sprite.color = x, tmpColor, duration).SetUpdate(ignoreTimeScale).OnComplete(OnComplete);
+        DG.Tweening.Tween t = DG.Tweening.DOTween.To(() => sprite.color, x => sprite.color = x, tmpColor, duration).SetUpdate(ignoreTimeScale);
         if (animator == null)
         {
             t.OnComplete(OnComplete);
@@ -85,7 +85,7 @@ public class SpriteOnHitController : OnHitController
     private void OnEffectAnimationCompleted(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
         animator.AnimationCompleted = null;
-        // When the clip ends first, the object is pooled here without running base.OnComplete.
+        // With an animator only the clip's end pools the object, without running base.OnComplete.
         ObjectPoolManager.Instance.RemoveObject(animator.gameObject);
     }
 }

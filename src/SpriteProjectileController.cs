@@ -82,10 +82,10 @@ public class SpriteProjectileController : ProjectileController {
         currentColor.a = growAlpha.y;
         
         // Size
-        DOTween.To(()=> sprite.scale, x=> sprite.scale = x, new Vector3(growSize.y, growSize.y, 1), growDuration);
+        DOTween.To(()=> sprite.scale, x=> sprite.scale = x, new Vector3(growSize.y, growSize.y, 1), growDuration).SetTarget(sprite);
 
         // Color
-        DOTween.To(() => sprite.color, x => sprite.color = x, currentColor, growDuration);
+        DOTween.To(() => sprite.color, x => sprite.color = x, currentColor, growDuration).SetTarget(sprite);
     }
 
     #endregion

@@ -44,13 +44,14 @@ public class SpriteRingController : RingController {
             explodeColor.a = explosionAlpha;
 
         // Reset sets scale to zero so each explosion grows from nothing, even when the ring is
-        // reused while a previous one is showing.
+        // reused while a previous one is showing; that one's tweens are killed first.
+        sprite.DOKill();
         Reset();
         transform.SetXY(explodePosition.x, explodePosition.y);
-        DOTween.To(()=> sprite.scale, x => sprite.scale = x, explodeSize, explosionDuration).SetEase(Ease.OutQuint);
+        DOTween.To(()=> sprite.scale, x => sprite.scale = x, explodeSize, explosionDuration).SetEase(Ease.OutQuint).SetTarget(sprite);
         // Only the colour tween carries the completion callback; both tweens share
         // explosionDuration, so the ring leaves the pool once both finish.
-        DOTween.To(() => sprite.color, x => sprite.color = x, explodeColor, explosionDuration).SetEase(Ease.OutQuint).OnComplete(OnTweenCompleted);
+        DOTween.To(() => sprite.color, x => sprite.color = x, explodeColor, explosionDuration).SetEase(Ease.OutQuint).SetTarget(sprite).OnComplete(OnTweenCompleted);
 
         base.ExplodeAt(detectionType, explodePosition, fromToSize, damage, isCritical, isEffectTriggered, onDetectPrefabName, onDetectionCallback);
     }

@@ -281,6 +281,20 @@ namespace Game.Tests
 			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
 		}
 
+		[Fact]
+		public void CrimsonRaysUltraBlastStoppedWhileItsBeamStillGrowsReturnsToThePool()
+		{
+			StartLevel(GameMapLevel.LEVEL_1, MapLevelDifficulty.NORMAL);
+			Superhero hero = PlaceHero(SuperheroLibrary.rowIds.CRIMSON_RAY, 40f);
+			ActiveSkillRay blast = (ActiveSkillRay)hero.SkillController.SpecialSkill;
+			blast.Skill.IsReady = true;
+			Assert.True(blast.Cast(0f, hero.GetBodyBase(), hero.GetBodyBase(), FaceDirection.Right, false, false));
+			GameObject beam = GameObject.Find("Ray-UltraBlast");
+			blast.Stop();
+			// The beam turns back at full extension instead of holding there.
+			Assert.True(World.RunUntil(() => !beam.activeSelf, 2f));
+		}
+
 		static int Boosters()
 		{
 			GameSaveBoosterInventory inventory = GameSaveSystem.Instance.BoosterInventoryInfo;
