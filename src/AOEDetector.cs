@@ -121,14 +121,14 @@ public class AOEDetector : MonoBehaviour {
 			offset.x = size.x / 2f;
 		}
 		else if (direction.x < 0f) {
-			offset.x = size.x / 2f;
+			offset.x = -Mathf.Abs (size.x) / 2f;
 		}
 
 		if (direction.y > 0f) {
 			offset.y = size.y / 2f;
 		}
 		else if (direction.y < 0f) {
-			offset.y = size.y / 2f;
+			offset.y = -Mathf.Abs (size.y) / 2f;
 		}
 
 		this.rectangleCollider2d.offset = offset;

@@ -44,9 +44,8 @@ public class ActiveSkillInstantJump : ActiveSkillBase
     
     private void OnJumpCompleted(Transform model, Transform modelShadow, Vector2 targetLocation, Google2u.AOEType.rowIds aoeType, float aoeRange, float damage, bool isCritical, bool isEffectTriggered, string onDetectPrefabName)
     {
-        // modelShadow may be null if the model has no "Shadow" child, and this dereference does
-        // not check for it.
-        if (modelShadow.parent != model)
+        // modelShadow is null if the model has no "Shadow" child.
+        if (modelShadow != null && modelShadow.parent != model)
         {
             modelShadow.parent = model;
             modelShadow.SetLocalXY(0f, 0f);

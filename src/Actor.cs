@@ -52,6 +52,7 @@ public class Actor : MonoBehaviourEx
 	protected bool isAttackChanged;
 	protected List<int> holdUpEnemyList = new List<int>();
 	public List<SkillEffect.rowIds> effectedList = new List<SkillEffect.rowIds>();
+	protected Dictionary<SkillEffect.rowIds, IEnumerator> effectTimers = new Dictionary<SkillEffect.rowIds, IEnumerator>();
 
 	public TeamType team { get; protected set; }
 
@@ -581,6 +582,7 @@ public class Actor : MonoBehaviourEx
 
 				if (!ColliderController.CheckSignAreaHasActors())
 				{
+					if (currentTarget != null) currentTarget.RemoveHoldUpOfActorId(id);
 					currentTarget = null;
 				}
 				else
@@ -604,6 +606,7 @@ public class Actor : MonoBehaviourEx
 						}
 						else
 						{
+							currentTarget.RemoveHoldUpOfActorId(id);
 							currentTarget = null;
 						}
 					}
@@ -675,6 +678,7 @@ public class Actor : MonoBehaviourEx
 					else if (!SkillController.CurrentSkill.Skill.CheckIsSelfTarget() && !ColliderController.CheckWithinSignAreaByActorId(currentTarget.id))
 					{
 						ModelController.StopAnimation();
+						currentTarget.RemoveHoldUpOfActorId(id);
 						currentTarget = null;
 					}
 				}
@@ -941,20 +945,22 @@ public class Actor : MonoBehaviourEx
 				DOTween.To(()=> actorId, x=> actorId = x, actorId, 1f)
 						.SetLoops(-1)
 						.OnStepComplete(()=> OnPoisonOvertimeTriggered(effectValue))
-						.SetId(effectType.ToString());
+						.SetId(effectType.ToString() + id)
+						.SetTarget(this);
 				break;
 			case SkillEffect.rowIds.BLEED:
 				DOTween.To(()=> actorId, x=> actorId = x, actorId, 1f)
 						.SetLoops(-1)
 						.OnStepComplete(()=> OnBleedOvertimeTriggered(effectValue))
-						.SetId(effectType.ToString());
+						.SetId(effectType.ToString() + id)
+						.SetTarget(this);
 				break;
 		}
 	}
 
 	protected void DeactivateOvertimeEffect(SkillEffect.rowIds effectType)
 	{
-		DOTween.Kill(effectType.ToString());
+		DOTween.Kill(effectType.ToString() + id);
 	}
 
 	private void OnPoisonOvertimeTriggered(float effectValue)
@@ -965,7 +971,7 @@ public class Actor : MonoBehaviourEx
 		var predictHP = stats.CurrentHP - modifyHP;
 
 		if (predictHP <= 0)
-			modifyHP = stats.CurrentHP - 1;
+			modifyHP = Mathf.Max(stats.CurrentHP - 1, 0);
 
 		stats.MinusHP(modifyHP);
 		HUDController.SetHealth(stats.CurrentHP);
@@ -1236,11 +1242,12 @@ public class Actor : MonoBehaviourEx
 						HUDController.RemoveEffectOnActor(effectType);
 						break;
 				}
-				StopCoroutine(WaitForEffectTrigger(duration, effectType, effectValue, onHitEffectGO));
 			}
 
-			StopCoroutine(WaitForEffectTrigger(duration, effectType, effectValue, onHitEffectGO));
-			StartCoroutine(WaitForEffectTrigger(duration, effectType, effectValue, onHitEffectGO));
+			IEnumerator effectTimer;
+			if (effectTimers.TryGetValue(effectType, out effectTimer)) StopCoroutine(effectTimer);
+			effectTimers[effectType] = WaitForEffectTrigger(duration, effectType, effectValue, onHitEffectGO);
+			StartCoroutine(effectTimers[effectType]);
 		}
 	}
 

@@ -136,9 +136,10 @@ public class ActorColliderController : MonoBehaviourEx {
             //We don't care the collision on body flag
             return;
         }
-        // The actor is taken from the flag's grandparent transform. Ids of zero or below are
-        // treated as not found.
-        var actorId = GetActorByActorBody(actorBody).id;
+        // The actor is taken from the flag's grandparent transform. No actor, or an id of zero or
+        // below, is treated as not found.
+        var actor = GetActorByActorBody(actorBody);
+        var actorId = actor != null ? actor.id : 0;
         if(actorId > 0) {
             if(isEnter) {
                 if(!signActorsId.Contains(actorId)) {
@@ -161,7 +162,8 @@ public class ActorColliderController : MonoBehaviourEx {
             return;
         }
 
-        var actorId = GetActorByActorBody(actorBody).id;
+        var actor = GetActorByActorBody(actorBody);
+        var actorId = actor != null ? actor.id : 0;
         if(actorId > 0) {
             if(isEnter) {
                 if(!attackActorsId.Contains(actorId)) {

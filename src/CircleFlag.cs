@@ -8,6 +8,7 @@ public class CircleFlag : Flag
     public float fixedSize;
     
     private PolygonCollider2D collider2d;
+    private bool isShowing;
 
     public tk2dSprite sprite;
     public tk2dSprite sprite2;
@@ -45,12 +46,11 @@ public class CircleFlag : Flag
     }
 
     /// <summary>
-    /// Checks only the renderer, while SetShowing changes active state and scale, so hiding leaves
-    /// this true.
+    /// The state last set by SetShowing, which changes active state and scale, not the renderer.
     /// </summary>
     override protected bool IsShowing()
     {
-        return sprite.GetComponent<Renderer>().enabled;
+        return isShowing;
     }
 
     override public void SetSpriteActive(bool v)
@@ -64,6 +64,7 @@ public class CircleFlag : Flag
         float duration = 0.2f;
 
         Vector3 targetScale = Vector3.zero;
+        isShowing = isShow;
 
         if (isShow)
         {

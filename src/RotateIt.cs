@@ -13,7 +13,5 @@ public class RotateIt : MonoBehaviour
         rot.y += rotation.y;
         rot.z += rotation.z;
         transform.localEulerAngles = rot;
-        // Also forces unit local scale every frame, overriding any other scale change.
-        transform.localScale = Vector3.one;
     }
 }

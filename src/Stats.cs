@@ -38,9 +38,8 @@ public class Stats {
 
     #region Contructors
     public static Stats DefaultStats() {
-        // Only this factory and CreateStats go through ResetModifiers; the constructor leaves
-        // every modifier at 0, so MaxHP, Damage and the rest read as 0 until modifiers are set.
-        return new Stats(100, 0, 1, 1, Google2u.AOEType.rowIds.NONE, 1, 1, 0, 1, 0, 0);
+        // Goes through CreateStats, as the constructor alone leaves every modifier at 0.
+        return CreateStats(100, 0, 1, 1, Google2u.AOEType.rowIds.NONE, 1, 1, 0, 1, 0, 0);
     }
 
     public Stats(int hp, float damage, float attackRate, float movementSpeed,

@@ -68,8 +68,8 @@ public class Villain : Actor {
     }
 
     public void StartMoving(bool isForward = true, float delay = 0.0f) {
-        // Returns only when the villain cannot move and still has waypoints left.
-        if(!IsMoveable && nextPathList.Count > 0) {
+        // Returns when the villain cannot move, or moves forward with no waypoint left ahead.
+        if(!IsMoveable || (isForward && nextPathList.Count == 0)) {
             return;
         }
         // Backward movement needs at least one passed waypoint to walk back to.
@@ -286,8 +286,8 @@ public class Villain : Actor {
         var hasStackedEffect = effectedList.Contains(currentEffect);
         switch(currentEffect) {
             case Google2u.SkillEffect.rowIds.FEAR:
-                // A repeated FEAR turns the villain back along its path; the first one keeps it
-                // moving forward.
+                // While FEAR lasts the villain walks back along its path; when it ends the villain
+                // walks forward again.
                 if(hasStackedEffect) {
                     StartMoving(false);
                 }else {

@@ -65,6 +65,20 @@ namespace Game.Tests
 			Assert.Equal(1, GameSaveSystem.Instance.Achievement.GetGameAchievementTrackCountByType(GameAnalyticTrackType.EnemyDefeated));
 		}
 
+		[Fact]
+		public void AVillainThatWalksOutOfAHerosRangeAliveIsNoLongerHeldUpByIt()
+		{
+			StartLevel(GameMapLevel.LEVEL_2, MapLevelDifficulty.EASY);
+			Superhero hot = World.Build("Platform2", SuperheroLibrary.rowIds.HOT_FIRE);
+			// The first villain is targeted (held up) by the hero, then walks on out of its range alive.
+			Villain fang = null;
+			Assert.True(World.RunUntil(() => (fang = UnityEngine.Object.FindObjectsOfType<Villain>().FirstOrDefault(v => v.GetNumberOfHoldUpActors() > 0)) != null, 30f));
+			Assert.True(World.RunUntil(() => !hot.ColliderController.signActorsId.Contains(fang.id), 30f));
+			EngineLoop.RunSeconds(0.5f);
+			Assert.True(fang.IsAlive());
+			Assert.Equal(0, fang.GetNumberOfHoldUpActors());
+		}
+
 		// Kills every live villain through a hit, as the game's own damage does.
 		static void KillVillains()
 		{
@@ -265,20 +279,40 @@ namespace Game.Tests
 			Assert.False(beast.HasSameEffect(SkillEffect.rowIds.STUN));
 			EngineLoop.RunSeconds(2.5f);
 			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+			// A stun again while one lasts starts its 2 seconds anew.
+			alien.HitBy(null, stun, 0f, false, true);
+			EngineLoop.RunSeconds(1.5f);
+			alien.HitBy(null, stun, 0f, false, true);
+			EngineLoop.RunSeconds(1f);
+			Assert.True(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+			EngineLoop.RunSeconds(1.5f);
+			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
 
 			// Poison takes a tenth of the full health at each full second while its 3 seconds last (the
 			// end at 3 s comes before that second's tick), then stops.
+			// The beast, poisoned a second later, keeps its own poison when the alien's ends.
 			int full = alien.stats.MaxHP;
+			int beastFull = beast.stats.MaxHP;
 			alien.HitBy(null, poison, 0f, false, true);
 			EngineLoop.RunSeconds(1.05f);
 			Assert.Equal(full - full / 10, alien.stats.CurrentHP);
+			beast.HitBy(null, poison, 0f, false, true);
 			EngineLoop.RunSeconds(3f);
 			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.POISON));
 			Assert.Equal(full - 2 * (full / 10), alien.stats.CurrentHP);
+			EngineLoop.RunSeconds(1f);
+			Assert.False(beast.HasSameEffect(SkillEffect.rowIds.POISON));
+			Assert.Equal(beastFull - 2 * (beastFull / 10), beast.stats.CurrentHP);
 			// A hit without its effect roll takes damage only.
 			alien.HitBy(null, stun, 25f, false, false);
 			Assert.Equal(full - 2 * (full / 10) - 25, alien.stats.CurrentHP);
 			Assert.False(alien.HasSameEffect(SkillEffect.rowIds.STUN));
+			// Killed while poisoned, it stays dead through the poison's next tick.
+			alien.HitBy(null, poison, 0f, false, true);
+			alien.HitBy(null, stun, 100000f, false, false);
+			EngineLoop.RunSeconds(1.1f);
+			Assert.Equal(0, alien.stats.CurrentHP);
+			Assert.False(alien.IsAlive());
 		}
 
 		static int Boosters()
