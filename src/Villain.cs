@@ -68,8 +68,9 @@ public class Villain : Actor {
     }
 
     public void StartMoving(bool isForward = true, float delay = 0.0f) {
-        // Returns when the villain cannot move, or moves forward with no waypoint left ahead.
-        if(!IsMoveable || (isForward && nextPathList.Count == 0)) {
+        // Returns when the villain cannot move and still has waypoints left, or when it would move
+        // forward with no waypoint left ahead.
+        if((!IsMoveable && nextPathList.Count > 0) || (isForward && nextPathList.Count == 0)) {
             return;
         }
         // Backward movement needs at least one passed waypoint to walk back to.
