@@ -282,8 +282,8 @@ namespace Popup
 		/// <returns>The last popup.</returns>
 		public PopupBase GetLastPopUp()
 		{
-			// Throws if the list is empty.
-			return (PopupBase) m_popList[m_popList.Count - 1];
+			// Null when no popup is open, as in a pause without one.
+			return m_popList.Count > 0 ? (PopupBase) m_popList[m_popList.Count - 1] : null;
 		}
 
 		/// <summary>

@@ -51,6 +51,9 @@ namespace Game.Tests
 			Assert.Equal(StringTable.GetString(74), PopText(tutorial));
 			Assert.Equal(new[] { "Platform5" }, OpenTiles(tutorial));
 			Assert.Equal(0f, Time.timeScale);
+			// The back key in this pause, with no popup open, does nothing.
+			Assert.DoesNotContain("Exception", World.Printed(() => { Input.PressKey(KeyCode.Escape); EngineLoop.Step(); }));
+			Assert.Equal(StringTable.GetString(74), PopText(tutorial));
 			Tap(GameObject.Find("Lane1"));
 			Assert.False(BuildPanelManager.Instance.IsShow);
 
