@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// Battle III: boosters, pause and speed, the back key, new villains, ads and the rate-us prompt,
+	// Battle extras: boosters, pause and speed, the back key, new villains, ads and the rate-us prompt,
 	// driven by taps and keys as the start program gives them.
 	[Collection("World")]
 	public class ExtrasTests

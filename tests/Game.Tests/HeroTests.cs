@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// Battle II: building heroes, fights, upgrade and sell, special skills, winning.
+	// Heroes in battle: building heroes, fights, upgrade and sell, special skills, winning.
 	[Collection("World")]
 	public class HeroTests
 	{

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// The main-menu jobs: settings, hero upgrade, shop, villain catalogue, achievements, world map,
+	// What the main menu opens: settings, hero upgrade, shop, villain catalogue, achievements, world map,
 	// level popup and booster choice, driven by taps as the start program gives them.
 	[Collection("World")]
 	public class MenuTests
