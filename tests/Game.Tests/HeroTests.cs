@@ -82,7 +82,7 @@ namespace Game.Tests
 		// Kills every live villain through a hit, as the game's own damage does.
 		static void KillVillains()
 		{
-			ActiveSkill bomb = FactoryController.GetActiveSkill(ActiveSkillLibrary.Instance.GetRow(ActiveSkillLibrary.rowIds.BOOSTER_BOMB));
+			ActiveSkill bomb = Skill(ActiveSkillLibrary.rowIds.BOOSTER_BOMB);
 			foreach (Villain villain in UnityEngine.Object.FindObjectsOfType<Villain>())
 			{
 				villain.HitBy(null, bomb, 100000f, false, false);
