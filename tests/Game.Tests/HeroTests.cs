@@ -100,13 +100,13 @@ namespace Game.Tests
 
 			string printed = World.Printed(() =>
 			{
-				for (int i = 0; i < 120 && PopupSystemHasResult() == null; i++)
+				for (int i = 0; i < 120 && ResultPopup() == null; i++)
 				{
 					KillVillains();
 					EngineLoop.RunSeconds(1f);
 				}
 			});
-			PopupGameResult result = PopupSystemHasResult();
+			PopupGameResult result = ResultPopup();
 			Assert.NotNull(result);
 			EngineLoop.RunSeconds(4f);
 
@@ -335,7 +335,7 @@ namespace Game.Tests
 			return inventory.BOMB.Number + inventory.POWER_SERUM.Number + inventory.GEM.Number;
 		}
 
-		static PopupGameResult PopupSystemHasResult()
+		static PopupGameResult ResultPopup()
 		{
 			return UnityEngine.Object.FindObjectOfType<PopupGameResult>();
 		}
