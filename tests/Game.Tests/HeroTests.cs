@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// Battle II: building heroes, fights, upgrade and sell, special skills, winning.
+	// Heroes in battle: building heroes, fights, upgrade and sell, special skills, winning.
 	[Collection("World")]
 	public class HeroTests
 	{
@@ -82,7 +82,7 @@ namespace Game.Tests
 		// Kills every live villain through a hit, as the game's own damage does.
 		static void KillVillains()
 		{
-			ActiveSkill bomb = FactoryController.GetActiveSkill(ActiveSkillLibrary.Instance.GetRow(ActiveSkillLibrary.rowIds.BOOSTER_BOMB));
+			ActiveSkill bomb = Skill(ActiveSkillLibrary.rowIds.BOOSTER_BOMB);
 			foreach (Villain villain in UnityEngine.Object.FindObjectsOfType<Villain>())
 			{
 				villain.HitBy(null, bomb, 100000f, false, false);
@@ -100,13 +100,13 @@ namespace Game.Tests
 
 			string printed = World.Printed(() =>
 			{
-				for (int i = 0; i < 120 && PopupSystemHasResult() == null; i++)
+				for (int i = 0; i < 120 && ResultPopup() == null; i++)
 				{
 					KillVillains();
 					EngineLoop.RunSeconds(1f);
 				}
 			});
-			PopupGameResult result = PopupSystemHasResult();
+			PopupGameResult result = ResultPopup();
 			Assert.NotNull(result);
 			EngineLoop.RunSeconds(4f);
 
@@ -335,7 +335,7 @@ namespace Game.Tests
 			return inventory.BOMB.Number + inventory.POWER_SERUM.Number + inventory.GEM.Number;
 		}
 
-		static PopupGameResult PopupSystemHasResult()
+		static PopupGameResult ResultPopup()
 		{
 			return UnityEngine.Object.FindObjectOfType<PopupGameResult>();
 		}
