@@ -127,7 +127,7 @@ public class LevelController : MonoSingleton<LevelController>
 
         // VERY_EASY and NORMAL each have their own music; every other difficulty uses the third
         // track.
-        if ((int)GameController.SelectedMapDifficulty == (int)MapLevelDifficulty.VERY_EASY) {
+        if (GameController.SelectedMapDifficulty == MapLevelDifficulty.VERY_EASY) {
             AudioManager.Instance.ChangeBGM(Music.MUSIC_2);
         } else if (GameController.SelectedMapDifficulty == MapLevelDifficulty.NORMAL) {
             AudioManager.Instance.ChangeBGM(Music.MUSIC_3);
@@ -826,7 +826,7 @@ public class LevelController : MonoSingleton<LevelController>
 
         DebugManager.Log("Build Superhero [{0}] at {1}", heroId, Tile.SelectedTile.ToString());
 
-        int level = 1;
+        int level = INITIAL_LEVEL;
         int skillLevel = GameUtils.GetHeroCurrentSkillLevelByType(heroId);
 
         Superhero superhero = Singleton<FactoryController>.Instance.SpawnSuperhero(heroId, level, skillLevel, Tile.SelectedTile, superheroContainer);
@@ -1092,7 +1092,7 @@ public class LevelController : MonoSingleton<LevelController>
             // of 0.4 with a reward of 50 gives (int)(20.0) = 20 hero points; the cast truncates,
             // so 0.39 × 50 = 19.5 gives 19.
             int lootHeroPowerQuantity = (int)(GUIPanelManager.Instance.m_InGameUIEnemyWave.GetTimerLeftInPercentage() * levelConfiguration.RewardOfManualSpawnNextWave);
-            GameObject destination = (IngameResourceHudManager.Instance).m_blueGemSpriteAdv.m_text.gameObject;
+            GameObject destination = IngameResourceHudManager.Instance.m_blueGemSpriteAdv.m_text.gameObject;
             Singleton<LootController>.Instance.CreateLoot(
                 GUIPanelManager.Instance.m_InGameUIEnemyWave.transform.position,
                 LootType.HeroPoint,
@@ -1136,8 +1136,8 @@ public class LevelController : MonoSingleton<LevelController>
         DebugManager.Warning("Spawn villains with delay {0}", delay);
         yield return new WaitForSeconds(delay);
 
-        foreach (var villainId in villainsToBeSpawn) {
-            SpawnVillainWithId(villainId.enemies, villainId.level, path);
+        foreach (var villainToSpawn in villainsToBeSpawn) {
+            SpawnVillainWithId(villainToSpawn.enemies, villainToSpawn.level, path);
             // Villains in one subwave come out one second apart, so a group of 4 with a delay of 5
             // spawns at 5, 6, 7 and 8 seconds.
             yield return new WaitForSeconds(1f);
@@ -1154,9 +1154,7 @@ public class LevelController : MonoSingleton<LevelController>
     {
         // Villains spawn at the first point of their path and then walk the whole path.
         Vector2[] villainPath = PathController.Instance.GetPathById(path);
-        int villainLevel = level;
-        Villain villain;
-        villain = Singleton<FactoryController>.Instance.SpawnVillain(villainId, villainLevel, villainPath[0], villainContainer);
+        Villain villain = Singleton<FactoryController>.Instance.SpawnVillain(villainId, level, villainPath[0], villainContainer);
 
         if (villain != null) {
 
