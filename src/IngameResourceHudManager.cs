@@ -112,7 +112,7 @@ public class IngameResourceHudManager : MonoBehaviour
         MonoSingleton<BuildPanelManager>.Instance.Refresh();
     }
 
-    public void AddSubtracShieldNumberByTween(int number)
+    public void AddSubtractShieldNumberByTween(int number)
     {
         int resultValue = m_shieldNumber + number;
 
@@ -124,7 +124,7 @@ public class IngameResourceHudManager : MonoBehaviour
         SetShieldNumberByTween(resultValue);
     }
 
-    public void AddSubtracEnemyWaveNumber(int number)
+    public void AddSubtractEnemyWaveNumber(int number)
     {
         // Not clamped; the label can exceed the maximum or go negative.
         int resultValue = m_enemyWaveNumber + number;

@@ -1108,7 +1108,7 @@ public class LevelController : MonoSingleton<LevelController>
     /// </summary>
     public virtual void SpawnVillainsWave()
     {
-        IngameResourceHudManager.Instance.AddSubtracEnemyWaveNumber(1);
+        IngameResourceHudManager.Instance.AddSubtractEnemyWaveNumber(1);
 
         float delay = 0;
         foreach (var subWave in currentWave.enemiesGroups) {
@@ -1180,7 +1180,7 @@ public class LevelController : MonoSingleton<LevelController>
             // A villain can take away more than one shield; the amount comes from its own
             // shield-break power, made negative here to subtract.
             int amount = -villain.GetPowerOfShieldBreak();
-            IngameResourceHudManager.Instance.AddSubtracShieldNumberByTween(amount);
+            IngameResourceHudManager.Instance.AddSubtractShieldNumberByTween(amount);
 
             PopupHUD hud = PopupHUD.CreatePopupHUD();
             hud.PopText(
