@@ -16,7 +16,7 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 
 	public BoxCollider mBuildPanelCollider;
 
-	HeroBuildType currrentBuildType = HeroBuildType.NONE;
+	HeroBuildType currentBuildType = HeroBuildType.NONE;
 
 	public bool IsShow {
 		get {
@@ -31,12 +31,12 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 		this.OnStateChangedListener (isShow, byPosition , tilePos );
 		// Stored so Refresh can rebuild the same button set, for example after the gem count
 		// changes.
-		currrentBuildType = buildType;
+		currentBuildType = buildType;
 	}
 
 	public void Refresh(){
 		if( IsShow )
-			ReloadBuildButtonUIByBuildType ( currrentBuildType );
+			ReloadBuildButtonUIByBuildType ( currentBuildType );
 	}
 
 	void Awake()
@@ -86,9 +86,9 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 		mHeroBuildButtonList = new List<HeroBuildButton>();
 
 		int index = 0;
-		foreach (SuperheroLibrary.rowIds skill in actorIdBuildList) {
+		foreach (SuperheroLibrary.rowIds actorId in actorIdBuildList) {
 			HeroBuildButton buildBtn = CreateBuildButton();
-			buildBtn.ActorId = skill;
+			buildBtn.ActorId = actorId;
 			buildBtn.OnBuildEvent = onBuildActorEvent;
 
 			// One button per hero, placed in slots in order, so the slot count must be at least
@@ -107,9 +107,9 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 		float minDistance = float.MaxValue;
 		float distanceForSeperateTile = 6f;
 
-		List<Transform> buildSlotListInstant = new List<Transform>();
+		List<Transform> availableBuildSlots = new List<Transform>();
 		foreach (Transform tile in buildSlotList) {
-			buildSlotListInstant.Add(tile);
+			availableBuildSlots.Add(tile);
 		}
 
 		for ( int x = 0; x < mHeroBuildButtonList.Count; ++x)
@@ -117,7 +117,7 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 			indexOfNearestTile = 0;
 			minDistance = float.MaxValue;
 			index = 0;
-			foreach( Transform tile in buildSlotListInstant )
+			foreach( Transform tile in availableBuildSlots )
 			{
 				Vector3 tilePos = tile.position;
 				Vector2 posB = new Vector2(pos.x , pos.y);
@@ -134,12 +134,12 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 			
 			// Buttons take the nearest free slot in list order, so the first button gets the
 			// closest slot.
-			mHeroBuildButtonList[x].transform.parent = buildSlotListInstant[indexOfNearestTile];
+			mHeroBuildButtonList[x].transform.parent = availableBuildSlots[indexOfNearestTile];
 			mHeroBuildButtonList[x].transform.localPosition = Vector3.zero ;
 			mHeroBuildButtonList[x].transform.localScale = Vector3.one;
 			// Removing the used slot means no two buttons share a slot; if every remaining slot is
 			// within 6 units, index 0 is used.
-			buildSlotListInstant.RemoveAt( indexOfNearestTile );
+			availableBuildSlots.RemoveAt( indexOfNearestTile );
 
 		}
 	}
@@ -225,7 +225,7 @@ public class BuildPanelManager : MonoSingleton<BuildPanelManager>
 	}
 	
 	private HeroBuildButton CreateBuildButton() {
-		GameObject addedObj = (GameObject)Instantiate(buildButtonPrefab);
-		return addedObj.GetComponent<HeroBuildButton>();
+		GameObject buttonObject = Instantiate(buildButtonPrefab);
+		return buttonObject.GetComponent<HeroBuildButton>();
 	}
 }
