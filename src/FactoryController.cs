@@ -107,8 +107,8 @@ public class FactoryController : Singleton<FactoryController>
 		ActiveSkillLibraryRow skillData = DataManager.GetCurrentSuperheroNormalAttack(actorId, statLevel);
 		ActiveSkill normalAttack = GetActiveSkill(skillData);
 
-        ActiveSkillLibraryRow skillData2 = DataManager.GetCurrentSuperheroActiveSkillAttack(actorId, skillLevel);
-        ActiveSkill specialAttack = GetActiveSkill(skillData2);
+        ActiveSkillLibraryRow specialSkillData = DataManager.GetCurrentSuperheroActiveSkillAttack(actorId, skillLevel);
+        ActiveSkill specialAttack = GetActiveSkill(specialSkillData);
 
         List<string> passiveSkills = DataManager.GetSuperheroPassiveSkills(actorId);
 		// The pre-increment means the first id handed out is 1, so 0 never names a live actor.
@@ -265,19 +265,19 @@ public class FactoryController : Singleton<FactoryController>
 	/// </summary>
 	public List<Actor> GetActorsByTeam(TeamType team)
 	{
-		List<Actor> claps = null;
+		List<Actor> teamActors = null;
 		
-		foreach (Actor enemy in actorList.Values)
+		foreach (Actor actor in actorList.Values)
 		{
-			if (enemy.team == team)
+			if (actor.team == team)
 			{
-                if (claps == null) claps = new List<Actor>();
-                claps.Add(enemy);
+                if (teamActors == null) teamActors = new List<Actor>();
+                teamActors.Add(actor);
             }
         }
 
-        if(claps == null)return EmptyActorList;
-        return claps;
+        if(teamActors == null)return EmptyActorList;
+        return teamActors;
 	}
 
 	/// <summary>
