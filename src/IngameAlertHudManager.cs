@@ -61,13 +61,13 @@ public class IngameAlertHudManager : MonoBehaviour {
 	private void ResetPosition()
 	{
 		// If no object is named "UICamera", Find returns null and the GetComponent call throws.
-		Camera mgn = GameObject.Find("UICamera").GetComponent<Camera>();
+		Camera uiCamera = GameObject.Find("UICamera").GetComponent<Camera>();
 		
-		if( mgn != null )
+		if( uiCamera != null )
 		{
-			m_cameraAnchor.AnchorCamera = mgn;
+			m_cameraAnchor.AnchorCamera = uiCamera;
 			
-			m_mainObj.transform.SetZ ( mgn.transform.position.z + UI_CAMERA_DEPTH );
+			m_mainObj.transform.SetZ ( uiCamera.transform.position.z + UI_CAMERA_DEPTH );
 		}
 	}
 	
@@ -98,7 +98,7 @@ public class IngameAlertHudManager : MonoBehaviour {
 		// list, so m_alertTextPoolNumber sets no limit.
 		if (m_alertListCounter < m_alertTextList.Count)
 		{
-			textUsed = m_alertTextList[(m_alertListCounter)];
+			textUsed = m_alertTextList[m_alertListCounter];
 			
 			textUsed.gameObject.SetActive(true);
 		}
