@@ -128,23 +128,23 @@ public class IngameBoosterHudManager : MonoBehaviour
 
     public bool CheckAndConsumeBoosterByType(GameItemBooster boosterItemType)
     {
-        bool added = GameSaveSystem.Instance.BoosterInventoryInfo.AddBoosterType(boosterItemType, -1);
+        bool consumed = GameSaveSystem.Instance.BoosterInventoryInfo.AddBoosterType(boosterItemType, -1);
 
-        if (added) {
+        if (consumed) {
             RefreshBoosterNumberByType(boosterItemType);
         }
 
-        return added;
+        return consumed;
     }
 
-    protected void PlayItemSpriteAnim(tk2dBaseSprite m_itemSprite)
+    protected void PlayItemSpriteAnim(tk2dBaseSprite itemSprite)
     {
         float animTime = 0.5f;
 
         float scaleValue = 1.2f;
 
-        m_itemSprite.transform.localScale = Vector3.one;
-        m_itemSprite.transform.DOScale(Vector3.one * scaleValue, animTime).From();    
+        itemSprite.transform.localScale = Vector3.one;
+        itemSprite.transform.DOScale(Vector3.one * scaleValue, animTime).From();    
     }
 
     private void ResetAllBoostersToggle()
