@@ -146,7 +146,7 @@ public class LevelControllerTutorial : LevelController {
 	}
 	
 	Tween HideAllGuideUITween( tk2dBaseSprite sprite ){
-		return DOTween.To(() => sprite.scale, x => sprite.scale = x, Vector3.zero, 0.4f).SetEase(Ease.InBack);;
+		return DOTween.To(() => sprite.scale, x => sprite.scale = x, Vector3.zero, 0.4f).SetEase(Ease.InBack);
 	}
 	
 	void Step1(){
@@ -237,7 +237,7 @@ public class LevelControllerTutorial : LevelController {
 		// Taps on placed heroes do nothing except in the skill step (3) and the upgrade step (4).
 		if( m_tutorialStep != TutorialStep.STEP_3 && m_tutorialStep != TutorialStep.STEP_4 )
 			return false;
-		bool ret = base.ActorInputHandler (tapPosition);
+		bool handled = base.ActorInputHandler (tapPosition);
 		if (ActorControlPanelManager.Instance.IsShow) {
 			switch (m_tutorialStep) {
 			case TutorialStep.STEP_4:
@@ -261,7 +261,7 @@ public class LevelControllerTutorial : LevelController {
 				break;
 			}
 		}
-		return ret;
+		return handled;
 	}
 	
 	protected override void OnTap (Vector3 tapPosition){
