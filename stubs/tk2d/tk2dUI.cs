@@ -89,7 +89,7 @@ internal static class tk2dUIInput
 		Collider best = null;
 		float bestDistance = float.MaxValue;
 		Collider[] colliders = UnityEngine.Object.FindObjectsOfType<Collider>();
-		foreach (tk2dUICamera uiCamera in s_activeCameras())
+		foreach (tk2dUICamera uiCamera in ActiveCameras())
 		{
 			Camera cam = uiCamera.GetComponent<Camera>();
 			if (cam == null)
@@ -116,7 +116,7 @@ internal static class tk2dUIInput
 		return item != null && item.enabled ? item : null;
 	}
 
-	private static List<tk2dUICamera> s_activeCameras()
+	private static List<tk2dUICamera> ActiveCameras()
 	{
 		tk2dUICamera.s_active.RemoveAll(c => c == null);
 		return tk2dUICamera.s_active.FindAll(c => c.isActiveAndEnabled);
