@@ -1,5 +1,5 @@
-// Stand-in for the engine (UnityEngine): builds prefabs and scenes from their JSON data (the format is in
-// DESIGN.md "Data"): objects and components first, then their fields, so references work in any order.
+// Stand-in for the engine (UnityEngine): builds prefabs and scenes from their JSON data: objects and
+// components first, then their fields, so references work in any order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
