@@ -18,7 +18,6 @@ namespace UnityEngine
 
 	public abstract class Collider2D : Behaviour
 	{
-		public bool isTrigger;
 		public Vector2 offset;
 
 		internal readonly int id;

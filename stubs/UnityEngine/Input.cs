@@ -48,7 +48,6 @@ namespace UnityEngine
 		private static List<KeyCode> s_pendingKeys = new List<KeyCode>();
 		private static List<KeyCode> s_keysDown = new List<KeyCode>();
 		private static readonly List<Touch> s_touches = new List<Touch>();
-		private static Vector3 s_mousePosition;
 
 		static Input()
 		{
@@ -67,8 +66,6 @@ namespace UnityEngine
 		{
 			return s_keysDown.Contains(key);
 		}
-
-		public static Vector3 mousePosition { get { return s_mousePosition; } }
 
 		/// <summary>A touch at a screen point: Began on the next frame, Ended on the frame after.</summary>
 		public static void Tap(Vector2 screenPosition)
@@ -102,7 +99,6 @@ namespace UnityEngine
 			{
 				Vector2 p = s_pendingTaps.Dequeue();
 				s_touches.Add(new Touch(0, p, new Vector2(0f, 0f), 0f, TouchPhase.Began));
-				s_mousePosition = new Vector3(p.x, p.y, 0f);
 			}
 		}
 
@@ -112,7 +108,6 @@ namespace UnityEngine
 			s_pendingKeys.Clear();
 			s_keysDown.Clear();
 			s_touches.Clear();
-			s_mousePosition = new Vector3(0f, 0f, 0f);
 		}
 	}
 }

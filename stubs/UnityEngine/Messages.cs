@@ -71,11 +71,6 @@ namespace UnityEngine
 			return table;
 		}
 
-		internal static bool Has(Component c, Msg msg)
-		{
-			return Table(c.GetType())[(int)msg] != null;
-		}
-
 		internal static void Send(Component c, Msg msg, object arg = null)
 		{
 			MethodInfo m = Table(c.GetType())[(int)msg];

@@ -18,7 +18,6 @@ namespace UnityEngine
 		}
 
 		public Collider2D collider { get { return m_collider; } }
-		public Rigidbody2D rigidbody { get { return m_collider != null ? m_collider.attachedRigidbody : null; } }
 		public Vector2 point { get { return m_point; } }
 		public float distance { get { return m_distance; } }
 
