@@ -70,12 +70,6 @@ public class tk2dBaseSprite : MonoBehaviour
 		set { scale.x = Math.Abs(scale.x) * (value ? -1f : 1f); }
 	}
 
-	public bool FlipY
-	{
-		get { return scale.y < 0f; }
-		set { scale.y = Math.Abs(scale.y) * (value ? -1f : 1f); }
-	}
-
 	public int SortingOrder
 	{
 		get { return GetComponent<Renderer>().sortingOrder; }

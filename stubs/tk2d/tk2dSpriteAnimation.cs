@@ -9,8 +9,6 @@ public class tk2dSpriteAnimationFrame
 	public int spriteId;
 	public bool triggerEvent;
 	public string eventInfo = "";
-	public int eventInt;
-	public float eventFloat;
 }
 
 [Serializable]
@@ -78,7 +76,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	private tk2dSpriteAnimationClip currentClip;
 	private float clipTime;         // in frames since the clip started
 	private int lastTick = -1;      // the last whole frame step already processed
-	private int currentFrame;
 	private float clipFps = -1f;    // <= 0: the clip's own fps
 	private bool playing;
 	private bool paused;
@@ -98,16 +95,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	public tk2dSpriteAnimationClip CurrentClip
 	{
 		get { return currentClip; }
-	}
-
-	public int CurrentFrame
-	{
-		get { return currentFrame; }
-	}
-
-	public bool Playing
-	{
-		get { return playing; }
 	}
 
 	public bool Paused
@@ -284,7 +271,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	/// <summary>Puts the frame's sprite on the sprite of this object.</summary>
 	private void ShowFrame(int frame)
 	{
-		currentFrame = frame;
 		tk2dSpriteAnimationFrame f = currentClip.frames[frame];
 		tk2dBaseSprite sprite = GetComponent<tk2dBaseSprite>();
 		if (sprite != null && f.spriteCollection != null)

@@ -133,8 +133,6 @@ public class tk2dUIItem : MonoBehaviour
 	public string SendMessageOnUpMethodName = "";
 	public string SendMessageOnClickMethodName = "";
 
-	private bool isPressed;
-
 	public event Action OnDown;
 	public event Action OnUp;
 	public event Action OnClick;
@@ -147,11 +145,6 @@ public class tk2dUIItem : MonoBehaviour
 		tk2dUIInput.Hook();
 	}
 
-	public bool IsPressed
-	{
-		get { return isPressed; }
-	}
-
 	/// <summary>A tap on this item as a touch would give it: down, up, click.</summary>
 	public void SimulateClick()
 	{
@@ -162,7 +155,6 @@ public class tk2dUIItem : MonoBehaviour
 
 	internal void RaiseDown()
 	{
-		isPressed = true;
 		if (OnDown != null)
 		{
 			OnDown();
@@ -176,7 +168,6 @@ public class tk2dUIItem : MonoBehaviour
 
 	internal void RaiseUp()
 	{
-		isPressed = false;
 		if (OnUp != null)
 		{
 			OnUp();
