@@ -276,7 +276,7 @@ namespace DG.Tweening
 		}
 	}
 
-	// A gap in a sequence, or (duration 0) a callback in it.
+	// A gap in a sequence.
 	internal class Interval : Tween
 	{
 		internal override void Startup()
@@ -328,13 +328,6 @@ namespace DG.Tweening
 		{
 			Interval t = new Interval();
 			t.duration = interval;
-			return Append(t);
-		}
-
-		public Sequence AppendCallback(TweenCallback callback)
-		{
-			Interval t = new Interval();
-			t.onComplete = callback;
 			return Append(t);
 		}
 

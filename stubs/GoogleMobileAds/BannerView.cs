@@ -41,12 +41,6 @@ namespace GoogleMobileAds.Api
 			this.position = position;
 		}
 
-		/// <summary>For tests: whether the banner is on screen.</summary>
-		public bool IsShown
-		{
-			get { return shown; }
-		}
-
 		// A banner appears as soon as it has loaded.
 		public void LoadAd(AdRequest request)
 		{
