@@ -58,10 +58,10 @@ public class ActiveSkillBase : MonoBehaviourEx
 
     public static AOEDetector GetAOEDetector()
     {
-        GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>("AOEDetector", true);
-        if (objectByName != null)
+        GameObject detectorGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>("AOEDetector", true);
+        if (detectorGO != null)
         {
-            return objectByName.GetComponent<AOEDetector>();
+            return detectorGO.GetComponent<AOEDetector>();
         }
         return null;
     }
@@ -80,10 +80,7 @@ public class ActiveSkillBase : MonoBehaviourEx
         {
             if (this.castCount >= this.Skill.NumberOfShots)
             {
-                DebugManager.Log("Cast counting reach max of shots {0}, stop casting", new object[]
-                {
-                    this.Skill.NumberOfShots
-                });
+                DebugManager.Log("Cast counting reach max of shots {0}, stop casting", this.Skill.NumberOfShots);
                 return false;
             }
         }
@@ -98,14 +95,14 @@ public class ActiveSkillBase : MonoBehaviourEx
     {
         if (args.Length != 4)
         {
-            DebugManager.Error("Function \"OnInstantAOEDetected\" arguments length is not correct", new object[0]);
+            DebugManager.Error("Function \"OnInstantAOEDetected\" arguments length is not correct");
             return;
         }
-        GameObject[] array = (GameObject[])args[0];
-        float num = (float)args[1];
-        bool flag = (bool)args[2];
-        bool flag2 = (bool)args[3];
-        int numberOfTargets = array.Length;
+        GameObject[] detectedObjects = (GameObject[])args[0];
+        float damage = (float)args[1];
+        bool isCritical = (bool)args[2];
+        bool isEffectTriggered = (bool)args[3];
+        int numberOfTargets = detectedObjects.Length;
         // -1 means unlimited. Otherwise only the first MaxTargets bodies in detector order are
         // hit.
         if (this.Skill.MaxTargets != -1)
@@ -115,7 +112,7 @@ public class ActiveSkillBase : MonoBehaviourEx
                 numberOfTargets = this.Skill.MaxTargets;
             }
         }
-        this.DetectionHandler(array, numberOfTargets, num, flag, flag2);
+        this.DetectionHandler(detectedObjects, numberOfTargets, damage, isCritical, isEffectTriggered);
     }
 
     /// <summary>
@@ -126,7 +123,7 @@ public class ActiveSkillBase : MonoBehaviourEx
     {
         if (args.Length != 4)
         {
-            DebugManager.Error("Function \"OnExplosionAOEDetected\" arguments length is not correct", new object[0]);
+            DebugManager.Error("Function \"OnExplosionAOEDetected\" arguments length is not correct");
             return;
         }
         // Once targetCount reaches the cap, later detections from the same cast are ignored until
@@ -138,11 +135,11 @@ public class ActiveSkillBase : MonoBehaviourEx
                 return;
             }
         }
-        GameObject[] array = (GameObject[])args[0];
-        float num = (float)args[1];
-        bool flag = (bool)args[2];
-        bool flag2 = (bool)args[3];
-        if (this.DetectionHandler(array, array.Length, num, flag, flag2))
+        GameObject[] detectedObjects = (GameObject[])args[0];
+        float damage = (float)args[1];
+        bool isCritical = (bool)args[2];
+        bool isEffectTriggered = (bool)args[3];
+        if (this.DetectionHandler(detectedObjects, detectedObjects.Length, damage, isCritical, isEffectTriggered))
         {
             this.targetCount++;
         }
@@ -157,21 +154,21 @@ public class ActiveSkillBase : MonoBehaviourEx
         bool result = false;
         // The caster may be gone by the time detection fires. In that case allies and opponents
         // cannot be told apart, so every actor is hit with a null attacker.
-        Actor actorById = Singleton<FactoryController>.Instance.GetActorById(this.casterId);
+        Actor caster = Singleton<FactoryController>.Instance.GetActorById(this.casterId);
         for (int i = 0; i < numberOfTargets; i++)
         {
             // numberOfTargets must not exceed detectedList.Length, or indexing throws.
-            GameObject gameObject = detectedList[i];
-            Actor actorByActorBody = ActorColliderController.GetActorByActorBody(gameObject);
-            if (actorByActorBody != null)
+            GameObject body = detectedList[i];
+            Actor target = ActorColliderController.GetActorByActorBody(body);
+            if (target != null)
             {
                 // NONE and any other category fall through without hitting.
                 switch (this.Skill.CategoryToAffect)
                 {
                     case Google2u.ActorCategory.rowIds.ALL:
-                        actorByActorBody.HitBy(new object[]
+                        target.HitBy(new object[]
                         {
-                            actorById,
+                            caster,
                             this.Skill,
                             damage,
                             isCritical,
@@ -180,13 +177,13 @@ public class ActiveSkillBase : MonoBehaviourEx
                         result = true;
                         break;
                     case Google2u.ActorCategory.rowIds.ALLIANCE:
-                        if (actorById != null)
+                        if (caster != null)
                         {
-                            if (actorByActorBody.team == actorById.team)
+                            if (target.team == caster.team)
                             {
-                                actorByActorBody.HitBy(new object[]
+                                target.HitBy(new object[]
                                 {
-                            actorById,
+                            caster,
                             this.Skill,
                             damage,
                             isCritical,
@@ -197,7 +194,7 @@ public class ActiveSkillBase : MonoBehaviourEx
                         }
                         else
                         {
-                            actorByActorBody.HitBy(new object[]
+                            target.HitBy(new object[]
                             {
                             null,
                             this.Skill,
@@ -209,13 +206,13 @@ public class ActiveSkillBase : MonoBehaviourEx
                         }
                         break;
                     case Google2u.ActorCategory.rowIds.OPPONENT:
-                        if (actorById != null)
+                        if (caster != null)
                         {
-                            if (actorByActorBody.team != actorById.team)
+                            if (target.team != caster.team)
                             {
-                                actorByActorBody.HitBy(new object[]
+                                target.HitBy(new object[]
                                 {
-                            actorById,
+                            caster,
                             this.Skill,
                             damage,
                             isCritical,
@@ -226,7 +223,7 @@ public class ActiveSkillBase : MonoBehaviourEx
                         }
                         else
                         {
-                            actorByActorBody.HitBy(new object[]
+                            target.HitBy(new object[]
                             {
                             null,
                             this.Skill,
