@@ -17,65 +17,64 @@ public class ActiveSkillClockwiseProjectile : ActiveSkillBase
         {
             return false;
         }
-        if (!(this.Skill.OnCastPrefabName != "None"))
+        if (this.Skill.OnCastPrefabName == "None")
         {
             return false;
         }
-        bool flag = false;
+        bool isShot = false;
         // Stops at the first fire point that fails to spawn. Earlier projectiles are already
         // fired, but the method then reports failure.
         foreach (Transform firePoint in firePoints)
         {
-            flag = this.ShootingProjectionFrom(casterActor.GetBody(), firePoint);
-            if (!flag)
+            isShot = this.ShootingProjectionFrom(casterActor.GetBody(), firePoint);
+            if (!isShot)
             {
                 break;
             }
         }
         // Since castCount only rises here, later casts never run the area detection again until
         // ResetCastCount.
-        if (flag && this.castCount == 0)
+        if (isShot && this.castCount == 0)
         {
-            AOEDetector aoedetector = ActiveSkillBase.GetAOEDetector();
-            if (aoedetector != null)
+            AOEDetector detector = ActiveSkillBase.GetAOEDetector();
+            if (detector != null)
             {
                 this.targetCount = 0;
-                AOEDetector.DetectionType detectionTypeByAOETypeID = AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE);
                 // Area grows from radius 0 to AOERange over colliderTweenDuration.
-                Vector2 vector = new Vector2(0, this.Skill.AOERange);
-                switch (detectionTypeByAOETypeID)
+                Vector2 fromToSize = new Vector2(0, this.Skill.AOERange);
+                switch (AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE))
                 {
                     case AOEDetector.DetectionType.Oval:
-                        aoedetector.DurationOvalDetectAt(casterActor.GetBody().GetXY(), vector, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnExplosionAOEDetected), 0f);
+                        detector.DurationOvalDetectAt(casterActor.GetBody().GetXY(), fromToSize, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnExplosionAOEDetected, 0f);
                         break;
                     case AOEDetector.DetectionType.Circle:
-                        aoedetector.DurationCircleDetectAt(casterActor.GetBody().GetXY(), vector, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnExplosionAOEDetected), 0f);
+                        detector.DurationCircleDetectAt(casterActor.GetBody().GetXY(), fromToSize, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnExplosionAOEDetected, 0f);
                         break;
                     case AOEDetector.DetectionType.Rectangle:
-                        aoedetector.DurationRectangleDetectAt(casterActor.GetBody().GetXY(), (Vector4)vector, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnExplosionAOEDetected), 0f);
+                        detector.DurationRectangleDetectAt(casterActor.GetBody().GetXY(), fromToSize, this.colliderTweenDuration, Ease.OutExpo, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnExplosionAOEDetected, 0f);
                         break;
                 }
                 this.castCount++;
             }
         }
-        return flag; 
+        return isShot;
     }
 
     private bool ShootingProjectionFrom(Transform targetAnchor, Transform firePoint)
     {
-        Vector2 vector = Vector2.zero;
-        Vector2 b = Vector2.zero;
-        GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-        if (objectByName != null)
+        Vector2 direction = Vector2.zero;
+        Vector2 destination = Vector2.zero;
+        GameObject projectileGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+        if (projectileGO != null)
         {
-            ProjectileController component = objectByName.GetComponent<ProjectileController>();
-            if (component != null)
+            ProjectileController projectile = projectileGO.GetComponent<ProjectileController>();
+            if (projectile != null)
             {
-                vector = firePoint.GetXY() - targetAnchor.GetXY();
+                direction = firePoint.GetXY() - targetAnchor.GetXY();
                 // Travels half the AOE range outward along the line from the body anchor through
                 // the fire point. A fire point at the anchor gives a zero direction and no travel.
-                b = firePoint.GetXY() + vector.normalized * this.Skill.AOERange / 2f;
-                component.ShootTo(firePoint.GetXY(), b);
+                destination = firePoint.GetXY() + direction.normalized * this.Skill.AOERange / 2f;
+                projectile.ShootTo(firePoint.GetXY(), destination);
                 return true;
             }
         }

@@ -16,10 +16,10 @@ public class ActiveSkillInstant : ActiveSkillBase
         float delay = 0f;
         if (this.Skill.OnCastPrefabName != "None")
         {
-            GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-            if (objectByName != null)
+            GameObject onCastGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+            if (onCastGO != null)
             {
-                this.onCastCtrl = objectByName.GetComponent<ParticleOnCastController>();
+                this.onCastCtrl = onCastGO.GetComponent<ParticleOnCastController>();
                 if (this.onCastCtrl != null)
                 {
                     this.onCastCtrl.Play(castLocation);
@@ -28,21 +28,20 @@ public class ActiveSkillInstant : ActiveSkillBase
                 }
             }
         }
-        AOEDetector aoedetector = ActiveSkillBase.GetAOEDetector();
-        if (aoedetector != null)
+        AOEDetector detector = ActiveSkillBase.GetAOEDetector();
+        if (detector != null)
         {
-            AOEDetector.DetectionType detectionTypeByAOETypeID = AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE);
-            switch (detectionTypeByAOETypeID)
+            switch (AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE))
             {
                 case AOEDetector.DetectionType.Oval:
-                    aoedetector.InstantOvalDetectionAt(targetLocation.GetXY(), this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), delay);
+                    detector.InstantOvalDetectionAt(targetLocation.GetXY(), this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected, delay);
                     break;
                 case AOEDetector.DetectionType.Circle:
-                    aoedetector.InstantCircleDetectionAt(targetLocation.GetXY(), this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), delay);
+                    detector.InstantCircleDetectionAt(targetLocation.GetXY(), this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected, delay);
                     break;
                 case AOEDetector.DetectionType.Rectangle:
                     // Square of side AOERange with zero offset.
-                    aoedetector.InstantRectangleDetectionAt(targetLocation.GetXY(), Vector2.one * this.Skill.AOERange, Vector2.zero, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), delay);
+                    detector.InstantRectangleDetectionAt(targetLocation.GetXY(), Vector2.one * this.Skill.AOERange, Vector2.zero, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected, delay);
                     break;
                 default:
                     break;

@@ -26,13 +26,13 @@ public class ActiveSkillInstantJump : ActiveSkillBase
         }
         Vector3 localPosition = model.localPosition;
         localPosition.y += this.jumpHeight;
-        Vector3 vector = caster.ModelController.GetSprite().scale;
+        Vector3 peakScale = caster.ModelController.GetSprite().scale;
         // An increment of 1 doubles the scale at the peak.
-        vector += vector * this.modelJumpSizeIncrement;
+        peakScale += peakScale * this.modelJumpSizeIncrement;
         DOTween.To(() => caster.ModelController.GetSprite().scale, delegate(Vector3 x)
         {
             caster.ModelController.GetSprite().scale = x;
-        }, vector, this.jumpDuration).SetEase(Ease.OutQuad).SetLoops(2, LoopType.Yoyo);
+        }, peakScale, this.jumpDuration).SetEase(Ease.OutQuad).SetLoops(2, LoopType.Yoyo);
         model.DOLocalMove(localPosition, this.jumpDuration, false).SetEase(Ease.OutQuad).SetLoops(2, LoopType.Yoyo).OnComplete(delegate
         {
             // Damage, crit and effect roll are taken at cast time. Only the AOE lookup is delayed
@@ -50,20 +50,19 @@ public class ActiveSkillInstantJump : ActiveSkillBase
             modelShadow.parent = model;
             modelShadow.SetLocalXY(0f, 0f);
         }
-        AOEDetector aoedetector = ActiveSkillBase.GetAOEDetector();
-        if (aoedetector != null)
+        AOEDetector detector = ActiveSkillBase.GetAOEDetector();
+        if (detector != null)
         {
-            AOEDetector.DetectionType detectionTypeByAOETypeID = AOEDetector.GetDetectionTypeByAOETypeID(aoeType);
-            switch (detectionTypeByAOETypeID)
+            switch (AOEDetector.GetDetectionTypeByAOETypeID(aoeType))
             {
                 case AOEDetector.DetectionType.Oval:
-                    aoedetector.InstantOvalDetectionAt(targetLocation, aoeRange, damage, isCritical, isEffectTriggered, onDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), 0f);
+                    detector.InstantOvalDetectionAt(targetLocation, aoeRange, damage, isCritical, isEffectTriggered, onDetectPrefabName, this.OnInstantAOEDetected, 0f);
                     break;
                 case AOEDetector.DetectionType.Circle:
-                    aoedetector.InstantCircleDetectionAt(targetLocation, aoeRange, damage, isCritical, isEffectTriggered, onDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), 0f);
+                    detector.InstantCircleDetectionAt(targetLocation, aoeRange, damage, isCritical, isEffectTriggered, onDetectPrefabName, this.OnInstantAOEDetected, 0f);
                     break;
                 case AOEDetector.DetectionType.Rectangle:
-                    aoedetector.InstantRectangleDetectionAt(targetLocation, Vector2.one * aoeRange, Vector2.zero, damage, isCritical, isEffectTriggered, onDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), 0f);
+                    detector.InstantRectangleDetectionAt(targetLocation, Vector2.one * aoeRange, Vector2.zero, damage, isCritical, isEffectTriggered, onDetectPrefabName, this.OnInstantAOEDetected, 0f);
                     break;
             }
             this.castCount++;

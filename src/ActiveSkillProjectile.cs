@@ -11,21 +11,21 @@ public class ActiveSkillProjectile : ActiveSkillBase
         }
         if (this.Skill.OnCastPrefabName != "None")
         {
-            GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-            if (objectByName != null)
+            GameObject projectileGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+            if (projectileGO != null)
             {
-                ProjectileController component = objectByName.GetComponent<ProjectileController>();
-                if (component != null)
+                ProjectileController projectile = projectileGO.GetComponent<ProjectileController>();
+                if (projectile != null)
                 {
                     // Cast to location aims at where the target stands now. Otherwise the
                     // projectile is given the target transforms to follow.
                     if (this.Skill.IsCastToLocation)
                     {
-                        component.ShootTo(firePoint.GetXY(), (Vector2)targetActor.GetBodyBase().position, targetActor.GetBodyBase().GetXY(), this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected));
+                        projectile.ShootTo(firePoint.GetXY(), (Vector2)targetActor.GetBodyBase().position, targetActor.GetBodyBase().GetXY(), this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected);
                     }
                     else
                     {
-                        component.ShootTo(firePoint.GetXY(), targetActor.GetBody(), targetActor.GetBodyBase(), this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected));
+                        projectile.ShootTo(firePoint.GetXY(), targetActor.GetBody(), targetActor.GetBodyBase(), this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected);
                     }
                     this.castCount++;
                     return true;

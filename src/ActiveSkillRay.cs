@@ -23,24 +23,24 @@ public class ActiveSkillRay : ActiveSkillBase
         {
             if (this.Skill.OnCastPrefabName != "None")
             {
-                GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-                if (objectByName != null)
+                GameObject rayGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+                if (rayGO != null)
                 {
-                    this.rayCtrl = objectByName.GetComponent<RayController>();
+                    this.rayCtrl = rayGO.GetComponent<RayController>();
                     if (this.rayCtrl != null)
                     {
                         this.targetCount = 0;
                         if (isOnlyOneShot)
                         {
                             // A one-shot ray is not kept, so the next call spawns a new one.
-                            this.rayCtrl.ShootOnlyOnceTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected));
+                            this.rayCtrl.ShootOnlyOnceTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected);
                             this.rayCtrl = null;
                         }
                         else
                         {
                             // The last argument marks the first shot of a continuous ray; updates
                             // pass false.
-                            this.rayCtrl.ShootContinuousTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), true);
+                            this.rayCtrl.ShootContinuousTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected, true);
                         }
                         this.castCount++;
                         return true;
@@ -50,7 +50,7 @@ public class ActiveSkillRay : ActiveSkillBase
         }
         else
         {
-            this.rayCtrl.ShootContinuousTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnInstantAOEDetected), false);
+            this.rayCtrl.ShootContinuousTo(laserFirePoint.GetXY(), casterBodyBase.GetXY(), directionFromFaceDirection, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnInstantAOEDetected, false);
             this.castCount++;
             return true;
         }

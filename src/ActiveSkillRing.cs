@@ -15,17 +15,17 @@ public class ActiveSkillRing : ActiveSkillBase
         }
         if (this.Skill.OnCastPrefabName != "None")
         {
-            GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-            if (objectByName != null)
+            GameObject ringGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+            if (ringGO != null)
             {
-                ParticleRingController component = objectByName.GetComponent<ParticleRingController>();
-                if (component != null)
+                ParticleRingController ring = ringGO.GetComponent<ParticleRingController>();
+                if (ring != null)
                 {
                     this.targetCount = 0;
                     // Ring grows from 0 to AOERange.
                     Vector2 explodeRange = new Vector2(0f, this.Skill.AOERange);
-                    AOEDetector.DetectionType detectionTypeByAOETypeID = AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE);
-                    component.ExplodeAt(detectionTypeByAOETypeID, firePoint.GetXY(), explodeRange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnExplosionAOEDetected));
+                    AOEDetector.DetectionType detectionType = AOEDetector.GetDetectionTypeByAOETypeID(this.Skill.TypeOfAOE);
+                    ring.ExplodeAt(detectionType, firePoint.GetXY(), explodeRange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnExplosionAOEDetected);
                     this.castCount++;
                     return true;
                 }

@@ -9,42 +9,42 @@ public class ActiveSkillRingProjectile : ActiveSkillBase
         {
             return false;
         }
-        bool flag = false;
+        bool isShot = false;
         if (this.Skill.OnCastPrefabName != "None")
         {
             Transform body = casterActor.GetBody();
-            Vector2 a = Vector2.zero;
-            Vector2 b = Vector2.zero;
+            Vector2 spoke = Vector2.zero;
+            Vector2 destination = Vector2.zero;
             // NumberOfShots of 0 or less returns null, and the loop's Length access then throws.
             Vector2[] firePointsInCircle = this.GetFirePointsInCircle(body.GetXY(), this.Skill.NumberOfShots);
             for (int i = 0; i < firePointsInCircle.Length; i++)
             {
-                GameObject objectByName = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
-                if (objectByName != null)
+                GameObject projectileGO = ObjectPoolManager.Instance.GetObjectByName<GameObject>(this.Skill.OnCastPrefabName, true);
+                if (projectileGO != null)
                 {
-                    ProjectileController component = objectByName.GetComponent<ProjectileController>();
-                    if (component != null)
+                    ProjectileController projectile = projectileGO.GetComponent<ProjectileController>();
+                    if (projectile != null)
                     {
-                        a = firePointsInCircle[i] - body.GetXY();
+                        spoke = firePointsInCircle[i] - body.GetXY();
                         // Every projectile heads to a point rangeFromCenter from the body centre,
                         // along its own spoke.
-                        b = body.GetXY() + a.normalized * this.rangeFromCenter;
-                        component.ShootTo(firePointsInCircle[i], b, b, this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, new Action<object[]>(this.OnExplosionAOEDetected));
+                        destination = body.GetXY() + spoke.normalized * this.rangeFromCenter;
+                        projectile.ShootTo(firePointsInCircle[i], destination, destination, this.Skill.TypeOfAOE, this.Skill.AOERange, damage, isCritical, this.Skill.IsEffectTriggered, this.Skill.OnDetectPrefabName, this.OnExplosionAOEDetected);
                         // castCount rises once per projectile, so one cast of N shots uses N shots
                         // of the shot limit.
                         this.castCount++;
-                        flag = true;
+                        isShot = true;
                     }
                 }
-                // After one success flag stays true, so later spawn failures are skipped rather
+                // After one success isShot stays true, so later spawn failures are skipped rather
                 // than ending the volley.
-                if (!flag)
+                if (!isShot)
                 {
-                    return flag;
+                    return isShot;
                 }
             }
         }
-        return flag;
+        return isShot;
     }
 
     private Vector2[] GetFirePointsInCircle(Vector2 centerPoint, int numberOfFirePoint)
@@ -54,17 +54,17 @@ public class ActiveSkillRingProjectile : ActiveSkillBase
             return null;
         }
         // One full turn split evenly, e.g. 4 points at 0, 90, 180 and 270 degrees.
-        float num = 6.28318548f / (float)numberOfFirePoint;
-        Vector2[] array = new Vector2[numberOfFirePoint];
-        for (int i = 0; i < array.Length; i++)
+        float angleStep = 2f * Mathf.PI / numberOfFirePoint;
+        Vector2[] firePoints = new Vector2[numberOfFirePoint];
+        for (int i = 0; i < firePoints.Length; i++)
         {
-            float num2 = Mathf.Cos(num * (float)i);
-            float num3 = Mathf.Sin(num * (float)i);
+            float x = Mathf.Cos(angleStep * i);
+            float y = Mathf.Sin(angleStep * i);
             // Points lie on a unit circle around the centre, starting to the right and going
             // counter‑clockwise.
-            array[i] = new Vector2(centerPoint.x + num2, centerPoint.y + num3);
+            firePoints[i] = new Vector2(centerPoint.x + x, centerPoint.y + y);
         }
-        return array;
+        return firePoints;
     }
 
     public float rangeFromCenter = 1f;
