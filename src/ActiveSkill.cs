@@ -173,10 +173,10 @@ public class ActiveSkill
             // Both ends of the range are scaled before rolling, e.g. damageRate (10, 20) with
             // modifier 1.5 rolls within 15 to 30. Each read rolls a new value, so read it once per
             // hit.
-            Vector2 vector = this.damageRate * this.damageModifier;
+            Vector2 range = this.damageRate * this.damageModifier;
             // Float Random.Range includes both ends and copes with x greater than y, so a reversed
             // table row still yields a value between them.
-            return UnityEngine.Random.Range(vector.x, vector.y);
+            return UnityEngine.Random.Range(range.x, range.y);
         }
     }
 

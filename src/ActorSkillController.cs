@@ -197,11 +197,11 @@ public class ActorSkillController : MonoBehaviourEx
         // pool has no object, the result stays null.
         if(skillBase == null)
         {
-            ActiveSkillBase temp = AddSkillObjectToContainer(newSkill.SkillBaseType);
+            ActiveSkillBase newSkillBase = AddSkillObjectToContainer(newSkill.SkillBaseType);
             
-            if(temp != null)
+            if(newSkillBase != null)
             {
-                skillBase = temp;
+                skillBase = newSkillBase;
                 skillBase.SetActiveSkill(newSkill, ownerId);
             }
         }
@@ -267,18 +267,18 @@ public class ActorSkillController : MonoBehaviourEx
     /// </summary>
     public void AddMinusDamageModifier(float modifier)
     {
-        float damageModifer = modifier;
+        float damageModifier = modifier;
         
         if(NormalSkill != null)
         {
-            damageModifer = NormalSkill.Skill.DamageModifier + modifier;
-            NormalSkill.Skill.SetDamageModifier(damageModifer);
+            damageModifier = NormalSkill.Skill.DamageModifier + modifier;
+            NormalSkill.Skill.SetDamageModifier(damageModifier);
         }
         
         if(SpecialSkill != null)
         {
-            damageModifer = SpecialSkill.Skill.DamageModifier + modifier;
-            SpecialSkill.Skill.SetDamageModifier(damageModifer);
+            damageModifier = SpecialSkill.Skill.DamageModifier + modifier;
+            SpecialSkill.Skill.SetDamageModifier(damageModifier);
         }
     }
     
@@ -791,14 +791,13 @@ public class ActorSkillController : MonoBehaviourEx
     private ActiveSkillBase AddSkillObjectToContainer(SkillType.rowIds skillType)
     {
         string prefabName = DataManager.GetSkillTypeByID(skillType)._PrefabName;
-        GameObject temp = ObjectPoolManager.Instance.GetObjectByName<GameObject>(prefabName, true);
+        GameObject skillObject = ObjectPoolManager.Instance.GetObjectByName<GameObject>(prefabName, true);
         
-        if(temp != null)
+        if(skillObject != null)
         {
-            temp.transform.parent = skillContainer.transform;
-            temp.transform.localPosition = Vector3.zero;
-            ActiveSkillBase skillBase = temp.GetComponent<ActiveSkillBase>();
-            return skillBase;
+            skillObject.transform.parent = skillContainer.transform;
+            skillObject.transform.localPosition = Vector3.zero;
+            return skillObject.GetComponent<ActiveSkillBase>();
         }
         else
         {
