@@ -8,8 +8,8 @@ using UnityEngine;
 public class SquareFlag : Flag
 {
     #region Fields
-    private BoxCollider2D verticalCollider2d;
     private BoxCollider2D horizontalCollider2d;
+    private BoxCollider2D verticalCollider2d;
     
     private tk2dSlicedSprite[] sprites;
 
@@ -31,8 +31,8 @@ public class SquareFlag : Flag
             return;
         }
  
-        verticalCollider2d = boxColliders[0];
-        horizontalCollider2d = boxColliders[1];
+        horizontalCollider2d = boxColliders[0];
+        verticalCollider2d = boxColliders[1];
 
         sprites = GetComponentsInChildren<tk2dSlicedSprite>();
 
@@ -52,13 +52,13 @@ public class SquareFlag : Flag
             sprite.dimensions = new Vector2(pixelToUnit * fixedWideSize, pixelToUnit);
         }
 
-        verticalCollider2d.size = new Vector2(fixedWideSize, 1);
-        horizontalCollider2d.size = new Vector2(1, fixedWideSize);
+        horizontalCollider2d.size = new Vector2(fixedWideSize, 1);
+        verticalCollider2d.size = new Vector2(1, fixedWideSize);
     }
 
     /// <summary>
-    /// Size only changes the thickness: sprite y scale, the vertical collider's height and the
-    /// horizontal collider's width. The fixed length stays the same.
+    /// Size only changes the thickness: sprite y scale, the horizontal collider's height and the
+    /// vertical collider's width. The fixed length stays the same.
     /// </summary>
     override protected void UpdateSize() 
     {
@@ -69,13 +69,13 @@ public class SquareFlag : Flag
             sprite.transform.localScale = scale;
         }
 
-        Vector3 vSize = verticalCollider2d.size;
+        Vector3 vSize = horizontalCollider2d.size;
         vSize.y = Size;
-        verticalCollider2d.size = vSize;
-
-        vSize = horizontalCollider2d.size;
-        vSize.x = Size;
         horizontalCollider2d.size = vSize;
+
+        vSize = verticalCollider2d.size;
+        vSize.x = Size;
+        verticalCollider2d.size = vSize;
     }
 
     override protected bool IsShowing()
