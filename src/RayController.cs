@@ -8,7 +8,7 @@ public class RayController : MonoBehaviour
     public Audio sfxAudioId;
     private tk2dSprite laserHeadSprite;
     private tk2dSprite laserBeamSprite;
-    private Tweener lasetHeadTweener;
+    private Tweener laserHeadTweener;
     private Tweener laserBeamTweener;
     public float rayWideSize = 3f;
     public float rayMaxRange = 150f;
@@ -21,15 +21,15 @@ public class RayController : MonoBehaviour
         // Sprites are told apart by parent: the one with no parent is the head, and any parented
         // one becomes the beam. If several are parented, the last one found wins.
         tk2dSprite[] sprites = GetComponentsInChildren<tk2dSprite>();
-        foreach (tk2dSprite i in sprites)
+        foreach (tk2dSprite sprite in sprites)
         {
-            if (i.transform.parent == null)
+            if (sprite.transform.parent == null)
             {
-                laserHeadSprite = i;
+                laserHeadSprite = sprite;
             }
             else
             {
-                laserBeamSprite = i;
+                laserBeamSprite = sprite;
             }
         }
         // Head starts at full width on x with zero height. The beam starts collapsed to zero on
@@ -55,10 +55,10 @@ public class RayController : MonoBehaviour
         laserBeamSprite.transform.localPosition = beamSpritePos;
         // Only the continuous-shot tweeners are stored. The one-shot tweens are not tracked here
         // and are not killed.
-        if (lasetHeadTweener != null)
+        if (laserHeadTweener != null)
         {
-            lasetHeadTweener.Kill();
-            lasetHeadTweener = null;
+            laserHeadTweener.Kill();
+            laserHeadTweener = null;
         }
 
         if (laserBeamTweener != null)
@@ -174,9 +174,9 @@ public class RayController : MonoBehaviour
             Vector3 rayTargetScale = new Vector3(rayMaxRange, rayWideSize, 1f);
             rayTargetScale.x *= (laserHeadSprite.FlipX ? -1 : 1);
 
-            lasetHeadTweener = DOTween.To(() => laserHeadSprite.scale, x => laserHeadSprite.scale = x, rayOriginalScale, laserDuration);
-            lasetHeadTweener.SetLoops(2, LoopType.Yoyo);
-            lasetHeadTweener.SetEase(Ease.OutBounce);
+            laserHeadTweener = DOTween.To(() => laserHeadSprite.scale, x => laserHeadSprite.scale = x, rayOriginalScale, laserDuration);
+            laserHeadTweener.SetLoops(2, LoopType.Yoyo);
+            laserHeadTweener.SetEase(Ease.OutBounce);
 
             laserBeamTweener = DOTween.To(() => laserBeamSprite.scale, x => laserBeamSprite.scale = x, rayTargetScale, laserDuration);
             laserBeamTweener.SetLoops(2, LoopType.Yoyo);
@@ -201,10 +201,10 @@ public class RayController : MonoBehaviour
     /// </summary>
     public void StopShooting()
     {
-        if (lasetHeadTweener != null && laserBeamTweener != null)
+        if (laserHeadTweener != null && laserBeamTweener != null)
         {
             laserBeamTweener.OnStepComplete(null);
-            lasetHeadTweener.Play();
+            laserHeadTweener.Play();
             laserBeamTweener.Play();
         }
     }
@@ -238,9 +238,9 @@ public class RayController : MonoBehaviour
             return;
         }
 
-        if (lasetHeadTweener != null && laserBeamTweener != null)
+        if (laserHeadTweener != null && laserBeamTweener != null)
         {
-            lasetHeadTweener.Pause();
+            laserHeadTweener.Pause();
             laserBeamTweener.Pause();
         }
 
@@ -253,9 +253,9 @@ public class RayController : MonoBehaviour
     /// </summary>
     void OnTweenCompleted()
     {
-        if (lasetHeadTweener != null && laserBeamTweener != null)
+        if (laserHeadTweener != null && laserBeamTweener != null)
         {
-            lasetHeadTweener = null;
+            laserHeadTweener = null;
             laserBeamTweener = null;
         }
         
