@@ -43,14 +43,14 @@ public class OnReadyController : EffectController {
         }
 
         GameObject onReady = ObjectPoolManager.Instance.GetObjectByName<GameObject>(prefabName, true);
-        OnReadyController onReadCtrl = null;
+        OnReadyController onReadyCtrl = null;
         if (onReady != null) {
-            onReadCtrl = onReady.GetComponent<OnReadyController>();
-            if (onReadCtrl != null) {
-                onReadCtrl.SetEffectPosition(target);
+            onReadyCtrl = onReady.GetComponent<OnReadyController>();
+            if (onReadyCtrl != null) {
+                onReadyCtrl.SetEffectPosition(target);
             }
         }
 
-        return onReadCtrl;
+        return onReadyCtrl;
     }
 }

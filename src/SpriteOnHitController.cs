@@ -52,10 +52,10 @@ public class SpriteOnHitController : OnHitController
 
         tmpColor.a = growAlpha.y;
         DG.Tweening.DOTween.To(() => sprite.scale, x => sprite.scale = x, maxScale, duration).SetUpdate(ignoreTimeScale);
-        DG.Tweening.Tween t = DG.Tweening.DOTween.To(() => sprite.color, x => sprite.color = x, tmpColor, duration).SetUpdate(ignoreTimeScale);
+        DG.Tweening.Tween fadeTween = DG.Tweening.DOTween.To(() => sprite.color, x => sprite.color = x, tmpColor, duration).SetUpdate(ignoreTimeScale);
         if (animator == null)
         {
-            t.OnComplete(OnComplete);
+            fadeTween.OnComplete(OnComplete);
         }
 
         if (animator != null)

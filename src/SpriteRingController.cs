@@ -50,7 +50,7 @@ public class SpriteRingController : RingController {
         transform.SetXY(explodePosition.x, explodePosition.y);
         DOTween.To(()=> sprite.scale, x => sprite.scale = x, explodeSize, explosionDuration).SetEase(Ease.OutQuint).SetTarget(sprite);
         // Only the colour tween carries the completion callback; both tweens share
-        // explosionDuration, so the ring leaves the pool once both finish.
+        // explosionDuration, so the ring returns to the pool once both finish.
         DOTween.To(() => sprite.color, x => sprite.color = x, explodeColor, explosionDuration).SetEase(Ease.OutQuint).SetTarget(sprite).OnComplete(OnTweenCompleted);
 
         base.ExplodeAt(detectionType, explodePosition, fromToSize, damage, isCritical, isEffectTriggered, onDetectPrefabName, onDetectionCallback);
