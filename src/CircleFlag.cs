@@ -53,10 +53,10 @@ public class CircleFlag : Flag
         return isShowing;
     }
 
-    override public void SetSpriteActive(bool v)
+    override public void SetSpriteActive(bool isActive)
     {
-        sprite.gameObject.SetActive(v);
-        sprite2.gameObject.SetActive(v);
+        sprite.gameObject.SetActive(isActive);
+        sprite2.gameObject.SetActive(isActive);
     }
 
     override protected void SetShowing(bool isShow)

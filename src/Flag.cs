@@ -95,7 +95,7 @@ public class Flag : MonoBehaviourEx
     {
     }
     
-    virtual public void  SetSpriteActive(bool v)
+    virtual public void  SetSpriteActive(bool isActive)
     {
     }
     #endregion
