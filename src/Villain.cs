@@ -7,7 +7,7 @@ using UnityEngine;
 using Google2u;
 
 public class Villain : Actor {
-    public delegate void OnArrivedDestination(Actor actorId);
+    public delegate void OnArrivedDestination(Actor actor);
     public event OnArrivedDestination onArrivedDestination;
 
     private int powerOfShieldBreak;
@@ -139,7 +139,7 @@ public class Villain : Actor {
         return nextPath;
     }
 
-    private void RetartPath() {
+    private void RestartPath() {
         while(previousPathList.Count > 0) {
             this.nextPathList.Push(this.previousPathList.Pop());
         }
@@ -155,29 +155,29 @@ public class Villain : Actor {
         List<int> actorList = new List<int>(ColliderController.signActorsId);
         actorList = FilterActorList(actorList);
 
-        foreach(int signActor in actorList) {
-            Actor tactor = FactoryController.Instance.GetActorById(signActor);
-            if(tactor != null && tactor.IsAlive() && tactor.IsTargetable()) {
+        foreach(int signActorId in actorList) {
+            Actor targetActor = FactoryController.Instance.GetActorById(signActorId);
+            if(targetActor != null && targetActor.IsAlive() && targetActor.IsTargetable()) {
                 // A candidate must match the current skill's affected category (all, same team or
                 // other team) before distance is compared.
                 if( SkillController.CurrentSkill.Skill.CategoryToAffect == ActorCategory.rowIds.ALL ||
-                  (SkillController.CurrentSkill.Skill.CategoryToAffect == ActorCategory.rowIds.ALLIANCE && this.team == tactor.team) ||
-                  (SkillController.CurrentSkill.Skill.CategoryToAffect == ActorCategory.rowIds.OPPONENT && this.team != tactor.team) ) {
+                  (SkillController.CurrentSkill.Skill.CategoryToAffect == ActorCategory.rowIds.ALLIANCE && this.team == targetActor.team) ||
+                  (SkillController.CurrentSkill.Skill.CategoryToAffect == ActorCategory.rowIds.OPPONENT && this.team != targetActor.team) ) {
 
                     bool isValidTarget = false;
-                    if(tactor.team == TeamType.Superhero) {
+                    if(targetActor.team == TeamType.Superhero) {
                         Debug.LogWarning("still don't know how to check for flag signed, i think superhero's lina cannot be an target of villain.");
-                        if(tactor.BuiltLocation == LocationType.Lane) {
+                        if(targetActor.BuiltLocation == LocationType.Lane) {
                             isValidTarget = true;
                         }
-                    } else if(tactor.team == TeamType.Villain) {
+                    } else if(targetActor.team == TeamType.Villain) {
                         isValidTarget = true;
                     }
 
                     if(isValidTarget) {
-                        float targetDistance = Vector2.Distance(this.transform.GetXY(), tactor.transform.GetXY());
+                        float targetDistance = Vector2.Distance(this.transform.GetXY(), targetActor.transform.GetXY());
                         if(targetDistance < nearestDistance) {
-                            nearestEnemy = tactor;
+                            nearestEnemy = targetActor;
                             nearestDistance = targetDistance;
                         }
                     }
@@ -196,20 +196,20 @@ public class Villain : Actor {
 
             // Loops backwards so RemoveAt does not skip the next element.
             for(int i = actorList.Count - 1; i >= 0; i--) {
-                actorId = actorList[i];
-                Actor tactor = FactoryController.Instance.GetActorById(actorId);
+                int targetActorId = actorList[i];
+                Actor targetActor = FactoryController.Instance.GetActorById(targetActorId);
 
-                if(tactor != null) {
+                if(targetActor != null) {
                     switch(SkillController.CurrentSkill.Skill.TypeOfEffect) {
                         case SkillEffect.rowIds.HEAL:
-                            if(tactor.stats.CurrentHPInRate >= 1.0f) {
+                            if(targetActor.stats.CurrentHPInRate >= 1.0f) {
                                 actorList.RemoveAt(i);
                             }
                             break;
 
                         case SkillEffect.rowIds.POWER_UP:
                         case SkillEffect.rowIds.SHIELD:
-                            if(tactor.HasSameEffect(SkillController.CurrentSkill.Skill.TypeOfEffect)) {
+                            if(targetActor.HasSameEffect(SkillController.CurrentSkill.Skill.TypeOfEffect)) {
                                 actorList.RemoveAt(i);
                             }
                             break;
@@ -227,8 +227,8 @@ public class Villain : Actor {
         }
 
         for(int i = actorList.Count - 1; i >= 0; i--) {
-            this.actorId = actorList[i];
-            var actor = FactoryController.Instance.GetActorById(actorId);
+            int targetActorId = actorList[i];
+            var actor = FactoryController.Instance.GetActorById(targetActorId);
             if(actor == null) {
                 continue;
             }
@@ -246,8 +246,7 @@ public class Villain : Actor {
     public override int GetLoot() {
         // Random.Range with ints excludes its max, so adding 1 makes loot.y possible: loot (5,10)
         // gives 5 to 10.
-        int lootValue = UnityEngine.Random.Range((int)loot.x, (int)loot.y + 1);// Include the max value too
-        return lootValue;
+        return UnityEngine.Random.Range((int)loot.x, (int)loot.y + 1);// Include the max value too
     }
 
     public int GetPowerOfShieldBreak() {
@@ -284,12 +283,12 @@ public class Villain : Actor {
     }
 
     protected override void EffectBehaviourHandler(Google2u.SkillEffect.rowIds currentEffect, float effectValue) {
-        var hasStackedEffect = effectedList.Contains(currentEffect);
+        var hasEffect = effectedList.Contains(currentEffect);
         switch(currentEffect) {
             case Google2u.SkillEffect.rowIds.FEAR:
                 // While FEAR lasts the villain walks back along its path; when it ends the villain
                 // walks forward again.
-                if(hasStackedEffect) {
+                if(hasEffect) {
                     StartMoving(false);
                 }else {
                     StartMoving();
@@ -297,10 +296,10 @@ public class Villain : Actor {
                 break;
 
             case Google2u.SkillEffect.rowIds.TELEPORT:
-                if(hasStackedEffect) {
-                    // A repeated TELEPORT puts the whole path back on the forward stack and moves
-                    // the villain to the first waypoint before it starts walking again.
-                    RetartPath();
+                if(hasEffect) {
+                    // TELEPORT puts the whole path back on the forward stack and moves the villain
+                    // to the first waypoint before it starts walking again.
+                    RestartPath();
                     var path = GetNextPath();
                     transform.SetXY(path.x, path.y);
                     StartMoving();
