@@ -688,11 +688,11 @@ public class Actor : MonoBehaviourEx
 
 	protected virtual void EffectBehaviourHandler(SkillEffect.rowIds currentEffect, float effectValue)
 	{
-		var isContains = effectedList.Contains(currentEffect);
+		var hasEffect = effectedList.Contains(currentEffect);
 		switch (currentEffect)
 		{
 			case SkillEffect.rowIds.STUN:
-				if (isContains)
+				if (hasEffect)
 				{
 					if (isBusyAttacking) ModelController.StopAnimation();
 					ChangeAIState(AIState.DoNothing);
@@ -703,7 +703,7 @@ public class Actor : MonoBehaviourEx
 				}
 				break;
 			case SkillEffect.rowIds.SLOW:
-				if (isContains)
+				if (hasEffect)
 				{
 					stats.MovementSpeedModifier -= effectValue;
 				}
@@ -715,7 +715,7 @@ public class Actor : MonoBehaviourEx
 				ModelController.UpdateCurrentAnimationPlaybackSpeed();
 				break;
 			case SkillEffect.rowIds.DIZZY:
-				if (isContains)
+				if (hasEffect)
 				{
 					stats.AttackRateModifier -= effectValue;
 					stats.MovementSpeedModifier -= effectValue;
@@ -730,7 +730,7 @@ public class Actor : MonoBehaviourEx
 				ModelController.UpdateCurrentAnimationPlaybackSpeed();
 				break;
 			case SkillEffect.rowIds.FREEZE:
-				if (isContains)
+				if (hasEffect)
 				{
 					ModelController.PauseCurrentAnimation();
 					if(isBusyAttacking) ModelController.StopAnimation();
@@ -744,7 +744,7 @@ public class Actor : MonoBehaviourEx
 				break;
 			case SkillEffect.rowIds.BLEED:
 			case SkillEffect.rowIds.POISON:
-				if (isContains)
+				if (hasEffect)
 				{
 					ActivateOvertimeEffect(currentEffect, effectValue);
 				}
@@ -754,14 +754,14 @@ public class Actor : MonoBehaviourEx
 				}
 				break;
 			case SkillEffect.rowIds.HEAL:
-			    if (isContains)
+			    if (hasEffect)
 			    {
 			        var hp = (int) (stats.MaxHP*effectValue);
                     stats.AddHP(hp);
                 }
 				break;
 			case SkillEffect.rowIds.POWER_UP:
-				if (isContains)
+				if (hasEffect)
 				{
 					SkillController.AddMinusDamageModifier(effectValue);
 				}
@@ -771,7 +771,7 @@ public class Actor : MonoBehaviourEx
 				}
 				break;
 			case SkillEffect.rowIds.POWER_DOWN:
-				if (isContains)
+				if (hasEffect)
 				{
 					SkillController.AddMinusDamageModifier(effectValue * -1f);
 				}
@@ -781,7 +781,7 @@ public class Actor : MonoBehaviourEx
 				}
 				break;
 			case SkillEffect.rowIds.SHIELD:
-				if (isContains)
+				if (hasEffect)
 				{
 					stats.SetShield((int)effectValue);
 				}
@@ -796,14 +796,14 @@ public class Actor : MonoBehaviourEx
 			case SkillEffect.rowIds.TELEPORT:
 				break;
 			case SkillEffect.rowIds.INVULNERABLE:
-				if (!isContains)
+				if (!hasEffect)
 				{
 					HUDController.RemoveEffectOnActor(currentEffect);
 				}
 				break;
 		}
 
-		if (isContains)
+		if (hasEffect)
 		{
 			HUDController.AddEffectIcon(currentEffect);
 		}
