@@ -1251,26 +1251,26 @@ public class Actor : MonoBehaviourEx
 		}
 	}
 
-	protected virtual IEnumerator WaitForEffectTrigger(float duration_, SkillEffect.rowIds effectType_, float effectValue_, GameObject onHitEffectGO_)
+	protected virtual IEnumerator WaitForEffectTrigger(float duration, SkillEffect.rowIds effectType, float effectValue, GameObject onHitEffectGO)
 	{
-		OnEffectTriggered(effectType_, effectValue_, true, onHitEffectGO_);
+		OnEffectTriggered(effectType, effectValue, true, onHitEffectGO);
 
-		yield return new WaitForSeconds(duration_);
+		yield return new WaitForSeconds(duration);
 
-		OnEffectTriggered(effectType_, effectValue_, false, onHitEffectGO_);
+		OnEffectTriggered(effectType, effectValue, false, onHitEffectGO);
 	}
 
-	protected void OnEffectTriggered(SkillEffect.rowIds effectType_, float effectValue_, bool isAddEffect_, GameObject onHitEffectGO_)
+	protected void OnEffectTriggered(SkillEffect.rowIds effectType, float effectValue, bool isAddEffect, GameObject onHitEffectGO)
 	{
-		KeepSpecificOnHitEffect(effectType_, onHitEffectGO_, isAddEffect_);
+		KeepSpecificOnHitEffect(effectType, onHitEffectGO, isAddEffect);
 
-		if (isAddEffect_)
+		if (isAddEffect)
 		{
-			AddEffect(effectType_, effectValue_);
+			AddEffect(effectType, effectValue);
 		}
 		else
 		{
-			RemoveEffect(effectType_, effectValue_);
+			RemoveEffect(effectType, effectValue);
 		}
 	}
 
