@@ -88,7 +88,7 @@ public class SprayController : MonoBehaviour
         while (target.isPlaying)
         {
             transform.SetXY(firePoint.GetXY().x, firePoint.GetXY().y);
-            Vector2 direction = (Vector2)targetBody.GetXY() - transform.GetXY();
+            Vector2 direction = targetBody.GetXY() - transform.GetXY();
             // Vector2.Angle is unsigned (0 to 180), so the sign comes from direction.y. A target
             // below gives a rotation about -z.
             transform.localEulerAngles = Vector2.Angle(Vector2.right, direction) * (direction.y > 0 ? Vector3.forward : Vector3.back);
