@@ -370,10 +370,10 @@ namespace Popup
         /// </summary>
         public PopupBase GetPopupBaseByType(PopupType type)
         {
-            PopupBase temp_popupPrefab = GetFromPoolingList(type);
-            if (temp_popupPrefab != null)
+            PopupBase pooledPopup = GetFromPoolingList(type);
+            if (pooledPopup != null)
             {
-                return temp_popupPrefab;
+                return pooledPopup;
             }
 
             foreach (PopupPrefab popupPrefab in m_popupPrefabList)
@@ -382,8 +382,8 @@ namespace Popup
                 {
                     // Uses the first registry entry of the type; a missing resource or missing
                     // PopupBase component makes this throw.
-                    GameObject prefab = Instantiate(Resources.Load(popupPrefab.m_prefabUri)) as GameObject;
-                    PopupBase popupBase = prefab.GetComponent<PopupBase>();
+                    GameObject popupObject = Instantiate(Resources.Load(popupPrefab.m_prefabUri)) as GameObject;
+                    PopupBase popupBase = popupObject.GetComponent<PopupBase>();
                     popupBase.Init();
                     PopupPoolingList.Add(new PopupPrefab(popupBase, type, popupPrefab.m_minPoolingAmount, string.Empty));
                     return popupBase;

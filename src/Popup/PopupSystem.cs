@@ -59,8 +59,8 @@ namespace Popup
 					m_popupPrefabManager = (Popup.PopupPrefabManager) GameObject.FindObjectOfType(typeof(Popup.PopupPrefabManager));
 					if(m_popupPrefabManager == null)
 					{
-						GameObject obj = (GameObject) GameObject.Instantiate(GlobalPrefabManager.Instance.GetGlobalPrefabByType(GlobalPrefabManager.PrefabType.POPUP_SYSTEM));
-						m_popupPrefabManager = obj.GetComponent<Popup.PopupPrefabManager>();
+						GameObject managerObject = GameObject.Instantiate(GlobalPrefabManager.Instance.GetGlobalPrefabByType(GlobalPrefabManager.PrefabType.POPUP_SYSTEM));
+						m_popupPrefabManager = managerObject.GetComponent<Popup.PopupPrefabManager>();
 					}
 
 					// Renames the manager whether it was found or newly created.
