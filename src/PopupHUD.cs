@@ -22,8 +22,7 @@ public class PopupHUD : MonoBehaviourEx
 		// The pool returns a GameObject by prefab name; the PopupHUD component is read off it, so
 		// the pooled prefab must carry one.
 		var go = ObjectPoolManager.Instance.GetObjectByName<GameObject>("PopupHUD", true);
-		var unit = go.GetComponent<PopupHUD>();
-		return unit;
+		return go.GetComponent<PopupHUD>();
 	}
 
     void Awake()

@@ -68,9 +68,7 @@ public class PopupHeroSkillUpgradePanel : PopupHeroUpgradePanel
 		if(row != null)
 		{
 			SetTitleDescText (row._Name, row._Description);
-			// The cost comes from the skill row's coin cost, cast to int, so any fraction is
-			// dropped.
-			SetCoinText ((int)row._UpgradeCoinCost);
+			SetCoinText (row._UpgradeCoinCost);
 		}
 
 		SetHeader2Text (string.Format (StringTable.GetString(37), appliedLevel));

@@ -84,57 +84,57 @@ public class PopupHeroUpgradePanel : MonoBehaviour
 
 	protected GlobalPrefabManager.PrefabType GetPrefabTypeByHeroType(Google2u.SuperheroLibrary.rowIds type)
 	{
-		GlobalPrefabManager.PrefabType heroType;
+		GlobalPrefabManager.PrefabType prefabType;
 		switch(type)
 		{
 		case Google2u.SuperheroLibrary.rowIds.CRAZY_DINO:
-			heroType = GlobalPrefabManager.PrefabType.CRAZY_DINO_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.CRAZY_DINO_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.CRIMSON_RAY:
-			heroType = GlobalPrefabManager.PrefabType.CRIMSON_RAY_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.CRIMSON_RAY_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.DARK_WITCH:
-			heroType = GlobalPrefabManager.PrefabType.DARK_WITCH_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.DARK_WITCH_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.DRAGON_EYE:
-			heroType = GlobalPrefabManager.PrefabType.DRAGON_EYE_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.DRAGON_EYE_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.FROZEN_ICE:
-			heroType = GlobalPrefabManager.PrefabType.FROZEN_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.FROZEN_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.HOT_FIRE:
-			heroType = GlobalPrefabManager.PrefabType.HOT_FIRE_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.HOT_FIRE_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.IRON_TITAN:
-			heroType = GlobalPrefabManager.PrefabType.IRON_TITAN_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.IRON_TITAN_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.POISON_LADY:
-			heroType = GlobalPrefabManager.PrefabType.POISON_LADY_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.POISON_LADY_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.ROCKET_MACHINE:
-			heroType = GlobalPrefabManager.PrefabType.ROCKET_MACHINE_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.ROCKET_MACHINE_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.RUBBER_MAN:
-			heroType = GlobalPrefabManager.PrefabType.RUBBER_GUY_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.RUBBER_GUY_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.SHADOW_BLADE:
-			heroType = GlobalPrefabManager.PrefabType.SHADOW_BLADE_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.SHADOW_BLADE_SPRITE_ANIM;
 			break;
 		case Google2u.SuperheroLibrary.rowIds.SONIC_WAVE:
-			heroType = GlobalPrefabManager.PrefabType.SONIC_WAVE_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.SONIC_WAVE_SPRITE_ANIM;
 			break;
 		default:
-			heroType = GlobalPrefabManager.PrefabType.CRAZY_DINO_SPRITE_ANIM;
+			prefabType = GlobalPrefabManager.PrefabType.CRAZY_DINO_SPRITE_ANIM;
 			break;
 		}
 
-		return heroType;
+		return prefabType;
 	}
 
-	public void SetCoinGemText(int cointext, int gemtext)
+	public void SetCoinGemText(int coin, int gem)
 	{
-		SetGemText (gemtext);
-		SetCoinText (cointext);
+		SetGemText (gem);
+		SetCoinText (coin);
 	}
 
 	/// <summary>
@@ -212,16 +212,16 @@ public class PopupHeroUpgradePanel : MonoBehaviour
 		}
 	}
 
-	public void SetGemText(int text)
+	public void SetGemText(int gem)
 	{
-		m_gemValue = text;
-		m_gem.SetText (text.ToString());
+		m_gemValue = gem;
+		m_gem.SetText (gem.ToString());
 	}
 
-	public void SetCoinText(int text)
+	public void SetCoinText(int coin)
 	{
-		m_coinValue = text;
-		m_coin.SetText (text.ToString());
+		m_coinValue = coin;
+		m_coin.SetText (coin.ToString());
 	}
 
 	public void SetAttackText(float atk1, float atk2)
@@ -239,9 +239,9 @@ public class PopupHeroUpgradePanel : MonoBehaviour
 		m_statHealth.SetText (health.ToString());
 	}
 
-	private void SetMovementSpeed(float text)
+	private void SetMovementSpeed(float speed)
 	{
-		m_statSpeed.SetText (text.ToString());
+		m_statSpeed.SetText (speed.ToString());
 	}
 
 	private void SetAtkRange(string text)
@@ -286,7 +286,6 @@ public class PopupHeroUpgradePanel : MonoBehaviour
 
 	private Vector2 GetFinalActorDamage(float baseDamage, Vector2 damageRateRange)
 	{
-		Vector2 actualDamageRange = new Vector2 (baseDamage * damageRateRange.x, baseDamage * damageRateRange.y);
-		return actualDamageRange;
+		return new Vector2 (baseDamage * damageRateRange.x, baseDamage * damageRateRange.y);
 	}
 }

@@ -25,18 +25,18 @@ public class PopupShopCard : MonoBehaviour {
 		this.m_buyButton.OnClick += this.OnClickedBuyButtonListener;
 	}
 
-	public void SetItemPriceText(int text) {
-		this.m_price = text;
-		Utils.Settk2dTextMesh (this.m_itemPriceText, text.ToString ());
+	public void SetItemPriceText(int price) {
+		this.m_price = price;
+		Utils.Settk2dTextMesh (this.m_itemPriceText, price.ToString ());
 	}
 
 	public void SetItemType(GameItemBooster type) {
 		this.m_type = type;
 	}
 
-	public void SetItemAmountText(int text) {
-		this.m_amount = text;
-		Utils.Settk2dTextMesh (this.m_itemAmountText, text.ToString ());
+	public void SetItemAmountText(int amount) {
+		this.m_amount = amount;
+		Utils.Settk2dTextMesh (this.m_itemAmountText, amount.ToString ());
 	}
 
 	public int GetPrice {
