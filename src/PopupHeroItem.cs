@@ -39,14 +39,14 @@ public class PopupHeroItem : MonoBehaviour
 	private Google2u.SuperheroLibrary.rowIds m_type;
 
 	/// <summary>
-	/// m_isLock must be set before SetHeroSpriteByInt, because that method reads it to pick the
+	/// m_isLock must be set before SetHeroSpriteByType, because that method reads it to pick the
 	/// locked or unlocked artwork.
 	/// </summary>
 	public void SetProperty(Google2u.SuperheroLibrary.rowIds type, bool isLock, bool isPremium)
 	{
 		m_type = type;
 		m_isLock = isLock;
-		SetHeroSpriteByInt (type);
+		SetHeroSpriteByType (type);
 		SetLockerActive (isLock);
 		SetIsPremiumHero (isPremium);
 	}
@@ -56,7 +56,7 @@ public class PopupHeroItem : MonoBehaviour
 		m_isLock = isLock;
 		SetLockerActive (isLock);
 		// The portrait is reloaded because locked and unlocked heroes use different sprite names.
-		SetHeroSpriteByInt (m_type);
+		SetHeroSpriteByType (m_type);
 	}
 
 	public void SetRowData(Google2u.SuperheroLibraryRow row)
@@ -86,11 +86,11 @@ public class PopupHeroItem : MonoBehaviour
 	/// Locked heroes use the fixed "B" avatar for each hero; any type not listed falls back to the
 	/// "avatar_hero01B" image. Unlocked heroes get their icon name from GameUtils.
 	/// </summary>
-	protected void SetHeroSpriteByInt(Google2u.SuperheroLibrary.rowIds index)
+	protected void SetHeroSpriteByType(Google2u.SuperheroLibrary.rowIds type)
 	{
 		if(m_isLock)
 		{
-			switch(index)
+			switch(type)
 			{
 			case Google2u.SuperheroLibrary.rowIds.CRAZY_DINO:
 				m_heroSprite.SetSprite ("avatar_hero08B");
@@ -135,7 +135,7 @@ public class PopupHeroItem : MonoBehaviour
 		}
 		else
 		{
-			string spriteName = GameUtils.GetHeroSpriteIconNameByType (index);
+			string spriteName = GameUtils.GetHeroSpriteIconNameByType (type);
 			m_heroSprite.SetSprite (spriteName);
 		}
 	}

@@ -20,26 +20,26 @@ public class PopupHeroesScrollableArea : MonoBehaviour {
 	public virtual void Init () {
 		mLevelCardList = new List<PopupShopNewCardBase>();
 		int index = 0;
-		int non_recuited_free = 0;
-		int non_recuited_premium = 0;
+		int recruitedFree = 0;
+		int recruitedPremium = 0;
 		// Cards follow enum order; each card's tag holds the enum value so the buy handler can
 		// cast it back.
-		foreach(SuperheroLibrary.rowIds v in System.Enum.GetValues(typeof(SuperheroLibrary.rowIds))) {
-			bool isRecruited = GameUtils.GetHeroRecruitableStatusByType(v);
+		foreach(SuperheroLibrary.rowIds heroType in System.Enum.GetValues(typeof(SuperheroLibrary.rowIds))) {
+			bool isRecruitable = GameUtils.GetHeroRecruitableStatusByType(heroType);
 			PopupHeroesCard item = GameObject.Instantiate(m_levelCardPrefab).GetComponent<PopupHeroesCard>();
 			item.Init();
-			SuperheroLibraryRow library_row = DataManager.GetSuperheroDataByID(v);
-			item.SetProperty(v);
+			SuperheroLibraryRow library_row = DataManager.GetSuperheroDataByID(heroType);
+			item.SetProperty(heroType);
 			item.SetTitle(library_row._Name);
-			item.SetHeroIcon(GameUtils.GetHeroSpriteNameByType(v));
+			item.SetHeroIcon(GameUtils.GetHeroSpriteNameByType(heroType));
 			item.SetIsPremium(library_row._IsPremium);
 			item.SetDescription(string.Empty);
 			item.SetUnlockCoinAndGem(library_row._UnlockCoin, library_row._UnlockGem);
-			item.SetTag((int)v);
+			item.SetTag((int)heroType);
 			item.OnClickBuyDelegate += OnClickBuyListener;
 			// The second argument is the negation of the recruitable status, so the card receives
 			// "not recruitable" rather than the raw flag.
-			item.SetIsLockAndRecruited(GameUtils.GetHeroLockStatusByType(v), !isRecruited);
+			item.SetIsLockAndRecruited(GameUtils.GetHeroLockStatusByType(heroType), !isRecruitable);
 			item.gameObject.transform.parent = this.transform;
 			item.gameObject.transform.localPosition = Vector3.zero;
 			// Cards sit 14 units apart on x, so the third card (index 2) lands at x = 28.
@@ -47,20 +47,20 @@ public class PopupHeroesScrollableArea : MonoBehaviour {
 			item.transform.localScale = Vector3.one;
 			mLevelCardList.Add(item);
 			
-			if(!isRecruited) {
+			if(!isRecruitable) {
 				if(library_row._IsPremium) {
-					non_recuited_premium++;
+					recruitedPremium++;
 				} else {
-					non_recuited_free++;
+					recruitedFree++;
 				}
 			}
 			index++;
 		}
 		// Achievement steps are set from the counts of heroes whose recruitable status is false,
 		// split into premium and free.
-		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroRecruited, non_recuited_free+non_recuited_premium);
-		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroCoinRecruited, non_recuited_free);
-		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroGemRecruited, non_recuited_premium);
+		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroRecruited, recruitedFree+recruitedPremium);
+		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroCoinRecruited, recruitedFree);
+		GameSaveSystem.Instance.Achievement.SetAchievementStep(GameAnalyticTrackType.SuperheroGemRecruited, recruitedPremium);
 		
 		// Subscribed on every Init call, so Init is expected to run once per instance.
 		m_scrollableArea.OnScroll += OnScrollAreaScrolling;
@@ -83,10 +83,10 @@ public class PopupHeroesScrollableArea : MonoBehaviour {
 				continue;
 			}
 
-			bool isRecruited = GameUtils.GetHeroRecruitableStatusByType(hero_card.GetProperty);
+			bool isRecruitable = GameUtils.GetHeroRecruitableStatusByType(hero_card.GetProperty);
 			hero_card.SetIsLockAndRecruited(
 				GameUtils.GetHeroLockStatusByType(hero_card.GetProperty),
-				!isRecruited
+				!isRecruitable
 				);
 		}
 	}
@@ -96,8 +96,8 @@ public class PopupHeroesScrollableArea : MonoBehaviour {
 	/// deltas.
 	/// </summary>
 	protected void OnClickBuyListener(PopupShopNewCardBase b) {
-		SuperheroLibrary.rowIds index = (SuperheroLibrary.rowIds)b.GetTag;
-		SuperheroLibraryRow library_row = DataManager.GetSuperheroDataByID(index);
+		SuperheroLibrary.rowIds heroType = (SuperheroLibrary.rowIds)b.GetTag;
+		SuperheroLibraryRow library_row = DataManager.GetSuperheroDataByID(heroType);
 		int unlock_coin = library_row._UnlockCoin;
 		int unlock_gem = library_row._UnlockGem;
 		if(BankUIManager.Instance.IsCoinGemEnoughPayWith(-unlock_coin, -unlock_gem, true)) {
@@ -118,7 +118,7 @@ public class PopupHeroesScrollableArea : MonoBehaviour {
 			}
 			
 			Dictionary<string, object> analytic_data = new Dictionary<string, object>();
-			analytic_data.Add("heroID", index.ToString());
+			analytic_data.Add("heroID", heroType.ToString());
 			Analytics.CustomEvent("recruitHero", analytic_data);
 		}
 	}

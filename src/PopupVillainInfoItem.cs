@@ -30,7 +30,7 @@ public class PopupVillainInfoItem : MonoBehaviour {
 		m_type = type;
 		m_isLock = isLock;
 		
-		SetHeroSpriteByInt(type);
+		SetHeroSpriteByType(type);
 		SetLockerActive(isLock);
 		
 		if(m_isLock) {
@@ -76,7 +76,7 @@ public class PopupVillainInfoItem : MonoBehaviour {
 	
 	public void SetIsLock(bool isLock) {
 		m_isLock = isLock;
-		SetHeroSpriteByInt(m_type);
+		SetHeroSpriteByType(m_type);
 		SetLockerActive(isLock);
 		
 		if(m_isLock) {
@@ -99,8 +99,8 @@ public class PopupVillainInfoItem : MonoBehaviour {
 		get { return m_isLock; }
 	}
 	
-	protected void SetHeroSpriteByInt(VillainLibrary.rowIds index) {
-		string sprite_name = ResourcesConfig.GetVillianSpriteNameByType(index);
+	protected void SetHeroSpriteByType(VillainLibrary.rowIds type) {
+		string sprite_name = ResourcesConfig.GetVillianSpriteNameByType(type);
 		
 		m_heroSprite.SetSprite(sprite_name);
 	}

@@ -15,18 +15,18 @@ public class PopupVillainInfoScrollableArea : MonoBehaviour {
 	
 	public void Init() {
 		m_heroItemList = new List<PopupVillainInfoItem>();
-		InitSuperheroLibraryRow();
+		InitVillainLibraryRow();
 		// The measured content length is cut by 25 units to trim the trailing space after the last
 		// column.
 		m_scrollableArea.ContentLength = m_scrollableArea.MeasureContentLength() - 25f;
 	}
 	
-	private void InitSuperheroLibraryRow() {
+	private void InitVillainLibraryRow() {
 		string[] rownames = System.Enum.GetNames(typeof(VillainLibrary.rowIds));
 		
 		float x = 0f;
 		for(int i = 0; i < rownames.Length; i++) {
-			PopupVillainInfoItem item = (PopupVillainInfoItem) GameObject.Instantiate(m_heroItem);
+			PopupVillainInfoItem item = GameObject.Instantiate(m_heroItem);
 			item.gameObject.transform.parent = this.transform;
 			item.gameObject.transform.localPosition = Vector3.zero;
 			item.Init();
