@@ -36,8 +36,8 @@ public class PopupBoosterScrollableArea : PopupHeroesScrollableArea
 
         for (var i = 0; i < mLevelCardList.Count; i++)
         {
-            var c = (PopupShopNewItemCard)mLevelCardList[i];
-            c.SetIconText(amountHave[i].ToString());
+            var card = (PopupShopNewItemCard)mLevelCardList[i];
+            card.SetIconText(amountHave[i].ToString());
         }
     }
 
@@ -80,24 +80,24 @@ public class PopupBoosterScrollableArea : PopupHeroesScrollableArea
         int count = 0;
         for (var i = 0; i < titles.Length; i++)
         {
-            var l = Object.Instantiate(this.m_levelCardPrefab).GetComponent<PopupShopNewItemCard>();
-            l.Init();
-            l.SetTitle(titles[i]);
-            l.SetHeroIcon(icons[i]);
-            l.SetDescription(descs[i]);
-            l.SetUnlockCoin(costs[i]);
+            var card = Object.Instantiate(this.m_levelCardPrefab).GetComponent<PopupShopNewItemCard>();
+            card.Init();
+            card.SetTitle(titles[i]);
+            card.SetHeroIcon(icons[i]);
+            card.SetDescription(descs[i]);
+            card.SetUnlockCoin(costs[i]);
             // The tag is the index into these arrays and is mapped back to a booster type by
             // GetItemTypeByTag.
-            l.SetTag(i);
-            l.OnClickBuyDelegate += this.OnBoosterClickedListener;
-            l.SetIconText(amountHave[i].ToString());
-            l.gameObject.transform.parent = transform;
-            l.gameObject.transform.localPosition = Vector3.zero;
+            card.SetTag(i);
+            card.OnClickBuyDelegate += this.OnBoosterClickedListener;
+            card.SetIconText(amountHave[i].ToString());
+            card.gameObject.transform.parent = transform;
+            card.gameObject.transform.localPosition = Vector3.zero;
             // Cards sit 14 units apart on X, so the third card is at 28.
-            l.gameObject.transform.SetLocalXY(count * 14.0f, 0);
-            l.transform.localScale = Vector3.one;
+            card.gameObject.transform.SetLocalXY(count * 14.0f, 0);
+            card.transform.localScale = Vector3.one;
 
-            this.mLevelCardList.Add(l);
+            this.mLevelCardList.Add(card);
 
             count++;
         }

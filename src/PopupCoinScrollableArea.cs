@@ -24,8 +24,8 @@ public class PopupCoinScrollableArea : PopupHeroesScrollableArea
 
 		// Both arrays are indexed by position in the product settings: entries 0 to 2 are coin
 		// packs and 3 to 5 are gem packs.
-		string[] m_iconID_coin = { "coins01", "coins02", "coins03", "gems01", "gems02", "gems03" };
-		string[] m_rankText = { "5,000 Coins", "15,000 Coins", "35,000 Coins", "50 Gems", "200 Gems", "500 Gems" };
+		string[] iconNames = { "coins01", "coins02", "coins03", "gems01", "gems02", "gems03" };
+		string[] titles = { "5,000 Coins", "15,000 Coins", "35,000 Coins", "50 Gems", "200 Gems", "500 Gems" };
 
 		int count = 0;
 		for (int i = 0; i < NPSettings.Billing.Products.Length; i++) {
@@ -36,32 +36,32 @@ public class PopupCoinScrollableArea : PopupHeroesScrollableArea
 				if(NPSettings.Billing.Products[i].ProductIdentifier.Equals(billingProducts[a].ProductIdentifier)){
 					BillingProduct product = billingProducts[a];
 
-					PopupShopNewItemCard l = null;
+					PopupShopNewItemCard card = null;
 					bool addNewCard = true;
 					if(a >= mLevelCardList.Count){
-						l = Object.Instantiate(this.m_levelCardPrefab).GetComponent<PopupShopNewItemCard>();
-						l.Init();
+						card = Object.Instantiate(this.m_levelCardPrefab).GetComponent<PopupShopNewItemCard>();
+						card.Init();
 					}
 					else{
-						l = (PopupShopNewItemCard)mLevelCardList[a];
+						card = (PopupShopNewItemCard)mLevelCardList[a];
 						addNewCard = false;
 					}
-					l.SetTitle (m_rankText [i]);
-					l.SetHeroIcon (m_iconID_coin [i]);
-					l.SetButtonText (product.Price.ToString());
+					card.SetTitle (titles [i]);
+					card.SetHeroIcon (iconNames [i]);
+					card.SetButtonText (product.Price.ToString());
                 
-					l.gameObject.transform.parent = transform;
-					l.gameObject.transform.localPosition = Vector3.zero;
-					l.gameObject.transform.SetLocalXY(count * 14.0f, 0);
-					l.transform.localScale = Vector3.one;
+					card.gameObject.transform.parent = transform;
+					card.gameObject.transform.localPosition = Vector3.zero;
+					card.gameObject.transform.SetLocalXY(count * 14.0f, 0);
+					card.transform.localScale = Vector3.one;
 
-					l.SetTag (a);
-					l.SetBillingProduct (product);
+					card.SetTag (a);
+					card.SetBillingProduct (product);
 
 					if (addNewCard)
 					{
-						l.OnClickBuyDelegate += OnIapClickedListener;
-						this.mLevelCardList.Add(l);
+						card.OnClickBuyDelegate += OnIapClickedListener;
+						this.mLevelCardList.Add(card);
 					}
 
 					count ++;

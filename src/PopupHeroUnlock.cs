@@ -18,7 +18,7 @@ public class PopupHeroUnlock : PopupMain
 	public override void Init ()
 	{
 		base.Init ();
-		_recruitNowButton.OnClick += new System.Action(OnRecruitNowButtonClickListener);
+		_recruitNowButton.OnClick += OnRecruitNowButtonClickListener;
 	}
 
 	protected void OnRecruitNowButtonClickListener()

@@ -55,17 +55,17 @@ public class PopupSelectBooster : Popup.PopupMain {
 	}
 
 	protected void OnPassiveItemClickedListener(tk2dUIItem item) {
-		var bItem = item.GetComponent<PopupSelectBoosterItem>();
+		var boosterItem = item.GetComponent<PopupSelectBoosterItem>();
 		// With none owned, tapping opens the shop on its booster tab instead of selecting.
-		if (!bItem.IsMoreThanOne) {
-			var mPop = (PopupShopNew)Popup.PopupSystem.Instance.OpenPop(Popup.PopupType.SHOP_NEW, PopupInsertWindowStyle.DIRECT, PopupAnimWindowStyle.FROM_CENTER);
-			mPop.SetButtonNavigateNow(PopupShopNew.ShopTab.BOOSTER);
+		if (!boosterItem.IsMoreThanOne) {
+			var shopPopup = (PopupShopNew)Popup.PopupSystem.Instance.OpenPop(Popup.PopupType.SHOP_NEW, PopupInsertWindowStyle.DIRECT, PopupAnimWindowStyle.FROM_CENTER);
+			shopPopup.SetButtonNavigateNow(PopupShopNew.ShopTab.BOOSTER);
 		}
 		else {
 			if (item.Equals(m_passiveItem1)) {
-				bItem.ToggleIt();
+				boosterItem.ToggleIt();
 			} else if (item.Equals(m_passiveItem2)) {
-				bItem.ToggleIt();
+				boosterItem.ToggleIt();
 			}
 		}
 	}

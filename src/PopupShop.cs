@@ -43,22 +43,22 @@ public class PopupShop : PopupMain
 	/// save data; ITEM_1, ITEM_2 and ITEM_3 map to bomb, serum and gem in that order.
 	/// </summary>
 	protected void InitBoosterItemDictionary() {
-		Google2u.BoosterItemLibraryRow g2uProperty = null;
+		Google2u.BoosterItemLibraryRow boosterRow = null;
 
-		g2uProperty = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_1);
-		SetBoosterProperty (GameItemBooster.BOMB, g2uProperty._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.BOMB.Number);
-		m_card1.SetItemName (g2uProperty._Name);
-		m_card1.SetItemDescription (g2uProperty._Description);
+		boosterRow = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_1);
+		SetBoosterProperty (GameItemBooster.BOMB, boosterRow._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.BOMB.Number);
+		m_card1.SetItemName (boosterRow._Name);
+		m_card1.SetItemDescription (boosterRow._Description);
 
-		g2uProperty = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_2);
-		SetBoosterProperty (GameItemBooster.POWER_SERUM, g2uProperty._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.POWER_SERUM.Number);
-		m_card2.SetItemName (g2uProperty._Name);
-		m_card2.SetItemDescription (g2uProperty._Description);
+		boosterRow = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_2);
+		SetBoosterProperty (GameItemBooster.POWER_SERUM, boosterRow._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.POWER_SERUM.Number);
+		m_card2.SetItemName (boosterRow._Name);
+		m_card2.SetItemDescription (boosterRow._Description);
 
-		g2uProperty = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_3);
-		SetBoosterProperty (GameItemBooster.GEM, g2uProperty._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.GEM.Number);
-		m_card3.SetItemName (g2uProperty._Name);
-		m_card3.SetItemDescription (g2uProperty._Description);
+		boosterRow = DataManager.GetBoosterItemByID (Google2u.BoosterItemLibrary.rowIds.ITEM_3);
+		SetBoosterProperty (GameItemBooster.GEM, boosterRow._PurchaseCost, GameSaveSystem.Instance.BoosterInventoryInfo.GEM.Number);
+		m_card3.SetItemName (boosterRow._Name);
+		m_card3.SetItemDescription (boosterRow._Description);
 	}
 
 	public override void ReadyThePop ()
