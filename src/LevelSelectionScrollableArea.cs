@@ -23,7 +23,7 @@ public class LevelSelectionScrollableArea : MonoBehaviour
 	/// <summary>
 	/// Static so the last scroll position survives this object being destroyed and rebuilt.
 	/// </summary>
-	private static float SCROLLED_VALUE = 0.0f;
+	private static float m_scrolledValue = 0.0f;
 
 	protected PopupLevelSelection m_popupLevelSelection;
 
@@ -37,19 +37,19 @@ public class LevelSelectionScrollableArea : MonoBehaviour
 		mLevelCardList = new List<LevelCard>();
 		int count = 0;
 		// Card order follows the enum's declared order, so adding a value adds a card at the end.
-		foreach(GameMapLevel val in Enum.GetValues(typeof(GameMapLevel)))
+		foreach(GameMapLevel level in Enum.GetValues(typeof(GameMapLevel)))
 		{
 			LevelCard levelCard = MonoBehaviour.Instantiate(m_levelCardPrefab).GetComponent<LevelCard>();
 			levelCard.Init();
-			levelCard.SetMapIconByLevel(val);
-			levelCard.SetTitle(GameUtils.GetMapLevelNameByLevelType(val));
+			levelCard.SetMapIconByLevel(level);
+			levelCard.SetTitle(GameUtils.GetMapLevelNameByLevelType(level));
 			levelCard.OnClickDelegate += OnClickLevelCardListener;
 			levelCard.UpdateStarAchievement();
-			levelCard.SetIsLocked(GameUtils.GetMapLockStatusByLevelType(val));
+			levelCard.SetIsLocked(GameUtils.GetMapLockStatusByLevelType(level));
 			levelCard.gameObject.transform.parent = transform;
 			levelCard.gameObject.transform.localPosition = Vector3.zero;
 			// Cards sit 14 units apart on x, so the fifth card (count 4) is at x = 56.
-			levelCard.gameObject.transform.SetLocalXY(((int)count) * 14.0f, 0.0f);
+			levelCard.gameObject.transform.SetLocalXY(count * 14.0f, 0.0f);
 
 			mLevelCardList.Add(levelCard);
 			count++;
@@ -63,7 +63,7 @@ public class LevelSelectionScrollableArea : MonoBehaviour
 
 		// Trims 26 units so the scroll range ends before the last cards leave the view.
 		m_scrollableArea.ContentLength = m_scrollableArea.MeasureContentLength() - 26.0f;
-		m_scrollableArea.Value = SCROLLED_VALUE;
+		m_scrollableArea.Value = m_scrolledValue;
 	}
 
 	/// <summary>
@@ -89,15 +89,15 @@ public class LevelSelectionScrollableArea : MonoBehaviour
 			m_rightArrow.gameObject.SetActive(true);
 		}
 
-		SCROLLED_VALUE = area.Value;
+		m_scrolledValue = area.Value;
 	}
 
 	/// <summary>
-	/// Despite the name, this restores the saved position, which is zero only before any scroll.
+	/// Restores the saved position, which is zero only before any scroll.
 	/// </summary>
-	public void ResetScrollToZero()
+	public void RestoreScrollValue()
 	{
-		m_scrollableArea.Value = SCROLLED_VALUE;
+		m_scrollableArea.Value = m_scrolledValue;
 	}
 
 	/// <summary>

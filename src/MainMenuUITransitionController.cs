@@ -95,7 +95,7 @@ public class MainMenuUITransitionController : MonoBehaviour
 		{
 			case MainMenuTransition.LEVEL_TO_MENU:
 				// Restores the saved scroll before hiding so the picker reopens where it was left.
-				m_levelScrollableArea.ResetScrollToZero();
+				m_levelScrollableArea.RestoreScrollValue();
 				m_levelScrollableArea.gameObject.SetActive(false);
 
 				OnFadeOutLevel();
@@ -121,7 +121,7 @@ public class MainMenuUITransitionController : MonoBehaviour
 				// The area is activated before the scroll is restored, so its Value is set on an
 				// active object.
 				m_levelScrollableArea.gameObject.SetActive(true);
-				m_levelScrollableArea.ResetScrollToZero();
+				m_levelScrollableArea.RestoreScrollValue();
 
 				OnFadeOutMenu();
 				OnFadeInLevel();

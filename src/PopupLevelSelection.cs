@@ -58,24 +58,24 @@ public class PopupLevelSelection : PopupMain {
 		#region Star
 		// check for unlock card status
 		SetDifficulty(MapLevelDifficulty.EASY);
-		MapLevelStarAchievement achievement1 = MapLevelStarAchievement.NONE;
+		MapLevelStarAchievement starLevel = MapLevelStarAchievement.NONE;
 
-		achievement1 = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.EASY);
-		m_card1.SetMapLevelStarAcheivement(achievement1);
-		var finisheNormalLevelLevel = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_10, MapLevelDifficulty.EASY);
+		starLevel = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.EASY);
+		m_card1.SetMapLevelStarAcheivement(starLevel);
+		var level10EasyStar = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_10, MapLevelDifficulty.EASY);
 		// NORMAL unlocks only when this level has any EASY star and LEVEL_10 EASY is also cleared.
-		if(achievement1 != MapLevelStarAchievement.NONE && finisheNormalLevelLevel != MapLevelStarAchievement.NONE) {
+		if(starLevel != MapLevelStarAchievement.NONE && level10EasyStar != MapLevelStarAchievement.NONE) {
 			SetDifficulty(MapLevelDifficulty.NORMAL);
 		}
-		achievement1 = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.NORMAL);
-		m_card2.SetMapLevelStarAcheivement(achievement1);
-		var finisheHardLevelLevel = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_10, MapLevelDifficulty.NORMAL);
+		starLevel = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.NORMAL);
+		m_card2.SetMapLevelStarAcheivement(starLevel);
+		var level10NormalStar = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_10, MapLevelDifficulty.NORMAL);
 		// HARD follows the same rule one tier up, using NORMAL results.
-		if(achievement1 != MapLevelStarAchievement.NONE && finisheHardLevelLevel != MapLevelStarAchievement.NONE) {
+		if(starLevel != MapLevelStarAchievement.NONE && level10NormalStar != MapLevelStarAchievement.NONE) {
 			SetDifficulty(MapLevelDifficulty.HARD);
 		}
-		achievement1 = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.HARD);
-		m_card3.SetMapLevelStarAcheivement(achievement1);
+		starLevel = GameUtils.GetLevelStarByLevelNumber(m_selectedMapLevel, MapLevelDifficulty.HARD);
+		m_card3.SetMapLevelStarAcheivement(starLevel);
 		#endregion
 	}
 

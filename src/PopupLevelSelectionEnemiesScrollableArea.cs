@@ -30,8 +30,8 @@ public class PopupLevelSelectionEnemiesScrollableArea : MonoBehaviour {
 	}
 
 	public void SetShowLevel(GameMapLevel level, MapLevelDifficulty difficulty) {
-		List<VillainLibrary.rowIds> villianAmount = DataManager.GetVillainsByLevel(level, difficulty);
-		SetLevelEnemies(villianAmount);
+		List<VillainLibrary.rowIds> villains = DataManager.GetVillainsByLevel(level, difficulty);
+		SetLevelEnemies(villains);
 		// Waits 0.4s before measuring so the new sprites have their sizes; calling SetShowLevel
 		// again within that time starts a second measurement.
 		StartCoroutine(MeasureContent ());
@@ -50,15 +50,15 @@ public class PopupLevelSelectionEnemiesScrollableArea : MonoBehaviour {
 		}
 	}
 
-	public void SetLevelEnemies(List<VillainLibrary.rowIds> villianAmount) {
+	public void SetLevelEnemies(List<VillainLibrary.rowIds> villains) {
 		float totalWidth = 0;
-		for (int i = 0; i < villianAmount.Count; i++) {
+		for (int i = 0; i < villains.Count; i++) {
 			var card = GameObject.Instantiate(m_enemiesCardPrefab).GetComponent<tk2dBaseSprite>();
 			card.transform.parent = m_enemiesCardPrefab.transform.parent;
 			card.gameObject.SetActive(true);
 			card.gameObject.transform.localScale = Vector3.one;
 			card.gameObject.transform.localPosition = Vector3.zero;
-			var spriteName = ResourcesConfig.GetVillianSpriteNameByType(villianAmount[i]);
+			var spriteName = ResourcesConfig.GetVillianSpriteNameByType(villains[i]);
 			card.SetSprite(spriteName);
 			var height_sprite = card.gameObject.Gettk2dSpriteSize().y;
 			card.gameObject.transform.SetLocalXY(totalWidth, 0);
@@ -106,8 +106,8 @@ public class PopupLevelSelectionEnemiesScrollableArea : MonoBehaviour {
 
 	protected void PlayArrowAnim() {
 		var scale = 2F;
-		var delay = 0.3F;
-		DOTween.To(() => m_leftArrow.scale, x => m_leftArrow.scale = x, Vector3.one*scale, delay).SetLoops(-1, LoopType.Yoyo);
-		DOTween.To(() => m_rightArrow.scale, x => m_rightArrow.scale = x, Vector3.one*scale, delay).SetLoops(-1, LoopType.Yoyo);
+		var duration = 0.3F;
+		DOTween.To(() => m_leftArrow.scale, x => m_leftArrow.scale = x, Vector3.one*scale, duration).SetLoops(-1, LoopType.Yoyo);
+		DOTween.To(() => m_rightArrow.scale, x => m_rightArrow.scale = x, Vector3.one*scale, duration).SetLoops(-1, LoopType.Yoyo);
 	}
 }
