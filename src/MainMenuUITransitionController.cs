@@ -158,25 +158,25 @@ public class MainMenuUITransitionController : MonoBehaviour
 		string email = string.Empty;
 		if(NPBinding.GameServices.IsAvailable() && NPBinding.GameServices.LocalUser.IsAuthenticated)
 		{
-			MapLevelStarAchievement l1h = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_15, MapLevelDifficulty.HARD);
-			MapLevelStarAchievement l2n = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_12, MapLevelDifficulty.NORMAL);
-			MapLevelStarAchievement l3h = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_13, MapLevelDifficulty.HARD);
-			if(l1h == MapLevelStarAchievement.STAR_3 && l2n == MapLevelStarAchievement.STAR_3 && l3h == MapLevelStarAchievement.STAR_3)
+			MapLevelStarAchievement level15Hard = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_15, MapLevelDifficulty.HARD);
+			MapLevelStarAchievement level12Normal = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_12, MapLevelDifficulty.NORMAL);
+			MapLevelStarAchievement level13Hard = GameUtils.GetLevelStarByLevelNumber(GameMapLevel.LEVEL_13, MapLevelDifficulty.HARD);
+			if(level15Hard == MapLevelStarAchievement.STAR_3 && level12Normal == MapLevelStarAchievement.STAR_3 && level13Hard == MapLevelStarAchievement.STAR_3)
 			{
 				hashKey = "super-defenders-full-stars";
 			
 				// The user identifier is cached in PlayerPrefs under "email" and read back on
 				// later visits while the same user is signed in.
-				if(PlayerPrefs.HasKey("email") && PlayerPrefs.GetString("email").Length > 0 && PlayerPrefs.GetString("email") == ((VoxelBusters.NativePlugins.User)NPBinding.GameServices.LocalUser).Identifier)
+				if(PlayerPrefs.HasKey("email") && PlayerPrefs.GetString("email").Length > 0 && PlayerPrefs.GetString("email") == NPBinding.GameServices.LocalUser.Identifier)
 				{
 					email = PlayerPrefs.GetString("email");
 				}
 				else
 				{
-					email = ((VoxelBusters.NativePlugins.User)NPBinding.GameServices.LocalUser).Identifier;
+					email = NPBinding.GameServices.LocalUser.Identifier;
 
 
-					PlayerPrefs.SetString("email",((VoxelBusters.NativePlugins.User)NPBinding.GameServices.LocalUser).Identifier);
+					PlayerPrefs.SetString("email",NPBinding.GameServices.LocalUser.Identifier);
 					PlayerPrefs.Save();
 				}
 
