@@ -30,10 +30,10 @@ public class BankUIManager : MonoBehaviour
             {
                 // Any copy already in the scene is destroyed, so the instance is always the one
                 // loaded from the resource prefab.
-                BankUIManager temp_instance = Object.FindObjectOfType<BankUIManager>();
-                if (temp_instance != null)
+                BankUIManager existingInstance = Object.FindObjectOfType<BankUIManager>();
+                if (existingInstance != null)
                 {
-                    Destroy(temp_instance.gameObject);
+                    Destroy(existingInstance.gameObject);
                 }
                 m_instance = ((GameObject)Instantiate(Resources.Load(BANK_UI_MANAGER))).GetComponent<BankUIManager>();
                 m_instance.name = BANK_UI_MANAGER_NAME;

@@ -27,14 +27,14 @@ public class GUIPanelManager : MonoSingleton<GUIPanelManager>
         Popup.PopupSystem.Instance.OpenPop(Popup.PopupType.PAUSE, Popup.PopupInsertWindowStyle.QUEUE, Popup.PopupAnimWindowStyle.FROM_CENTER);
         GameController.Instance.Pause(true);
         // Difficulty is sent one-based; boost flags are sent as 1 or 0.
-        string k_AnalayticName = "pauseBattle";
+        string eventName = "pauseBattle";
         
         Dictionary<string, object> analyticValue = new Dictionary<string, object>();
         analyticValue.Add("level", (int)GameController.SelectedGameMapLevel);
         analyticValue.Add("difficulty", (int) GameController.SelectedMapDifficulty + 1);
         analyticValue.Add("isBoostHeroPower", (LevelController.Instance.levelConfiguration.LevelBoostHeroPower > 0)?1:0);
         analyticValue.Add("isBoostHeroPoint", (LevelController.Instance.levelConfiguration.LevelBoostHeroPoint > 0)?1:0);
-        Analytics.CustomEvent(k_AnalayticName, analyticValue);
+        Analytics.CustomEvent(eventName, analyticValue);
     }
 
 
@@ -87,14 +87,14 @@ public class GUIPanelManager : MonoSingleton<GUIPanelManager>
 						mCoroutineIndex ++;
 						onSpawnVillainButtonPressed();
 					
-						string k_AnalayticName = "playerSpawnWave";
+						string eventName = "playerSpawnWave";
 					
 						Dictionary<string, object> analyticValue = new Dictionary<string, object>();
 						analyticValue.Add("level", (int)GameController.SelectedGameMapLevel);
 						analyticValue.Add("difficulty", (int) GameController.SelectedMapDifficulty + 1);
 						analyticValue.Add("isBoostHeroPower", (LevelController.Instance.levelConfiguration.LevelBoostHeroPower > 0)?1:0);
 						analyticValue.Add("isBoostHeroPoint", (LevelController.Instance.levelConfiguration.LevelBoostHeroPoint > 0)?1:0);
-						Analytics.CustomEvent(k_AnalayticName, analyticValue);
+						Analytics.CustomEvent(eventName, analyticValue);
 					});
 			}
 			// A zero duration hides the button, yet the countdown still fires onSpawnVillain on

@@ -20,12 +20,12 @@ public class IapOverlayManager : MonoBehaviour {
         {
             if (m_instance == null)
             {
-                IapOverlayManager temp_instance = Object.FindObjectOfType<IapOverlayManager>();
-                if (temp_instance != null)
+                IapOverlayManager existingInstance = Object.FindObjectOfType<IapOverlayManager>();
+                if (existingInstance != null)
                 {
-                    Destroy(temp_instance.gameObject);
+                    Destroy(existingInstance.gameObject);
                 }
-                m_instance = ((GameObject)Object.Instantiate(GlobalPrefabManager.Instance.GetGlobalPrefabByType(GlobalPrefabManager.PrefabType.IAP_OVERLAY_MANAGER))).GetComponent<IapOverlayManager>();
+                m_instance = Object.Instantiate(GlobalPrefabManager.Instance.GetGlobalPrefabByType(GlobalPrefabManager.PrefabType.IAP_OVERLAY_MANAGER)).GetComponent<IapOverlayManager>();
                 m_instance.name = IAP_OVERLAY_MANAGER_NAME;
                 m_instance.Init();
                 DontDestroyOnLoad(m_instance);
@@ -63,12 +63,12 @@ public class IapOverlayManager : MonoBehaviour {
             {
                 m_animateCounter = 0;
             }
-            string dotttt = string.Empty;
+            string dots = string.Empty;
             for (int i = 0; i < m_animateCounter; i++)
             {
-                dotttt += ".";
+                dots += ".";
             }
-            Utils.Settk2dTextMesh(m_Text, m_loadingText + dotttt);
+            Utils.Settk2dTextMesh(m_Text, m_loadingText + dots);
             yield return new WaitForSeconds(1f);
         }
     }

@@ -7,7 +7,7 @@ using DG.Tweening;
 /// </summary>
 public class ScreenTransitionSystem
 {
-    private ScreenTransitionManager m_screenTranstion;
+    private ScreenTransitionManager m_screenTransition;
 
     private static ScreenTransitionSystem m_instance;
 
@@ -31,22 +31,22 @@ public class ScreenTransitionSystem
     {
         get
         {
-            if (m_screenTranstion == null)
+            if (m_screenTransition == null)
             {
                 // Creation happens here so the prefab is only loaded when a fade is first
                 // requested; the cast assumes the prefab exists at this path.
-                m_screenTranstion = ((GameObject)GameObject.Instantiate(Resources.Load(SCREEN_TRANSITION_PREFAB))).GetComponent<ScreenTransitionManager>();
-                m_screenTranstion.name = SCREEN_TRANSITION_MANAGER;
-                Vector3 screenTransitionPos = m_screenTranstion.transform.position;
+                m_screenTransition = ((GameObject)GameObject.Instantiate(Resources.Load(SCREEN_TRANSITION_PREFAB))).GetComponent<ScreenTransitionManager>();
+                m_screenTransition.name = SCREEN_TRANSITION_MANAGER;
+                Vector3 screenTransitionPos = m_screenTransition.transform.position;
                 // Places the overlay one unit in front of the UI camera on z, so it renders over
                 // the UI instead of behind it.
                 screenTransitionPos.z = GetScreenTransitionDepthFromUICamera();
-                m_screenTranstion.transform.position = screenTransitionPos;
+                m_screenTransition.transform.position = screenTransitionPos;
                 // Starts hidden; Open or Close is expected to show it.
-                m_screenTranstion.SetActive(false);
+                m_screenTransition.SetActive(false);
             }
 
-            return m_screenTranstion;
+            return m_screenTransition;
         }
     }
 
@@ -69,7 +69,7 @@ public class ScreenTransitionSystem
         {
             // Reads the field directly rather than through ScreenTransition, so this needs Open,
             // Close or SetScreenTransitionDelegate to have run first to create the manager.
-            return m_screenTranstion.IsClosed();
+            return m_screenTransition.IsClosed();
         }
     }
 

@@ -46,9 +46,9 @@ public class StringTable{
 		if (index > 0 && index <= m_Strings.Count)
 		{
             string content = m_Strings[index - 1];
-            int comentIndex  = content.IndexOf("#");
+            int commentIndex  = content.IndexOf("#");
             // Text from # onward is dropped, except when # is the first character.
-            if (comentIndex > 0)
+            if (commentIndex > 0)
             {
                 content = content.Substring(0, content.IndexOf("#"));
             }
