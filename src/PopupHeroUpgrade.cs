@@ -118,20 +118,20 @@ public class PopupHeroUpgrade : PopupMain
 
 	protected void PlayArrowAnim()
 	{
-		float distance = 2f;
+		float scale = 2f;
 		float duration = 0.3f;
 
 		// Yoyo with -1 loops makes each arrow pulse without end between its current scale and 2x.
 		DOTween.To (()
 			=> m_leftArrow.scale,
 			x => m_leftArrow.scale = x,
-			Vector3.one* distance,
+			Vector3.one* scale,
 			duration).SetLoops (-1, LoopType.Yoyo);
 
 		DOTween.To (()
 			=> m_rightArrow.scale,
 			x => m_rightArrow.scale = x,
-			Vector3.one* distance,
+			Vector3.one* scale,
 			duration).SetLoops (-1, LoopType.Yoyo);	
 
 	}

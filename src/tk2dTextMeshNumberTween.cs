@@ -13,12 +13,12 @@ public class tk2dTextMeshNumberTween : MonoBehaviour {
     /// Reuses the existing component, so repeated calls on one object share one counter; a new
     /// tween replaces the one still running.
     /// </summary>
-    public static tk2dTextMeshNumberTween TweenIt(GameObject obj)
+    public static tk2dTextMeshNumberTween TweenIt(GameObject target)
     {
-        var tweener = obj.GetComponent<tk2dTextMeshNumberTween>();
+        var tweener = target.GetComponent<tk2dTextMeshNumberTween>();
         if (tweener == null)
         {
-            tweener = obj.AddComponent<tk2dTextMeshNumberTween>();
+            tweener = target.AddComponent<tk2dTextMeshNumberTween>();
         }
 
         return tweener;
