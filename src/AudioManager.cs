@@ -75,8 +75,8 @@ public class AudioManager : MonoBehaviour
 		m_dataLoadedEvent = null;
 		// A missing key reads as 1, so both switches are on at first run. Any stored value other
 		// than 1 reads as off.
-		m_bgmOnOff = (PlayerPrefs.GetInt( PREFS_MUSIC_NAME, 1 ) == 1) ? true : false;
-		m_sfxOnOff = (PlayerPrefs.GetInt( PREFS_SOUND_NAME, 1 ) == 1) ? true : false;
+		m_bgmOnOff = PlayerPrefs.GetInt( PREFS_MUSIC_NAME, 1 ) == 1;
+		m_sfxOnOff = PlayerPrefs.GetInt( PREFS_SOUND_NAME, 1 ) == 1;
 		DontDestroyOnLoad( Instance );
 	}
 

@@ -189,7 +189,7 @@ public class AchievementData
     public bool CheckIsAchieve(int steps)
     {
         int achieveCount = steps / m_steps;
-        return ((achieveCount > 0) ? true : false);
+        return achieveCount > 0;
     }
 
     public override string ToString()

@@ -120,7 +120,7 @@ public class GameSaveBoosterInventory : GSave.GameSaveBase
                 number = POWER_SERUM.Number;
                 break;
         }
-        return (number > 0) ? true : false;
+        return number > 0;
     }
 
 }

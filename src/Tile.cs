@@ -133,7 +133,7 @@ public class Tile : MonoBehaviourEx
 
     public bool CheckTouchable()
     {
-        return state == TileState.Buildable ? true : false;
+        return state == TileState.Buildable;
     }
 
     /// <summary>

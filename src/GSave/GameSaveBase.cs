@@ -51,7 +51,7 @@ namespace GSave
             string savedData = PlayerPrefs.GetString(GetPrefsSavedKey(), null);
             if (savedData != null)
             {
-                return ((!(savedData).Equals(string.Empty)) ? true : false);
+                return !savedData.Equals(string.Empty);
             }
             return false;
         }
