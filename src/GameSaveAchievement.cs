@@ -473,8 +473,7 @@ public class GameSaveAchievement : GSave.GameSaveBase
 
     public override void Save()
     {
-        GameSaveAchievement gameSaveAchievement = this;
-        string newData = JsonMapper.ToJson(gameSaveAchievement);
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }

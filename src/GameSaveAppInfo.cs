@@ -40,8 +40,7 @@ public class GameSaveAppInfo: GSave.GameSaveBase {
 
     public override void Save()
     {
-        GameSaveAppInfo gameSaveAppInfo = this;
-        string newData = JsonMapper.ToJson(gameSaveAppInfo);
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }
@@ -51,10 +50,9 @@ public class GameSaveAppInfo: GSave.GameSaveBase {
     /// </summary>
     public void SaveLatestVersion()
     {
-        GameSaveAppInfo latestAppInfo = this;
-        latestAppInfo.VERSION_CODE = 1;
-        latestAppInfo.VERSION_NAME = "0.0.1";
-        string newData = JsonMapper.ToJson(latestAppInfo);
+        VERSION_CODE = 1;
+        VERSION_NAME = "0.0.1";
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }

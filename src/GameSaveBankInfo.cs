@@ -44,8 +44,7 @@ public class GameSaveBankInfo : GSave.GameSaveBase
 
     public override void Save()
     {
-        GameSaveBankInfo gsBankInfo = this;
-        string newData = JsonMapper.ToJson(gsBankInfo);
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }

@@ -50,8 +50,7 @@ public class GameSaveBoosterInventory : GSave.GameSaveBase
 
     public override void Save()
     {
-        GameSaveBoosterInventory gsBoosterInven = this;
-        string newData = JsonMapper.ToJson(gsBoosterInven);
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }

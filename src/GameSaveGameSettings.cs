@@ -40,8 +40,7 @@ public class GameSaveGameSettings : GSave.GameSaveBase
 
     public override void Save()
     {
-        GameSaveGameSettings gsGameSettings = this;
-        string newData = JsonMapper.ToJson(gsGameSettings);
+        string newData = JsonMapper.ToJson(this);
 
         SetPrefsSavedData(newData);
         DebugLogSave();

@@ -164,12 +164,11 @@ public class GameSaveHeroesInfo : GameSaveBase
 
 	public override void Save()
     {
-        var thisInstance = this;
         // The list is refreshed through the getter before serialising, so a save that never had
         // data writes an empty list rather than null.
-        thisInstance.HeroesDictionaryData = GetHeroesDictionaryData();
+        HeroesDictionaryData = GetHeroesDictionaryData();
         
-        var json = JsonMapper.ToJson(thisInstance);
+        var json = JsonMapper.ToJson(this);
 
         SetPrefsSavedData(json);
         DebugLogSave();

@@ -125,9 +125,7 @@ public class GameSaveLevelInfo : GameSaveBase
 
 	public override void Save()
     {
-        var thisInstance = this;
-        
-        var json = JsonMapper.ToJson(thisInstance);
+        var json = JsonMapper.ToJson(this);
 
         SetPrefsSavedData(json);
         DebugLogSave();

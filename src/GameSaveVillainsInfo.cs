@@ -37,10 +37,9 @@ public class GameSaveVillainsInfo : GameSaveBase
 
 	public override void Save()
     {
-        var thisInstance = this;
-        thisInstance.VillainsDictionaryData = GetVillainsDictionaryData();
+        VillainsDictionaryData = GetVillainsDictionaryData();
         
-        var json = JsonMapper.ToJson(thisInstance);
+        var json = JsonMapper.ToJson(this);
 
         SetPrefsSavedData(json);
         DebugLogSave();
