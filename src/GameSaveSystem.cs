@@ -43,7 +43,7 @@ public class GameSaveSystem
     {
         // The expected total is the sum of the ids passed below, 0 + 1 + ... + 7 = 28, because the
         // listener adds each id to the counter rather than counting calls.
-        mLoadingQueue = 7 + 1 + 16 + 2 + 0 + 0 + 2; // total one time load
+        mLoadingQueue = 0 + 1 + 2 + 3 + 4 + 5 + 6 + 7; // total one time load
         mLoadingQueueCounter = 0;
         // AppInfo loads first and synchronously, setting APP_LOCAL_VERSION_NAME before the other
         // records check their version.
