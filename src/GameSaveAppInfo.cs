@@ -17,8 +17,8 @@ public class GameSaveAppInfo: GSave.GameSaveBase {
 
     public override void InitDefault()
     {
-        VERSION_CODE = 0;
-        VERSION_NAME = "0.0.0";
+        VERSION_CODE = GeneralConfig.APP_INITIAL_VERSION_CODE;
+        VERSION_NAME = GeneralConfig.APP_INITIAL_VERSION_NAME;
     }
 
     /// <summary>
@@ -50,8 +50,8 @@ public class GameSaveAppInfo: GSave.GameSaveBase {
     /// </summary>
     public void SaveLatestVersion()
     {
-        VERSION_CODE = 1;
-        VERSION_NAME = "0.0.1";
+        VERSION_CODE = GeneralConfig.APP_LATEST_VERSION_CODE;
+        VERSION_NAME = GeneralConfig.APP_LATEST_VERSION_NAME;
         string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();

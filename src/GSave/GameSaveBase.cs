@@ -83,13 +83,13 @@ namespace GSave
         protected IEnumerator CheckingVersion()
         {
             bool updateRequired = false;
-            if (Utils.CompareVersion(GeneralConfig.APP_LOCAL_VERSION_NAME, "0.0.1") < 0)
+            if (Utils.CompareVersion(GeneralConfig.APP_LOCAL_VERSION_NAME, GeneralConfig.APP_LATEST_VERSION_NAME) < 0)
             {
                 updateRequired = true;
                 yield return GameCoroutine.Instance.StartCoroutine(V_CurrentLatest());
             }
             LoadLatestLocalVersion();
-            string debugStr = string.Format("{0} checking version... from version {1} to {2}, updateRequire:{3}]", this.GetType().Name, GeneralConfig.APP_LOCAL_VERSION_NAME, "0.0.1", updateRequired);
+            string debugStr = string.Format("{0} checking version... from version {1} to {2}, updateRequire:{3}]", this.GetType().Name, GeneralConfig.APP_LOCAL_VERSION_NAME, GeneralConfig.APP_LATEST_VERSION_NAME, updateRequired);
             Debug.Log(debugStr);
 
             if (OnLoadCompletedDelegate != null)
@@ -98,7 +98,7 @@ namespace GSave
 
         private bool IsHaveToUpdateByVersion(string versionNumber)
         {
-            if (Utils.CompareVersion(GeneralConfig.APP_LOCAL_VERSION_NAME, versionNumber) < 0 && Utils.CompareVersion(versionNumber, "0.0.1") < 0)
+            if (Utils.CompareVersion(GeneralConfig.APP_LOCAL_VERSION_NAME, versionNumber) < 0 && Utils.CompareVersion(versionNumber, GeneralConfig.APP_LATEST_VERSION_NAME) < 0)
                 return true;
             else
                 return false;
