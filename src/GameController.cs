@@ -337,7 +337,7 @@ public class GameController : MonoBehaviourEx
 
         // The rate prompt needs three things: not yet rated, at least 2 games this run, and the
         // stored reminder time has passed.
-        if (!GameSaveSystem.Instance.GameSettings.IS_RATED_US && NumberOfGamePlayed >= 2 && GameSaveSystem.Instance.GameSettings.IsRateUsTimeOverADay())
+        if (!GameSaveSystem.Instance.GameSettings.IS_RATED_US && NumberOfGamePlayed >= GeneralConfig.NUMBER_OF_GAMES_TO_PROMPT_RATE_US && GameSaveSystem.Instance.GameSettings.IsRateUsTimeOverADay())
         {
             PopupAlertDialog dialog = (PopupAlertDialog)Popup.PopupSystem.Instance.OpenPop(Popup.PopupType.ALERT_DIALOG);
             dialog.SetTitle(StringTable.GetString(80));
@@ -446,7 +446,7 @@ public class GameController : MonoBehaviourEx
         }
 
         GameObject levelConfigPrefab = (GameObject)Resources.Load(configPath);
-        return (LevelConfiguration)levelConfigPrefab.GetComponent<LevelConfiguration>();
+        return levelConfigPrefab.GetComponent<LevelConfiguration>();
     }
 
     public bool ShowNewUnlockedSuperherosIfAny()
@@ -512,7 +512,7 @@ public class GameController : MonoBehaviourEx
                     case GameMapLevel.LEVEL_1:
                         // LEVEL_1 on EASY loads "Level-Tutorial"; any other difficulty loads
                         // "Level-1". Unknown levels fall through to this case as well.
-                        if (GameMapLevel.LEVEL_1 == GameMapLevel.LEVEL_1 && MapLevelDifficulty.EASY == SelectedMapDifficulty)
+                        if (MapLevelDifficulty.EASY == SelectedMapDifficulty)
                         {
                             load_level_name += "Tutorial";
                         }
