@@ -37,7 +37,7 @@ public class ObjectPoolManager : MonoBehaviour {
 
 					instanceGameObject.name = "ObjectPoolManager";
 
-					instance = instanceGameObject.GetComponent<ObjectPoolManager>() as ObjectPoolManager;
+					instance = instanceGameObject.GetComponent<ObjectPoolManager>();
 		        }
 			}
 			return instance;
@@ -93,21 +93,21 @@ public class ObjectPoolManager : MonoBehaviour {
 	public T GetObjectByName<T>(string objectName,bool autoInstantiate = true) where T : UnityEngine.Object {
 
 		if(string.IsNullOrEmpty(objectName)) {
-			return (T)((UnityEngine.Object)null);
+			return null;
 		}
 		
-		bool foundInPool = false;
+		bool isPoolEmpty = false;
 
 		if( !pooledList.ContainsKey( objectName ) ) {
 			pooledList.Add ( objectName, new List<UnityEngine.Object>() );
 			
-			foundInPool = true;
+			isPoolEmpty = true;
 		}
 		else if(pooledList[objectName].Count == 0) {
-			foundInPool = true;
+			isPoolEmpty = true;
 		}
 
-		if(foundInPool) {
+		if(isPoolEmpty) {
 
 			UnityEngine.Object loadedObj = LoadObjectByName(objectName);
 		
@@ -118,10 +118,10 @@ public class ObjectPoolManager : MonoBehaviour {
 				// files the copy under the same key.
 				instantiatedObject.name = loadedObj.name;
 				
-				return (T)((UnityEngine.Object)instantiatedObject);
+				return (T)instantiatedObject;
 			}
 			
-			return (T)((UnityEngine.Object)loadedObj);
+			return (T)loadedObj;
 		}
 
 		UnityEngine.Object obj = pooledList[objectName][0]; 
@@ -136,7 +136,7 @@ public class ObjectPoolManager : MonoBehaviour {
 			pooledList[objectName].RemoveAt(0);		
 		}
 
-		return (T)((UnityEngine.Object)obj);
+		return (T)obj;
 
 	}
 	
