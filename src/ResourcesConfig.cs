@@ -194,109 +194,109 @@ public static class ResourcesConfig
     public static string GetVillianSpriteNameByType(VillainLibrary.rowIds id)
     {
         // Every path through the switch, default included, overwrites this initial value.
-        string randomNumber = string.Empty;
+        string spriteName = string.Empty;
         switch (id)
         {
             // Keep default on this case; removing it would let an unlisted id return the initial
             // value.
             case VillainLibrary.rowIds.ALIEN:
             default:
-                randomNumber = "Alien";
+                spriteName = "Alien";
                 break;
 
             case VillainLibrary.rowIds.BEAST:
-                randomNumber = "Beast";
+                spriteName = "Beast";
                 break;
 
             case VillainLibrary.rowIds.BLACK_FANG:
-                randomNumber = "BlackFang";
+                spriteName = "BlackFang";
                 break;
 
             case VillainLibrary.rowIds.BOSS_ALIEN:
-                randomNumber = "BossAlien";
+                spriteName = "BossAlien";
                 break;
 
             case VillainLibrary.rowIds.BOSS_GENERAL:
-                randomNumber = "BossGeneral";
+                spriteName = "BossGeneral";
                 break;
 
             case VillainLibrary.rowIds.BOSS_GOLEM:
-                randomNumber = "BossGolem";
+                spriteName = "BossGolem";
                 break;
 
             case VillainLibrary.rowIds.DESTROYER:
-                randomNumber = "Destroyer";
+                spriteName = "Destroyer";
                 break;
 
             case VillainLibrary.rowIds.DROID:
-                randomNumber = "Droid";
+                spriteName = "Droid";
                 break;
 
             case VillainLibrary.rowIds.ELECTRIC:
-                randomNumber = "Electric";
+                spriteName = "Electric";
                 break;
 
             case VillainLibrary.rowIds.FANG:
-                randomNumber = "Fang";
+                spriteName = "Fang";
                 break;
 
             case VillainLibrary.rowIds.FLAME_THROWER:
-                randomNumber = "FlameThrower";
+                spriteName = "FlameThrower";
                 break;
 
             case VillainLibrary.rowIds.GIANT:
-                randomNumber = "Giant";
+                spriteName = "Giant";
                 break;
 
             case VillainLibrary.rowIds.GUNNER:
-                randomNumber = "Gunner";
+                spriteName = "Gunner";
                 break;
 
             case VillainLibrary.rowIds.HEALTH_GENERATOR:
-                randomNumber = "HealthGenerator";
+                spriteName = "HealthGenerator";
                 break;
 
             case VillainLibrary.rowIds.HYDRO:
-                randomNumber = "Hydro";
+                spriteName = "Hydro";
                 break;
 
             case VillainLibrary.rowIds.ICE_THROWER:
-                randomNumber = "IceThrower";
+                spriteName = "IceThrower";
                 break;
 
             case VillainLibrary.rowIds.POISON_THROWER:
-                randomNumber = "PoisonThrower";
+                spriteName = "PoisonThrower";
                 break;
 
             case VillainLibrary.rowIds.POWER_GENERATOR:
-                randomNumber = "PowerGenerator";
+                spriteName = "PowerGenerator";
                 break;
 
             case VillainLibrary.rowIds.RADIATION:
-                randomNumber = "Radiation";
+                spriteName = "Radiation";
                 break;
 
             case VillainLibrary.rowIds.SAND:
-                randomNumber = "Sand";
+                spriteName = "Sand";
                 break;
 
             case VillainLibrary.rowIds.SHIELD_GENERATOR:
-                randomNumber = "ShieldGenerator";
+                spriteName = "ShieldGenerator";
                 break;
 
             case VillainLibrary.rowIds.TANK:
-                randomNumber = "Tank";
+                spriteName = "Tank";
                 break;
 
             case VillainLibrary.rowIds.TROOPER:
-                randomNumber = "Trooper";
+                spriteName = "Trooper";
                 break;
 
             case VillainLibrary.rowIds.WHITE_BEAST:
-                randomNumber = "WhiteBeast";
+                spriteName = "WhiteBeast";
                 break;
         }
 
-        return randomNumber;
+        return spriteName;
     }
 }
