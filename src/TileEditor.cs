@@ -172,15 +172,15 @@ public class TileEditor : MonoSingleton<TileEditor> {
             target = this.gameObject;
         }
 
-        foreach (var tile in target.transform.GetComponentsInChildren<BoxCollider2D>())
+        foreach (var tileCollider in target.transform.GetComponentsInChildren<BoxCollider2D>())
         {
             // Skips a collider already at the new size; the later ones are still checked.
-            if (tile.size == newTileSize)
+            if (tileCollider.size == newTileSize)
             {
                 continue;
             }
 
-            tile.size = newTileSize;
+            tileCollider.size = newTileSize;
         }
     }
 
