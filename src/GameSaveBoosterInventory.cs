@@ -66,32 +66,32 @@ public class GameSaveBoosterInventory : GSave.GameSaveBase
     /// </summary>
     public bool AddBoosterType(GameItemBooster type, int number)
     {
-        int tempIntNumber = 0;
+        int newNumber = 0;
         bool isPassRequire = false;
         // Types other than these three leave isPassRequire false and nothing is saved.
         switch (type)
         {
             case GameItemBooster.BOMB:
-                tempIntNumber = BOMB.Number + number;
-                if (tempIntNumber >= 0)
+                newNumber = BOMB.Number + number;
+                if (newNumber >= 0)
                 {
-                    BOMB.Number = tempIntNumber;
+                    BOMB.Number = newNumber;
                     isPassRequire = true;
                 }
                 break;
             case GameItemBooster.GEM:
-                tempIntNumber = GEM.Number + number;
-                if (tempIntNumber >= 0)
+                newNumber = GEM.Number + number;
+                if (newNumber >= 0)
                 {
-                    GEM.Number = tempIntNumber;
+                    GEM.Number = newNumber;
                     isPassRequire = true;
                 }
                 break;
             case GameItemBooster.POWER_SERUM:
-                tempIntNumber = POWER_SERUM.Number + number;
-                if (tempIntNumber >= 0)
+                newNumber = POWER_SERUM.Number + number;
+                if (newNumber >= 0)
                 {
-                    POWER_SERUM.Number = tempIntNumber;
+                    POWER_SERUM.Number = newNumber;
                     isPassRequire = true;
                 }
                 break;

@@ -26,8 +26,8 @@ public class GameSaveVillainsInfo : GameSaveBase
     public override void InitDefault()
     {
         // All villains are unlock at the first time
-    	var enumerator = System.Enum.GetValues(typeof(VillainLibrary.rowIds));
-    	foreach(var value in enumerator)
+    	var villainIds = System.Enum.GetValues(typeof(VillainLibrary.rowIds));
+    	foreach(var value in villainIds)
     	{
         	// Add throws on a duplicate key, so this works only on an empty dictionary.
         	GetVillainsDictionaryData().Add(value.ToString(), true);
