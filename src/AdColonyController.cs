@@ -42,7 +42,7 @@ public class AdColonyController : MonoBehaviourEx
 	{
 		DebugManager.Warning("Auto create AdColonyController into the scene.");
 
-		GameObject obj = (GameObject)Instantiate(Resources.Load(ResourcesConfig.PREFAB_PATH_ADCOLONY_CONTROLLER) as GameObject);
+		GameObject obj = Instantiate(Resources.Load(ResourcesConfig.PREFAB_PATH_ADCOLONY_CONTROLLER) as GameObject);
 		obj.name = typeof(AdColonyController).ToString();
 	}
 

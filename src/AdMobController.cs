@@ -112,7 +112,7 @@ public class AdMobController : MonoBehaviourEx
 	{
 		DebugManager.Warning("Auto create AdMobController into the scene.");
 		
-		GameObject obj = (GameObject)Instantiate(Resources.Load(ResourcesConfig.PREFAB_PATH_ADMOB_CONTROLLER) as GameObject);
+		GameObject obj = Instantiate(Resources.Load(ResourcesConfig.PREFAB_PATH_ADMOB_CONTROLLER) as GameObject);
 		obj.name = typeof(AdMobController).ToString();
 	}
 

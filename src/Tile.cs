@@ -164,7 +164,7 @@ public class Tile : MonoBehaviourEx
 
     ParticleSystem CreateParticleSystem(GameObject particlePrefab)
     {
-        GameObject go = (GameObject)Instantiate(particlePrefab);
+        GameObject go = Instantiate(particlePrefab);
         go.transform.SetParent(transform, false);
 
         return go.GetComponent<ParticleSystem>();

@@ -200,7 +200,7 @@ public class TileEditor : MonoSingleton<TileEditor> {
 
     GameObject CreateTile(Vector2 tileSize, int row, int column)
     {
-        GameObject tileClone = (GameObject)Instantiate(tilePrefab);
+        GameObject tileClone = Instantiate(tilePrefab);
         Tile tile = tileClone.GetComponent<Tile>();
 
         tile.row = row;
