@@ -36,7 +36,7 @@ namespace Google2u
 		/// The name-to-column lookup is static, so it is shared by every row, and nothing in this
 		/// class sets it.
 		/// </summary>
-		private static Dictionary<string, int> jp;
+		private static Dictionary<string, int> PropertyToFieldMap;
 
 		public ActiveSkillLibraryRow(string __GOOGLEFU_ID, string __Name, string __Description, string __UpgradeCoinCost, string __AOEType, string __IsMelee, string __DamageRate, string __Type, string __CategoryToAffect, string __SkillType, string __IsInstantCast, string __IsTargetRequired, string __IsCastToLocation, string __NumberOfShots, string __DurationOfShots, string __AOERange, string __MaxTargets, string __Cooldown, string __Effect, string __EffectCastChance, string __EffectValue, string __EffectDuration, string __OnActivateSkillPrefabName, string __OnCastPrefabName, string __OnDetectPrefabName, string __OnHitPrefabName)
 		{
