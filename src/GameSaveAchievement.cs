@@ -189,7 +189,7 @@ public class AchievementData
     public bool CheckIsAchieve(int steps)
     {
         int achieveCount = steps / m_steps;
-        return ((achieveCount > 0) ? true : false);
+        return achieveCount > 0;
     }
 
     public override string ToString()
@@ -473,8 +473,7 @@ public class GameSaveAchievement : GSave.GameSaveBase
 
     public override void Save()
     {
-        GameSaveAchievement gameSaveAchievement = this;
-        string newData = JsonMapper.ToJson(gameSaveAchievement);
+        string newData = JsonMapper.ToJson(this);
         SetPrefsSavedData(newData);
         DebugLogSave();
     }

@@ -133,7 +133,7 @@ public class Tile : MonoBehaviourEx
 
     public bool CheckTouchable()
     {
-        return state == TileState.Buildable ? true : false;
+        return state == TileState.Buildable;
     }
 
     /// <summary>
@@ -164,7 +164,7 @@ public class Tile : MonoBehaviourEx
 
     ParticleSystem CreateParticleSystem(GameObject particlePrefab)
     {
-        GameObject go = (GameObject)Instantiate(particlePrefab);
+        GameObject go = Instantiate(particlePrefab);
         go.transform.SetParent(transform, false);
 
         return go.GetComponent<ParticleSystem>();

@@ -172,15 +172,15 @@ public class TileEditor : MonoSingleton<TileEditor> {
             target = this.gameObject;
         }
 
-        foreach (var tile in target.transform.GetComponentsInChildren<BoxCollider2D>())
+        foreach (var tileCollider in target.transform.GetComponentsInChildren<BoxCollider2D>())
         {
             // Skips a collider already at the new size; the later ones are still checked.
-            if (tile.size == newTileSize)
+            if (tileCollider.size == newTileSize)
             {
                 continue;
             }
 
-            tile.size = newTileSize;
+            tileCollider.size = newTileSize;
         }
     }
 
@@ -200,7 +200,7 @@ public class TileEditor : MonoSingleton<TileEditor> {
 
     GameObject CreateTile(Vector2 tileSize, int row, int column)
     {
-        GameObject tileClone = (GameObject)Instantiate(tilePrefab);
+        GameObject tileClone = Instantiate(tilePrefab);
         Tile tile = tileClone.GetComponent<Tile>();
 
         tile.row = row;
