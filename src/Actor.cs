@@ -13,7 +13,7 @@ public class Actor : MonoBehaviourEx
 	private const string COLLIDER_NAME = "Collider";
 	private const float FOUR_ANGLE_PER_SECTION = 45f;
 	private const float EIGHT_ANGLE_PER_SECTION = 22.5f;
-	private const float MODEL_DISAPEAR_DURATION = 1f;
+	private const float MODEL_DISAPPEAR_DURATION = 1f;
 
 	public bool isDebug = true;
 	public ActorState debugActorState = ActorState.Idle;
@@ -121,7 +121,7 @@ public class Actor : MonoBehaviourEx
 			ChangeState(ActorState.Idle);
 				break;
 			case ActorState.Die:
-				ModelController.DisapearModelSlowly(MODEL_DISAPEAR_DURATION);
+				ModelController.DisappearModelSlowly(MODEL_DISAPPEAR_DURATION);
 				break;
 			default:
 				ChangeState(ActorState.Idle);
@@ -562,7 +562,7 @@ public class Actor : MonoBehaviourEx
 
 			if (state == ActorState.NormalAttack || state == ActorState.SpecialAttack)
 			{
-				if (ModelController.IsCurrentClipIsLooping() && SkillController.IsCurrenSkillTargetRequired())
+				if (ModelController.IsCurrentClipIsLooping() && SkillController.IsCurrentSkillTargetRequired())
 				{
 					ModelController.StopAnimation();
 					SkillController.StopCountdownCastDuration();
@@ -847,7 +847,7 @@ public class Actor : MonoBehaviourEx
 			case ActorState.NormalAttack:
 			case ActorState.SpecialAttack:
 				attackingTarget = currentTarget;
-				if (SkillController.IsCurrenSkillTargetRequired() && currentTarget != null)
+				if (SkillController.IsCurrentSkillTargetRequired() && currentTarget != null)
 				{
 					ChangeFacingDirection(GetFaceDirectionByDestination(currentTarget.transform.GetXY()));
 				}

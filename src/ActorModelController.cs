@@ -14,7 +14,7 @@ public class ActorModelController : MonoBehaviourEx {
 
     Action onAnimationCompletedCallback;
     Action<string> onAnimationTriggeredCallback;
-    Action onModelDisapearCompletedCallback;
+    Action onModelDisappearCompletedCallback;
 
     public float CommonAnimationPlaybackSpeed { get; set; }
     public float MovingAnimationPlaybackSpeed { get; set; }
@@ -28,7 +28,7 @@ public class ActorModelController : MonoBehaviourEx {
     /// earlier hooks. A null callback keeps whatever was set before. Does nothing when model is
     /// null.
     /// </summary>
-    public void InitializeOnlyOnce(Action animationCompletedCallback, Action<string> animationTriggeredCallback = null, Action modelDisapearCompletedCallback = null)  {
+    public void InitializeOnlyOnce(Action animationCompletedCallback, Action<string> animationTriggeredCallback = null, Action modelDisappearCompletedCallback = null)  {
         if(model != null) {
             sprite = model.GetComponentInChildren<tk2dSprite>();
             animator = model.GetComponentInChildren<tk2dSpriteAnimator>();
@@ -45,8 +45,8 @@ public class ActorModelController : MonoBehaviourEx {
                 onAnimationTriggeredCallback = animationTriggeredCallback;
             }
 
-            if(modelDisapearCompletedCallback != null) {
-                onModelDisapearCompletedCallback = modelDisapearCompletedCallback;
+            if(modelDisappearCompletedCallback != null) {
+                onModelDisappearCompletedCallback = modelDisappearCompletedCallback;
             }
 
             CommonAnimationPlaybackSpeed = 1f;
@@ -56,7 +56,7 @@ public class ActorModelController : MonoBehaviourEx {
     }
 
     /// <summary>
-    /// Undoes DisapearModelSlowly by restoring full alpha, resumes a paused animator and puts all
+    /// Undoes DisappearModelSlowly by restoring full alpha, resumes a paused animator and puts all
     /// three speeds back to 1.
     /// </summary>
     public void Reset() {
@@ -77,7 +77,7 @@ public class ActorModelController : MonoBehaviourEx {
 
         onAnimationCompletedCallback = null;
         onAnimationTriggeredCallback = null;
-        onModelDisapearCompletedCallback = null;
+        onModelDisappearCompletedCallback = null;
     }
 
     public void PlayAnimation(string animationName) {
@@ -260,7 +260,7 @@ public class ActorModelController : MonoBehaviourEx {
     /// Only alpha is tweened, with the RGB values kept. The disappear callback runs when the fade
     /// ends.
     /// </summary>
-    public void DisapearModelSlowly(float duration) {
+    public void DisappearModelSlowly(float duration) {
         var newColor = sprite.color;
         newColor.a = 0f;
 
@@ -268,8 +268,8 @@ public class ActorModelController : MonoBehaviourEx {
     }
 
     void OnTweenCompleted() {
-        if(onModelDisapearCompletedCallback != null) {
-            onModelDisapearCompletedCallback();
+        if(onModelDisappearCompletedCallback != null) {
+            onModelDisappearCompletedCallback();
         }
     }
 }

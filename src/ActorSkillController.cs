@@ -572,7 +572,7 @@ public class ActorSkillController : MonoBehaviourEx
                 
                 // Without a required target or a target, both ends of the cast are the default
                 // fire point.
-                if(IsCurrenSkillTargetRequired() && targetActor != null) 
+                if(IsCurrentSkillTargetRequired() && targetActor != null) 
                 {
                     castSuccess = ((ActiveSkillInstant)CurrentSkill).Cast(finalDamage, GetFirePoint(), targetActor.GetBodyBase(), isCriticalHit, projectileMode);
                 }
@@ -631,7 +631,7 @@ public class ActorSkillController : MonoBehaviourEx
             }
             case SkillType.rowIds.INSTANT_JUMP:
             {
-                if(IsCurrenSkillTargetRequired() && targetActor != null) 
+                if(IsCurrentSkillTargetRequired() && targetActor != null) 
                 {
                     castSuccess = ((ActiveSkillInstantJump)CurrentSkill).Cast(finalDamage, GetFirePoint(), targetActor.GetBodyBase(), actor, isCriticalHit, OnJumpCompleted);
                 }
@@ -718,7 +718,7 @@ public class ActorSkillController : MonoBehaviourEx
         return CurrentSkill == SpecialSkill;
     }
     
-    public bool IsCurrenSkillTargetRequired()
+    public bool IsCurrentSkillTargetRequired()
     {
         return CurrentSkill.Skill.IsTargetRequired;
     }

@@ -203,10 +203,10 @@ public class GameController : MonoBehaviourEx
         switch (scene)
         {
             case GameScene.SPLASH:
-                InititlizeSplash();
+                InitializeSplash();
                 break;
             case GameScene.MAIN_MENU:
-                InititlizeMainMenu();
+                InitializeMainMenu();
                 break;
             case GameScene.GAME_BATTLE:
                 InitializeGameLevel();
@@ -301,14 +301,14 @@ public class GameController : MonoBehaviourEx
         GameSaveSystem.Instance.Achievement.RefreshAndCheckAllAchievements();
     }
 	
-	public void InititlizeSplash()
+	public void InitializeSplash()
     {
-        DebugManager.Log("InititlizeSplash");
+        DebugManager.Log("InitializeSplash");
     }
 	
-	public void InititlizeMainMenu()
+	public void InitializeMainMenu()
     {
-        DebugManager.Log("InititlizeMainMenu");
+        DebugManager.Log("InitializeMainMenu");
 
         // Silent sign-in is tried only on the first main-menu visit in each run.
         if(isFirstLaunch)
@@ -368,7 +368,7 @@ public class GameController : MonoBehaviourEx
             AdMobController.Instance.interstitial_MainMenu.Show();
         }
 
-        LevelController.Instance.Inititlize();
+        LevelController.Instance.Initialize();
 	}
 
     public void CleanGameLevel()

@@ -156,7 +156,7 @@ public class InputController : MonoSingleton<InputController>
     /// <summary>
     /// Casts 100 units from the main camera through the screen point and hits only the named layer.
     /// </summary>
-    public static RaycastHit2D CheckInterectWithLayer(Vector3 tapPosition, string layerName)
+    public static RaycastHit2D CheckIntersectWithLayer(Vector3 tapPosition, string layerName)
     {
         return Physics2D.GetRayIntersection(UnityEngine.Camera.main.ScreenPointToRay(tapPosition), 100, 1 << LayerMask.NameToLayer(layerName));
     }

@@ -102,9 +102,9 @@ public class LevelController : MonoSingleton<LevelController>
     }
 
     /// <summary>
-    /// Inititlize all attributes and components.
+    /// Initialize all attributes and components.
     /// </summary>
-    public virtual void Inititlize()
+    public virtual void Initialize()
     {
         // Without both containers setup stops early, leaving input, panels and waves not set up.
         if (superheroContainer == null) {
@@ -164,7 +164,7 @@ public class LevelController : MonoSingleton<LevelController>
             builtTiles = null;
         }
 
-        // This list is created in SetupLevel; calling Clean before Inititlize has run will throw
+        // This list is created in SetupLevel; calling Clean before Initialize has run will throw
         // here.
         _superheroSummonedList.Clear();
         _superheroSummonedList = null;
@@ -503,10 +503,10 @@ public class LevelController : MonoSingleton<LevelController>
     /// <param name="tapPosition">The position of tap.</param>
     protected virtual bool ActorInputHandler(Vector3 tapPosition)
     {
-        if (!InputController.CheckInterectWithLayer(tapPosition, "ActorBody"))
+        if (!InputController.CheckIntersectWithLayer(tapPosition, "ActorBody"))
             return false;
 
-        RaycastHit2D hit = InputController.CheckInterectWithLayer(tapPosition, "ActorBody");
+        RaycastHit2D hit = InputController.CheckIntersectWithLayer(tapPosition, "ActorBody");
         if (hit.transform != null) {
             ActorControlPanelManager.Instance.IsShow = false;
 
@@ -547,7 +547,7 @@ public class LevelController : MonoSingleton<LevelController>
     /// <param name="tapPosition">The position of tap.</param>
     protected bool TileInputHandler(Vector3 tapPosition)
     {
-        if (!InputController.CheckInterectWithLayer(tapPosition, "Tile"))
+        if (!InputController.CheckIntersectWithLayer(tapPosition, "Tile"))
             return false;
 
         Tile tile = Tile.GetTileByPosition(tapPosition);

@@ -58,7 +58,7 @@ public class PopupLevelSelectionEnemiesScrollableArea : MonoBehaviour {
 			card.gameObject.SetActive(true);
 			card.gameObject.transform.localScale = Vector3.one;
 			card.gameObject.transform.localPosition = Vector3.zero;
-			var spriteName = ResourcesConfig.GetVillianSpriteNameByType(villains[i]);
+			var spriteName = ResourcesConfig.GetVillainSpriteNameByType(villains[i]);
 			card.SetSprite(spriteName);
 			var height_sprite = card.gameObject.Gettk2dSpriteSize().y;
 			card.gameObject.transform.SetLocalXY(totalWidth, 0);

@@ -100,7 +100,7 @@ public class PopupVillainInfoItem : MonoBehaviour {
 	}
 	
 	protected void SetHeroSpriteByType(VillainLibrary.rowIds type) {
-		string sprite_name = ResourcesConfig.GetVillianSpriteNameByType(type);
+		string sprite_name = ResourcesConfig.GetVillainSpriteNameByType(type);
 		
 		m_heroSprite.SetSprite(sprite_name);
 	}

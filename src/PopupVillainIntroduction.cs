@@ -13,7 +13,7 @@ public class PopupVillainIntroduction : Popup.PopupMain {
 	public tk2dTextMesh descriptionTextMesh;
 	
 	public void SetVillainType(VillainLibrary.rowIds type) {
-		string thumbnailName = ResourcesConfig.GetVillianSpriteNameByType(type);
+		string thumbnailName = ResourcesConfig.GetVillainSpriteNameByType(type);
 		thumbnailSprite.SetSprite(thumbnailName);
 		
 		VillainLibraryRow library_row = DataManager.GetVillainDataByID(type);

@@ -64,7 +64,7 @@ public static class ResourcesConfig
 
     /// <summary>
     /// Resource paths of every prefab handed to the object pool. The comment headings group them by
-    /// kind for reading only. Villain entries end in the same names that GetVillianSpriteNameByType
+    /// kind for reading only. Villain entries end in the same names that GetVillainSpriteNameByType
     /// returns, e.g. rowIds.BLACK_FANG gives "BlackFang", the last segment of
     /// "Prefabs/Characters/Villain/Animal/BlackFang".
     /// </summary>
@@ -191,7 +191,7 @@ public static class ResourcesConfig
     /// Maps a villain row id to its sprite name. ALIEN shares its label with default, so any id
     /// without its own case yields "Alien". The result is therefore never empty.
     /// </summary>
-    public static string GetVillianSpriteNameByType(VillainLibrary.rowIds id)
+    public static string GetVillainSpriteNameByType(VillainLibrary.rowIds id)
     {
         // Every path through the switch, default included, overwrites this initial value.
         string spriteName = string.Empty;

@@ -20,7 +20,7 @@ public class Track : MonoBehaviour
     }
     #endregion
 
-    #region Public Methdos
+    #region Public Methods
     /// <summary>
     /// Gets the location of track.
     /// </summary>
